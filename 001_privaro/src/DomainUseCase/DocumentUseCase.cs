@@ -1,0 +1,36 @@
+using privaro.Repository;
+using Constants = privaro.Constants.Constant;
+
+namespace privaro.DomainUseCase
+{
+    /// <summary>
+    /// This class provide document information stored in file structure.
+    /// </summary>
+    public class DocumentUseCase
+    {
+        /// <summary>
+        /// All instances share the same document repository instance.
+        /// </summary>
+        private IDocumentRepo _documentRepo = LocalDocumentRepo.SharedInstance;
+        /// <summary>
+        /// This method gets the EULA content text
+        /// </summary>
+        /// <returns></returns>
+        public string GetELUADocumentText()
+        {
+            // Same as GetApplicationDocWithType with DocumentType.EULA.
+            return _documentRepo.GetDocumentTextForType(Constants.DocumentType.EULA);
+        }
+
+
+        /// <summary>
+        /// This method return document text of supplied document type
+        /// </summary>
+        /// <param name="documentType">document type which need to fetch the documnet text</param>
+        /// <returns></returns>
+        public string GetApplicationDocWithType(Constants.DocumentType documentType)
+        {
+            return _documentRepo.GetDocumentTextForType(documentType);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Brimeto.Brasatec.Interfaces.TotalStation.Corrections;
+
+namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.InstrumentErrors
+{
+    /// <inheritdoc cref="ITrackerCollimationError" />
+    public class TrackerCollimationError : CollimationErrorBase, ITrackerCollimationError
+    {
+        /// <summary>
+        /// Creates a new instance of the data class
+        /// </summary>
+        /// <param name="verticalAngle">See <see cref="ICollimationError.VerticalAngle"/></param>
+        /// <param name="horizontalAngle">See <see cref="ICollimationError.HorizontalAngle"/></param>
+        public TrackerCollimationError(double horizontalAngle, double verticalAngle) : base(horizontalAngle, verticalAngle)
+        {
+        }
+    }
+}
