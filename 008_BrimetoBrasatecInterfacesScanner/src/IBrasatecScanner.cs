@@ -4,7 +4,6 @@ using JetBrains.Annotations;
 
 using Brimeto.Brasatec.Interfaces.Scanner.Points;
 using Brimeto.Brasatec.Interfaces.Utilities.Point;
-using Brimeto.Brasatec.Log;
 
 namespace Brimeto.Brasatec.Interfaces.Scanner
 {

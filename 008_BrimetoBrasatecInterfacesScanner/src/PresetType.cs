@@ -27,6 +27,13 @@ namespace Brimeto.Brasatec.Interfaces.Scanner
         /// <summary>
         /// Super fine scan resolution
         /// </summary>
-        SuperFine
+        SuperFine,
+
+        // Other names of the presets above, as the app uses them.
+        ptFast = Standard,
+        ptSlow = Fine,
+        HighDensity = Fine,
+        HighSensitivity = Fine,
+        Detail = Fine
     }
 }

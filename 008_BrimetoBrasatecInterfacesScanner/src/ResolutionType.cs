@@ -43,5 +43,9 @@ namespace Brimeto.Brasatec.Interfaces.Scanner
         /// Preset speed resolution
         /// </summary>
         PresetSpeed,
+
+        // Other names of the types above, as other SDK revisions and the app use them.
+        PresetAngular = PresetAngles,
+        rtPreset = PresetSpatials,
     }
 }

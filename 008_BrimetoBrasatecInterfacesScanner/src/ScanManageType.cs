@@ -17,6 +17,9 @@ namespace Brimeto.Brasatec.Interfaces.Scanner
         /// <summary>
         /// External storage management
         /// </summary>
-        ExternalStorage
+        ExternalStorage,
+
+        // Other name of InternalStorage, as the app uses it.
+        Internal = InternalStorage
     }
 }

@@ -46,6 +46,34 @@ namespace Brimeto.Brasatec.Interfaces.Scanner
         /// <summary>
         /// Scan stopping state
         /// </summary>
-        Stopping
+        Stopping,
+
+        /// <summary>
+        /// Scan completed, scanner ready
+        /// </summary>
+        Ready,
+
+        /// <summary>
+        /// Scan stopped on request and completed
+        /// </summary>
+        CancelCompleted,
+
+        /// <summary>
+        /// Capturing images
+        /// </summary>
+        Capturing,
+
+        // Other names of the states above, as other SDK revisions and the app use them.
+        Scanning = Running,
+        Moving = Running,
+        Started = Starting,
+        Initialising = Starting,
+        Pausing = Suspending,
+        Paused = Suspended,
+        Cancelling = Stopping,
+        Finished = Ready,
+        Imaging = Capturing,
+        SCANNER_IDLE = Idle,
+        SCANNER_STOPPING = Stopping
     }
 }

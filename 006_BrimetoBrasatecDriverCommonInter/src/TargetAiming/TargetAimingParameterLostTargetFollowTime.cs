@@ -15,7 +15,7 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.TargetAiming
         /// <param name="lostTargetFollowTime">Lost target follow time in seconds.</param>
         public TargetAimingParameterLostTargetFollowTime(double lostTargetFollowTime)
         {
-            LostTargetFollowTime = lostTargetFollowTime;
+            mLostTargetFollowTime = lostTargetFollowTime;
         }
 
         /// <summary>

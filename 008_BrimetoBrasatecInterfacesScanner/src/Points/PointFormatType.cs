@@ -20,6 +20,13 @@ namespace Brimeto.Brasatec.Interfaces.Scanner.Points
         /// <summary>
         /// Cartesian 3D coordinates and RGB with the format of version 6.
         /// </summary>
-        CartesianCoordinatesLuminanceRGB
+        CartesianCoordinatesLuminanceRGB,
+
+        // Other names of the formats above, as the app uses them: without and with images.
+        XYZ = CartesianCoordinates,
+        NoPoints = CartesianCoordinates,
+        XYZRGB = CartesianCoordinatesLuminanceRGB,
+        PointCloud360Format = CartesianCoordinatesLuminanceRGB,
+        X3P_5_2 = CartesianCoordinatesLuminanceRGB
     }
 }

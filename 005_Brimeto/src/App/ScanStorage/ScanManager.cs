@@ -9,11 +9,12 @@ namespace App.ScanStorage
     {
         private string instrumentFileFolder;
         private readonly int nextScanId;
-        public ScanManager()
+        public ScanManager(int nextScanId)
         {
             // Starts as an empty string rather than null, so readers get a string before any
             // folder is assigned.
             this.InstrumentFileFolder = string.Empty;
+            this.nextScanId = nextScanId;
         }
         public Brimeto.Brasatec.Interfaces.Scanner.ScanManageType ScanManageType
         {

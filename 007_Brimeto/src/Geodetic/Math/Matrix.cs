@@ -96,6 +96,34 @@ namespace Brimeto.Geodetic.Math
 		}
 		
 		/// <summary>
+		/// Matrix product into a new m1.Rows x m2.Columns RectangularMatrix; the columns of m1 must
+		/// match the rows of m2.
+		/// </summary>
+		public static Matrix operator *(Matrix m1, Matrix m2)
+		{
+			if ( m1.Columns != m2.Rows )
+			{
+				throw new ArgumentException();
+			}
+			
+			RectangularMatrix result = new RectangularMatrix( m1.Rows, m2.Columns );
+			for ( int r = 0; r < m1.Rows; r++ )
+			{
+				for ( int c = 0; c < m2.Columns; c++ )
+				{
+					double sum = 0.0;
+					for ( int k = 0; k < m1.Columns; k++ )
+					{
+						sum += m1.Get(r,k) * m2.Get(k,c);
+					}
+					result[r,c] = sum;
+				}
+			}
+			
+			return result;
+		}
+		
+		/// <summary>
 		/// Builds a fresh Columns x Rows matrix on every read, so repeated access allocates each
 		/// time.
 		/// </summary>

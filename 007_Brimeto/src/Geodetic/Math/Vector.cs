@@ -98,6 +98,15 @@ namespace Brimeto.Geodetic.Math
             return v1 * v2.Transposed;
         }
 
+        public static Vector operator *( Vector v, double d )
+        {
+            Vector result = (Vector)v.Clone();
+            for( int i = 0; i < v.Dimension; ++i )
+            {
+                result[i] *= d;
+            }
+            return result;
+        }
         public static Vector operator *( double d, Vector v )
         {
             return v * d;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Brimeto.Brasatec.Core;
 using Brimeto.Brasatec.Interfaces.Utilities.Time;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;

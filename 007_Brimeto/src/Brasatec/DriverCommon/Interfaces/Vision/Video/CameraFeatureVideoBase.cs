@@ -2,7 +2,6 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Video
 {
     using System;
     using System.Collections.Generic;  
-    using Brimeto.Contracts;
     using Brimeto.Brasatec.Interfaces;
     using Brimeto.Brasatec.Interfaces.Vision.Camera;
     using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;

@@ -1,0 +1,49 @@
+// Stands in for the SDK's service info key and the total-station laser service info interfaces.
+using System;
+using Brimeto.Brasatec.Interfaces.ServiceInfo;
+
+namespace Brimeto.Brasatec.Interfaces.ServiceInfo
+{
+    public class ServiceInfoType
+    {
+        private readonly string name;
+
+        protected ServiceInfoType(string name)
+        {
+            this.name = name;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+    }
+
+    public class ServiceInfoType<T> : ServiceInfoType
+    {
+        public ServiceInfoType(string name) : base(name)
+        {
+        }
+    }
+}
+
+namespace Brimeto.Brasatec.Interfaces.TotalStation.ServiceInfo
+{
+    public interface ILaserNeedsServiceInfo
+    {
+        ServiceInfoType ServiceInfoType { get; }
+        bool Value { get; }
+    }
+
+    public interface ILaserLowPowerRuntimeInfo
+    {
+        ServiceInfoType ServiceInfoType { get; }
+        TimeSpan Value { get; }
+    }
+
+    public interface ILaserHighPowerRuntimeInfo
+    {
+        ServiceInfoType ServiceInfoType { get; }
+        TimeSpan Value { get; }
+    }
+}

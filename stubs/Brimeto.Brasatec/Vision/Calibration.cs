@@ -1,0 +1,51 @@
+// Stands in for the SDK's calibration parameter key and interfaces, and the vision calibration types, that 007 and 010 use.
+using System.Collections.Generic;
+using Brimeto.Brasatec.Interfaces.Calibration;
+using Brimeto.Brasatec.Interfaces.Vision.Camera;
+
+namespace Brimeto.Brasatec.Interfaces.Calibration
+{
+    /// <summary>
+    /// Key of a calibration parameter; keys are compared by reference.
+    /// </summary>
+    public class CalibrationParameterType
+    {
+        private readonly string name;
+
+        protected CalibrationParameterType(string name)
+        {
+            this.name = name;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+    }
+
+    public interface ICalibrationParameter
+    {
+        CalibrationParameterType Type { get; }
+    }
+}
+
+namespace Brimeto.Brasatec.Interfaces.Vision.Calibration
+{
+    public interface ICalibrationParameterCameraInformation : ICalibrationParameter
+    {
+        IEnumerable<CameraInformation> ListSupportedCameras();
+        CameraInformation CameraInformation { get; set; }
+        bool IsSupported(CameraInformation cameraInformation);
+    }
+
+    public abstract class CameraCalibrationReset : CalibrationContainer
+    {
+        public override CalibrationType Type
+        {
+            get
+            {
+                return CalibrationTypeVision.CameraReset;
+            }
+        }
+    }
+}

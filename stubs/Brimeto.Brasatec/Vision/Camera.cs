@@ -1,0 +1,73 @@
+// Stands in for the SDK's vision camera interfaces (Brimeto.Brasatec.Interfaces.Vision and .Vision.Camera) that 007, 010 and the app use.
+using System;
+using System.Collections.Generic;
+using Brimeto.Brasatec.Interfaces.Vision.Camera;
+using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
+using Brimeto.Brasatec.Interfaces.Vision.Property;
+
+namespace Brimeto.Brasatec.Interfaces.Vision
+{
+    public interface IBrasatecVision : IBrasatecInterface
+    {
+        ICamera GetCamera(CameraInformation cameraInformation);
+    }
+}
+
+namespace Brimeto.Brasatec.Interfaces.Vision.Camera
+{
+    /// <summary>
+    /// Names one camera of a sensor. The private constructor keeps the set closed to the fields
+    /// below; equality is by reference.
+    /// </summary>
+    public class CameraInformation
+    {
+        public static readonly CameraInformation Default = new CameraInformation("Default");
+        public static readonly CameraInformation ScannerCamera = new CameraInformation("Scanner Camera");
+
+        private readonly string _name;
+
+        private CameraInformation(string name)
+        {
+            _name = name;
+        }
+
+        public override string ToString()
+        {
+            return _name;
+        }
+    }
+
+    public interface ICamera
+    {
+        CameraInformation CameraInfo { get; }
+        bool HasProperty(ImagingPropertyType type);
+        IImagingProperty GetProperty(ImagingPropertyType type);
+        TCameraImageProperty GetProperty<TCameraImageProperty>(ImagingPropertyType<TCameraImageProperty> type)
+            where TCameraImageProperty : class, IImagingProperty;
+        IEnumerable<IImagingProperty> Properties { get; }
+        bool HasFeature(CameraFeatureType type);
+        ICameraFeature GetFeature(CameraFeatureType type);
+        TCameraFeature GetFeature<TCameraFeature>(CameraFeatureType<TCameraFeature> type)
+            where TCameraFeature : class, ICameraFeature;
+        IEnumerable<ICaptureParameter> Parameter { get; set; }
+        bool IsSupported(CaptureParameterType captureParameterType);
+        ICaptureParameter CreateCaptureParameter(CaptureParameterType captureParameterType);
+        IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
+    }
+
+    public interface ICameraFeature
+    {
+        CameraFeatureType FeatureType { get; }
+        bool IsSupported(CaptureParameterType captureParameterType);
+        ICaptureParameter CreateCaptureParameter(CaptureParameterType type);
+        IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
+    }
+
+    /// <summary>
+    /// What a camera feature hands back from a capture.
+    /// </summary>
+    public interface ICapture
+    {
+        Brimeto.Brasatec.Interfaces.Vision.Image.CaptureType CaptureType { get; }
+    }
+}
