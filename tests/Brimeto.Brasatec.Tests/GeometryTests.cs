@@ -22,7 +22,7 @@ namespace Brimeto.Brasatec.Tests
         [InlineData(OpticLens.LensType.FTheta)]
         public void OpticLens_EntranceAngleInvertsExitAngle(OpticLens.LensType type)
         {
-            var lens = new OpticLens(type, new double[] { 0, 0, 0, 0.01, 0.002 }, new BiVector3D(0.001, -0.002, 0), 1.05);
+            var lens = new OpticLens(type, new double[] { 0, 0, 0, 0.01, 0.002 }, new BiVector3D(0.001, -0.002, 0), 2.5);
             var image = new BiVector3D(0.2, -0.1, 0);
 
             var entrance = lens.EntranceAngle(image);
@@ -50,6 +50,17 @@ namespace Brimeto.Brasatec.Tests
         {
             Assert.Throws<ArgumentOutOfRangeException>(() =>
                 new OpticLens(OpticLens.LensType.Rectilinear, new double[terms], new BiVector3D(0, 0, decenteringZ), 1));
+        }
+
+        [Fact]
+        public void EqualLensesAndDualSpinorsHashAlike_MagnificationTellsLensesApart()
+        {
+            OpticLens Lens(double magnification) => new OpticLens(OpticLens.LensType.FTheta, new double[] { 0, 0, 0, 0.01 }, new BiVector3D(0.001, 0, 0), magnification);
+
+            Assert.Equal(Lens(1.5), Lens(1.5));
+            Assert.Equal(Lens(1.5).GetHashCode(), Lens(1.5).GetHashCode());
+            Assert.NotEqual(Lens(1.5), Lens(2.0));
+            Assert.Equal(new SpinorDual3D(1, 2, 3, 4).GetHashCode(), new SpinorDual3D(1, 2, 3, 4).GetHashCode());
         }
 
         // The matrix built from a bivector rotation must move a point as the spinor does, and its
@@ -101,11 +112,16 @@ namespace Brimeto.Brasatec.Tests
             Assert.Equal(0.0, new Spinor3D(double.NaN, BiVector3D.Zero).MatrixCW[1, 0]);
         }
 
+        // The angle between two vectors, taken as a rotation, turns the first onto the second's
+        // direction.
         [Fact]
         public void Vector3D_AngleBetween()
         {
             var x = new Vector3D(2, 0, 0);
+            var from = new Vector3D(1, 2, 3);
+            var into = new Vector3D(-2, 0.5, 1);
 
+            AssertClose(into.Direction, Vector3D.AngleBetween(from, into).GetRotation().RotateCCW(from.Direction));
             Assert.Equal(Math.PI / 2, Vector3D.AngleBetween(x, new Vector3D(0, 3, 0)).Magnitude, Tolerance);
             Assert.Equal(BiVector3D.Zero, Vector3D.AngleBetween(x, new Vector3D(1, 0, 0)));
             Assert.False(Vector3D.AngleBetween(x, Vector3D.Zero).IsValid);
@@ -123,7 +139,7 @@ namespace Brimeto.Brasatec.Tests
             Assert.Equal(a, new Vector3D(1 + 1e-14, 2, 3));
             Assert.NotEqual(a, new Vector3D(1.001, 2, 3));
             Assert.False(Vector3D.Zero.Direction.IsValid);
-            Assert.False((new BiVector3D(1, 2, 3) / 0.0 - new BiVector3D(1, 2, 3) / 0.0).IsValid);
+            Assert.False((BiVector3D.Zero / 0.0).IsValid);
         }
     }
 }

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using App.ScanStorage;
-using Brimeto.Brasatec.Driver.CSharpDrivers.XSeries;
+using Brimeto.Brasatec.Connection;
+using Brimeto.Brasatec.DriverCommon;
 using Brimeto.Brasatec.DriverCommon.Interfaces.Scanner;
 using Brimeto.Brasatec.Interfaces.Scanner;
 using Xunit;
@@ -158,14 +159,14 @@ namespace Brimeto.Brasatec.Tests
 
         private sealed class TestScanner : BrasatecScannerBase
         {
-            public TestScanner() : this(new XSeriesSensorImpl(null)) { }
+            public TestScanner() : this(new TestSensor()) { }
 
-            private TestScanner(XSeriesSensorImpl sensor) : base(sensor)
+            private TestScanner(TestSensor sensor) : base(sensor)
             {
                 Sensor = sensor;
             }
 
-            public XSeriesSensorImpl Sensor { get; private set; }
+            public TestSensor Sensor { get; private set; }
 
             public override void StartScan(IScanParameter scanParameter) { ScanningState = ScanState.Starting; }
 
@@ -180,6 +181,13 @@ namespace Brimeto.Brasatec.Tests
             public void Progress(double percentage) { FireScanStatusUpdateEvent(new ScanEstimate(TimeSpan.FromMinutes(2), 110), percentage); }
 
             public void Complete() { FireScanComplete(); }
+        }
+
+        private sealed class TestSensor : SensorBase
+        {
+            protected override void Connect(ConnectionSettings settings) { }
+
+            protected override void Disconnect() { }
         }
     }
 }

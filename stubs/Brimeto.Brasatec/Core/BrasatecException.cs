@@ -1,4 +1,4 @@
-// Stands in for the SDK core's exception family: BrasatecException, SensorBusyException, NotSupportedModeException.
+// Stands in for the SDK core's exception family: BrasatecException and the exceptions the SDK and the app throw or match by type.
 using System;
 
 namespace Brimeto.Brasatec
@@ -28,6 +28,11 @@ namespace Brimeto.Brasatec
     /// </summary>
     public class SensorBusyException : BrasatecException
     {
+        public SensorBusyException()
+            : this("Sensor is busy")
+        {
+        }
+
         public SensorBusyException(string message)
             : base(message)
         {
@@ -43,5 +48,136 @@ namespace Brimeto.Brasatec
             : base(message)
         {
         }
+    }
+
+    /// <summary>
+    /// Thrown when a call needs a connected instrument.
+    /// </summary>
+    public class NotConnectedException : BrasatecException
+    {
+        public NotConnectedException()
+            : base("Sensor is not connected")
+        {
+        }
+    }
+
+    /// <summary>
+    /// Thrown when the instrument doesn't allow the operation (e.g. deleting a file).
+    /// </summary>
+    public class OperationNotSupportedException : BrasatecException
+    {
+        public OperationNotSupportedException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The surroundings keep the instrument from working well (e.g. too dark).
+    /// </summary>
+    public class EnvironmentException : BrasatecException
+    {
+        public EnvironmentException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A file on the instrument can't be read or written.
+    /// </summary>
+    public class FileIOException : BrasatecException
+    {
+        public FileIOException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The instrument's power is too low for the operation.
+    /// </summary>
+    public class PowerException : BrasatecException
+    {
+        public PowerException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A scan failed on the instrument.
+    /// </summary>
+    public class ScanErrorException : BrasatecException
+    {
+        public ScanErrorException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The instrument was moved while working; a warning when the work could go on.
+    /// </summary>
+    public class MovementException : BrasatecException
+    {
+        public MovementException(string message, bool isWarning)
+            : base(message)
+        {
+            IsWarning = isWarning;
+        }
+
+        public bool IsWarning { get; private set; }
+    }
+
+    /// <summary>
+    /// The instrument's storage card can't be used; the flags say why.
+    /// </summary>
+    public class InternalStorageException : BrasatecException
+    {
+        public InternalStorageException(string message, bool isCardMissing, bool isCardFull, bool isCardReadonly, bool isFileSystemError)
+            : base(message)
+        {
+            IsCardMissing = isCardMissing;
+            IsCardFull = isCardFull;
+            IsCardReadonly = isCardReadonly;
+            IsFileSystemError = isFileSystemError;
+        }
+
+        public bool IsCardMissing { get; private set; }
+
+        public bool IsCardFull { get; private set; }
+
+        public bool IsCardReadonly { get; private set; }
+
+        public bool IsFileSystemError { get; private set; }
+    }
+}
+
+namespace Brimeto.Brasatec.Interfaces.Calibration
+{
+    /// <summary>
+    /// The instrument's calibration failed.
+    /// </summary>
+    public class CalibrationException : BrasatecException
+    {
+        public CalibrationException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The tilt compensator can't be calibrated, e.g. because the instrument isn't level.
+    /// </summary>
+    public class CompensatorCalibrationException : CalibrationException
+    {
+        public CompensatorCalibrationException(string message, bool isTiltOutOfRange)
+            : base(message)
+        {
+            IsTiltOutOfRange = isTiltOutOfRange;
+        }
+
+        public bool IsTiltOutOfRange { get; private set; }
     }
 }

@@ -14,7 +14,7 @@ namespace Brimeto.Brasatec.Interfaces.Utilities.Time
     }
 
     /// <summary>
-    /// A time estimate made before the job runs, so all of the predicted time is still remaining.
+    /// A time estimate: the predicted duration and the time still remaining (all of it before the job runs).
     /// </summary>
     public class TimeEstimate : ITimeEstimate
     {
@@ -24,9 +24,17 @@ namespace Brimeto.Brasatec.Interfaces.Utilities.Time
         }
 
         public TimeEstimate(TimeSpan predictedDuration)
+            : this(predictedDuration, predictedDuration)
+        {
+        }
+
+        /// <summary>
+        /// An estimate of a job under way, with <paramref name="timeRemaining"/> still to go.
+        /// </summary>
+        public TimeEstimate(TimeSpan predictedDuration, TimeSpan timeRemaining)
         {
             PredictedDuration = predictedDuration;
-            TimeRemaining = predictedDuration;
+            TimeRemaining = timeRemaining;
         }
 
         public TimeSpan PredictedDuration { get; private set; }

@@ -291,6 +291,9 @@ namespace Brimeto.Oblerex.Geometry
 			if (type != s.type)
 				return false;
 
+			if (angularMagnification != s.angularMagnification)
+				return false;
+
 			return true;
 		}
 
@@ -300,8 +303,9 @@ namespace Brimeto.Oblerex.Geometry
 		/// <returns>The hash-code of the current object.</returns>
 		public override int GetHashCode()
 		{
-			// Mixes the reference-based base hash with the field hashes.
-			return base.GetHashCode() + angularMagnification.GetHashCode() + decenteringAngle.GetHashCode() + lensDistortion.GetHashCode() + type.GetHashCode();
+			// Built from field values only, so equal lenses hash alike; the distortion array's own
+			// hash is by reference, so it is left out.
+			return angularMagnification.GetHashCode() + decenteringAngle.GetHashCode() + type.GetHashCode();
 		}
 	}
 }

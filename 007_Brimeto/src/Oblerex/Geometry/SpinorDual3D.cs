@@ -87,7 +87,7 @@ namespace Brimeto.Oblerex.Geometry
         {
             // This sums the field hashes, but Equals is tolerant, so two instances that compare
             // equal may still hash differently and should not be relied on as dictionary keys.
-            return base.GetHashCode() + f.GetHashCode() + g.GetHashCode() + h.GetHashCode() + triVector.GetHashCode();
+            return f.GetHashCode() + g.GetHashCode() + h.GetHashCode() + triVector.GetHashCode();
         }
 
         /// <summary>
