@@ -94,7 +94,7 @@ namespace LorbeVio
             // is raised.
             if (_fileCache.IsLogFileValid())
             {
-                _readWriteLock.EnterWriteLock();
+                await _writeLock.WaitAsync();
                 try
                 {
                     success = await _fileCache.AppendFileContents(append, content);
@@ -106,7 +106,7 @@ namespace LorbeVio
                 }
                 finally
                 {
-                    _readWriteLock.ExitWriteLock();
+                    _writeLock.Release();
                 }
 
             }
@@ -126,7 +126,7 @@ namespace LorbeVio
             }
         }
 
-        static ReaderWriterLockSlim _readWriteLock = new ReaderWriterLockSlim();
+        static SemaphoreSlim _writeLock = new SemaphoreSlim(1, 1);
         IFileCache _fileCache;
     }
 }

@@ -1,0 +1,8 @@
+namespace LorbeVio
+{
+    public enum AppState
+    {
+        ForeGround,
+        BackGround
+    }
+}

@@ -1,0 +1,9 @@
+namespace LorbeVio
+{
+    public enum DeviceOrientation
+    {
+        Unknown,
+        Portrait,
+        Landscape
+    }
+}

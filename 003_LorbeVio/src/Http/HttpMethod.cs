@@ -1,0 +1,13 @@
+namespace LorbeVio.Http
+{
+    public enum HttpMethod
+    {
+        Get,
+        Post,
+        Put,
+        Delete,
+        Options,
+        Trace,
+        Head
+    }
+}

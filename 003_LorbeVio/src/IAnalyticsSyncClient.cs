@@ -1,0 +1,9 @@
+using LorbeVio.Http;
+
+namespace LorbeVio
+{
+    public interface IAnalyticsSyncClient
+    {
+        ICatalystServiceController AnalyticsServices { get; }
+    }
+}

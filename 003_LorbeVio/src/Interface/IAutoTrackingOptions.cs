@@ -1,0 +1,8 @@
+namespace LorbeVio.Interface
+{
+    public interface IAutoTrackingOptions
+    {
+        bool ShouldTrackIp { get; }
+        bool ShouldTrackSession { get; }
+    }
+}
