@@ -1,6 +1,5 @@
 using privaro.Constants;
 using privaro.Models;
-using privaro.Pages;
 using privaro.Repository;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -23,11 +23,6 @@ namespace privaro
 
         public static EventHandler IsInBackground { get; set; }
 
-        /// <summary>
-        /// Static, so it is resolved once per process and shared by every App instance.
-        /// </summary>
-        public static readonly AnalyticsConfig TELVITROConfiguration = AnalyticsConfig.GetAnalyticsConfigByEnvironment();
-
         public App(IDeviceEventTracker tracker)
         {
             InitializeComponent();

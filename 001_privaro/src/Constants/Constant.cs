@@ -134,7 +134,8 @@ namespace privaro.Constants
         public enum ConnectionViewMode
         {
             NewScannerMode,
-            ConnectionHistoryMode
+            ConnectionHistoryMode,
+            SettingsChange
         }
 
         /// <summary>
@@ -213,6 +214,17 @@ namespace privaro.Constants
 
             [Description("5.0 Ghz")]
             Freq5ghz,
+
+            Ch1_5GHzDFS,
+        }
+
+        /// <summary>
+        /// Raw channel values of the automatic channel in each band.
+        /// </summary>
+        public enum ScannerChannel
+        {
+            Automatic2_4ghz = 1000,
+            Automatic5ghz = 2000,
         }
 
         /// <summary>
@@ -597,6 +609,8 @@ namespace privaro.Constants
             ScanStopped,
             Default,
             Warning,
+            Scanner_Warning,
+            Scanner_Error,
         }
 
         public enum SettingUnitType

@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace privaro.CustomViews
 {
-	[XamlFilePath("CustomViews/ScannerDetailsView.xaml")]
 	public partial class ScannerDetailsView : ContentView
 	{
 		ScannerDetailsViewModel _scannerDetailsViewModel;

@@ -19,7 +19,7 @@ namespace privaro.DomainUseCase
         public string GetELUADocumentText()
         {
             // Same as GetApplicationDocWithType with DocumentType.EULA.
-            return _documentRepo.GetDocumentTextForType(Constants.DocumentType.EULA);
+            return _documentRepo.GetDocumentTextForType(Constants.Constant.DocumentType.EULA);
         }
 
 
@@ -28,7 +28,7 @@ namespace privaro.DomainUseCase
         /// </summary>
         /// <param name="documentType">document type which need to fetch the documnet text</param>
         /// <returns></returns>
-        public string GetApplicationDocWithType(Constants.DocumentType documentType)
+        public string GetApplicationDocWithType(Constants.Constant.DocumentType documentType)
         {
             return _documentRepo.GetDocumentTextForType(documentType);
         }

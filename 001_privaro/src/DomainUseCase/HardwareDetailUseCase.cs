@@ -98,9 +98,9 @@ namespace privaro.DomainUseCase
         }
 
         /// <summary>
-        /// Storage is Normal at 850 or more. Below that it is Low when it cannot hold the current
+        /// Storage is Normal at 850 or more. Below that it is Critical when it cannot hold the current
         /// scan size plus a margin of 50, otherwise Warning. With a scan size of 400, available 420
-        /// is Low and 500 is Warning.
+        /// is Critical and 500 is Warning.
         /// </summary>
         public virtual Constant.Level GetStorageLevel(double availableStorageSize)
         {
@@ -111,7 +111,7 @@ namespace privaro.DomainUseCase
             {
                 totalSizeOfCurrentScanSize = _scanSettingsUseCase.GetCurrentScanSize();
 
-                storageLevel = availableStorageSize < (totalSizeOfCurrentScanSize + 50) ? Constant.Level.Low : Constant.Level.Warning;
+                storageLevel = availableStorageSize < (totalSizeOfCurrentScanSize + 50) ? Constant.Level.Critical : Constant.Level.Warning;
             }
 
             return storageLevel;

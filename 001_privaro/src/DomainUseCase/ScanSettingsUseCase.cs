@@ -141,11 +141,11 @@ namespace privaro.DomainUseCase
                 switch (selectedUnitType)
                 {
                     case SettingUnitType.Imperial:
-                        double convertedSpacingInUnits = AppUtils.ConvertMeterToFeet(spacingInUnitMeter);
+                        double convertedSpacingInUnits = AppUtils.ConvertMeterToFeet(spacingInUnitMeter, false);
                         // The result is distance times the spacing in feet, divided by one metre
                         // in feet. For example, 0.006 m at distance 10 gives 10 × 0.0197 / 3.281 ≈
                         // 0.06.
-                        actualSpacing = (spaceDistance.Distance * convertedSpacingInUnits) / AppUtils.ConvertMeterToFeet(1d);
+                        actualSpacing = (spaceDistance.Distance * convertedSpacingInUnits) / AppUtils.ConvertMeterToFeet(1d, false);
                         scanSpacing = new ScanSpacing(actualSpacing.ToString("0.00"), spaceLabel, (int)spaceDistance.Distance, "ft", null);
                         break;
 

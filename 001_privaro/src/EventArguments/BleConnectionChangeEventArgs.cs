@@ -1,5 +1,4 @@
 using System;
-using Brimeto.Brasatec.Interfaces.ConnectionStatus;
 
 namespace privaro.EventArguments
 {

@@ -151,7 +151,7 @@ namespace privaro.Repository
                 // changes alone do not trigger it.
                 if (_batteryCurrentState != _acknowledgedBatteryState)
                 {
-                    OnPowerValueChanged?.Invoke(new PowerSourceValues(isConnectedToScanner: true, level: battery.Level, state: battery.State));
+                    OnPowerValueChanged?.Invoke(new PowerSourceValues(isBattery: true, level: battery.Level, batteryState: battery.State));
                 }
             }
             else

@@ -116,7 +116,7 @@ namespace privaro.Repository
                 // The callback chosen here decides which message the screens receive: "Scan
                 // Project List Data" for projects, "Scan List Data" for everything else. With no
                 // sensor nothing starts and no message is ever sent.
-                _sensor?.GetInterface<IBrasatecInstrumentFiles>().BeginReadFileList(scanDataType == Constant.ScanDataType.Project ? _scanProjectDataCallBack : _scanDataCallBack);
+                _sensor?.GetInterface<IBrasatecInstrumentFiles>().BeginReadFileList(scanDataType == Constant.ScanDataType.ScanProject ? _scanProjectDataCallBack : _scanDataCallBack);
             }
             catch (Exception exp)
             {
@@ -125,7 +125,7 @@ namespace privaro.Repository
                 MessagingCenter.Send(this, "ScanListFetchError", new ScannerEventStatus
                 {
                     status = false,
-                    message = scanDataType == Constant.ScanDataType.Project ? AppResources.ErrorWhileGettingProject : AppResources.ErrorWhileGettingStation
+                    message = scanDataType == Constant.ScanDataType.ScanProject ? AppResources.ErrorWhileGettingProject : AppResources.ErrorWhileGettingStation
                 });
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using privaro.EventArguments;
-using privaro.Interface;
 using privaro.Core;
 using privaro.Models;
 using privaro.Resource;

@@ -84,7 +84,7 @@ namespace privaro.Repository
         /// Fetches base scan settings stored in the scan parameter in SDK.
         /// </summary>
         /// <returns>The tuple consisting of available scan settings or not along with the scan setting details.</returns>
-        public (bool availableSetting , List<ScanSetting>) GetAvailableScanSettings()
+        public (bool, List<ScanSetting>) GetAvailableScanSettings()
         {
             var scanSettings = GetBaseScanSettings();
             // Fills Points and UnitSpacingInMeter on the same list objects that are returned, so

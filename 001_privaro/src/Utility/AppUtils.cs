@@ -330,8 +330,8 @@ namespace privaro.Utility
             Constant.Level chargeLevel = Constant.Level.Normal;
             if (batteryCharge <= 25)
             {
-                // 10 or below is Low, 11 to 25 is Mid, above 25 is Normal.
-                chargeLevel = batteryCharge <= _singleDigitIdentifier ? Constant.Level.Low : Constant.Level.Mid;
+                // 10 or below is Critical, 11 to 25 is Warning, above 25 is Normal.
+                chargeLevel = batteryCharge <= _singleDigitIdentifier ? Constant.Level.Critical : Constant.Level.Warning;
             }
             return chargeLevel;
         }

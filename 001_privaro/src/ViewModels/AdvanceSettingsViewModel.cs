@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using Brimeto.Brasatec.Interfaces.Scanner;
-using Brimeto.Brasatec.Scanner;
 using Xamarin.Forms;
 using privaro.Models;
 using privaro.DomainUseCase;

@@ -88,7 +88,7 @@ namespace privaro.ViewModels
         /// <param name="projectName"></param>
         private void TrackAnalyticsProjectCreate(string projectName)
         {
-            Models.LorbeVioEvent projectEvent = Models.TELVITROProjectEvent.CreateEvent("SCAN_PROJECT_CREATED", projectName);
+            LorbeVio.Event projectEvent = Models.TELVITROProjectEvent.CreateEvent("SCAN_PROJECT_CREATED", projectName);
             DomainUseCase.LorbeVioUseCase.SendAnalyticsEvent(projectEvent);
         }
 

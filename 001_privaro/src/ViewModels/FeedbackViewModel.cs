@@ -59,7 +59,7 @@ namespace privaro.ViewModels
                 email = UserDataAccessUseCase.GetUserInfo().UserEmailID;
             }
 
-            Models.LorbeVioEvent feedbackEvent = Models.TELVITROFeedbackEvent.CreateEvent("FEEDBACK_INFO_SEND", UserRating, UserFeedback, email);
+            LorbeVio.Event feedbackEvent = Models.TELVITROFeedbackEvent.CreateEvent("FEEDBACK_INFO_SEND", UserRating, UserFeedback, email);
             await DomainUseCase.LorbeVioUseCase.SendAnalyticsEventAsync(feedbackEvent);
         }
 

@@ -143,7 +143,7 @@ namespace privaro.ViewModels
             // is attempted.
             AppPrerequisiteStatus prerequesiteStatus = await CheckAppPrerequesiteStatus();
 
-            if (prerequesiteStatus == AppPrerequisiteStatus.Success)
+            if (prerequesiteStatus == AppPrerequisiteStatus.Statisfied)
             {
                 LogUtils.InitializeLogging();
                 LoginUIMode = LoginUIMode.LoginInProgress;

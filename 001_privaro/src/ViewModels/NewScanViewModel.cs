@@ -249,7 +249,17 @@ namespace privaro.ViewModels
             {
                 _isScanPaused = value;
                 OnPropertyChanged("IsScanPaused");
+                OnPropertyChanged("ProgressStatusColor");
             }
+        }
+
+        /// <summary>
+        /// Colour of the progress ring: the pause fill while the scan is paused, the normal fill
+        /// otherwise, both from the application resources.
+        /// </summary>
+        public Color ProgressStatusColor
+        {
+            get => (Color)Application.Current.Resources[IsScanPaused ? "PauseProgressFillColor" : "ProgressFillColor"];
         }
 
         public bool IsNavigationAllowed
@@ -586,6 +596,19 @@ namespace privaro.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// Refreshes the scan view after the settings screen closes: the settings summary, and,
+        /// while a scan is running, the last progress percentage and its text.
+        /// </summary>
+        public void UpdateScanCompletePercentage()
+        {
+            SetInitialValues();
+            if (ShouldProcessScanProgress())
+            {
+                SetScanTextBasedOnProgress(_scanPrevProgress);
+            }
+        }
 
         public void UpdateScanTimeBasedOnCurrentSettings()
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Xamarin.Forms;
-using privaro.Log;
 
 namespace privaro.ViewModels
 {

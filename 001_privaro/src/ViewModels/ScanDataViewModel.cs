@@ -6,7 +6,6 @@ using Brimeto.Brasatec.Interfaces.Files;
 using Xamarin.Essentials;
 using privaro.Constants;
 using privaro.DomainUseCase;
-using privaro.Log;
 using privaro.Models;
 using privaro.Resource;
 using LorbeVio;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Brasatec.Interfaces.Vision;
 using privaro.DomainUseCase;
-using privaro.Log;
 using privaro.Models;
 using privaro.Resource;
 using privaro.Utility;

@@ -7,7 +7,6 @@ using privaro.Constants;
 using privaro.Core;
 using privaro.DomainUseCase;
 using privaro.EventArguments;
-using privaro.Handler;
 using privaro.Models;
 using privaro.Repository;
 using privaro.Resource;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Plugin.Connectivity;
 using Plugin.Permissions.Abstractions;
 using privaro.Core;
-using privaro.Helper;
 using privaro.Models;
 using privaro.Resource;
 using privaro.Utility;
@@ -14,7 +13,6 @@ using Xamarin.Forms;
 using privaro.Constants;
 using LorbeVio;
 using privaro.Repository;
-using Brimeto.Brasatec.Interfaces.Driver.Network;
 using privaro.DomainUseCase;
 using privaro.Interfaces;
 

@@ -412,7 +412,7 @@ namespace privaro.Views
             {
                 // In the other mode the button starts a new scan, and this page is passed to the
                 // scan page as the scan review handler.
-                if (_scanProjectListViewModel.NewOptionActionMode == NewScanActionMode.NewProject)
+                if (_scanProjectListViewModel.NewOptionActionMode == Constants.Constant.PrimaryActionMode.New)
                 {
                     // A non-null SD card status blocks project creation and shows its title and
                     // message instead.

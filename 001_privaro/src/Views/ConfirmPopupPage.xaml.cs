@@ -11,6 +11,14 @@ namespace privaro.Views {
         public int Tag; 
 
         /// <summary>
+        /// Tags for the popup's size variants.
+        /// </summary>
+        public static class PopupType
+        {
+            public const int MediumSize = 1;
+        }
+
+        /// <summary>
         /// Constructor for the ConfirmPopupPage.
         /// </summary>
         public ConfirmPopupPage(privaro.ViewModels.ConfirmationPopupViewModel confirmationPopupViewModel, int tag = 0)

@@ -3,8 +3,6 @@ using Xamarin.Forms;
 using privaro.ViewModels;
 using privaro.Resource;
 using Brimeto.Brasatec.Interfaces.Scanner;
-using Brimeto.Brasatec.Core.Logging;
-using Brimeto.Brasatec.Core;
 
 namespace privaro.Views
 {

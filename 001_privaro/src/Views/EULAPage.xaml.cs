@@ -50,7 +50,7 @@ namespace privaro.Views
         {
             // Locks the button once so a double tap cannot record acceptance or push LoginPage
             // twice.
-            if (sender.GetViewStatusAndLockOnce())
+            if (AppUtils.GetViewStatusAndLockOnce(sender))
             {
                 _eulaViewModel.MarkEULAStatusAsAccepted();
                 await Navigation.PushAsync(new LoginPage());
@@ -61,7 +61,7 @@ namespace privaro.Views
                     Navigation.RemovePage(eulaPage);
                 }
 
-                sender.UnlockView();
+                AppUtils.UnlockView(sender);
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
 using privaro.Constants;
 using privaro.CustomViews;
-using privaro.Delegates;
-using privaro.Helpers;
 using privaro.Resource;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -4,8 +4,6 @@ using privaro.Interfaces;
 using System;
 using System.Collections.Generic;
 using static privaro.Constants.Constant;
-using static privaro.Enum.Language;
-using privaro.Helpers;
 using privaro.Constants;
 
 namespace privaro.Views

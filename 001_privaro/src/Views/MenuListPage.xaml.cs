@@ -45,7 +45,7 @@ namespace privaro.Views
         /// <summary> Sets up menu items. </summary>
         private void SetupMenuItems()
         {
-            AllProjectMenu.MenuId = (int)Constant.MainMenuType.AllProjects;
+            AllProjectMenu.MenuId = (int)Constant.MainMenuType.AllProject;
             SettingsMenu.MenuId = (int)Constant.MainMenuType.Settings;
             FeedbackMenu.MenuId = (int)Constant.MainMenuType.Feedback;
             AboutMenu.MenuId = (int)Constant.MainMenuType.About;

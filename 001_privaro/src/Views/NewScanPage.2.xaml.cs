@@ -1,14 +1,9 @@
-using Rg.Plugins.Popup.Services;
 using privaro.Converters;
 using privaro.CustomViews;
-using privaro.CustomViews.PopupViews;
 using privaro.Resource;
 using privaro.Utility;
-using System;
-using Brimeto.Brasatec.Scanner;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static privaro.CustomViews.PopupViews.MenuButtonsPopupView;
 
 namespace privaro.Views
 {
@@ -23,86 +18,6 @@ namespace privaro.Views
         private CircleProgressView ProgressView;
         private ScanControlButton ScanStopButton;
         private ScanControlButton ScanPauseResumeButton;
-
-        public NewScanPage()
-        {
-            InitializeComponent();
-           
-
-
-            // Parent is usually still null while the constructor runs, so this only takes effect
-            // if the page was already attached to a tabbed page.
-            if ((this.Parent as Xamarin.Forms.TabbedPage)?.CurrentPage is NavigationPage navigationPage)
-            {
-                navigationPage.BarBackgroundColor = Color.Transparent;
-            }
-            //set accessability id
-            this.SetValue(Xamarin.Forms.Element.AutomationIdProperty, "ScanPage");
-        }
-
-        public void OnStartScanButtonClicked(object sender, EventArgs args)
-        {
-            AnalyticsHelper.SendContentSelected(Constants.AppConstants.START_SCAN_ACTION_NAME, "ScanNowPage"); //Analytics data collection
-
-            //scan should start
-            ShouldStartRoomScanFromPageTest(true);
-
-        }
-
-        public void OnStopScanButtonClickedAsync(object sender, EventArgs args)
-        {
-            AnalyticsHelper.SendContentSelected(Constants.AppConstants.CANCEL_SCAN_ACTION_NAME, "ScanProgressPage"); //Analytics data collection
-
-            //stop scanning
-            OnCancelScanButtonClicked();
-        }
-
-        public void OnPauseResumeButtonClicked(object sender, EventArgs args)
-        {
-
-            PauseResumeScan();
-        
-        }
-        /// <summary>
-        /// Onses the close button clicked.
-        /// </summary>
-        /// <param name="sender">Sender.</param>
-        /// <param name="e">EventArgs</param>
-        public void OnCloseButtonClicked(object sender, EventArgs e)
-        {
-
-            // In review, the tap only lets the room scan workflow launch again and never cancels
-            // or closes.
-            if((ViewModel as NewScanPageViewModel).ScanState == RoomScanState.ReviewScan)
-            {
-                
-                (ViewModel as NewScanPageViewModel).IsRoomInScanWorkFlowAllowedToLaunch = true;
-                return;
-            }
-
-            // The grey back-arrow style marks an active scan; if the button is also hidden, the
-            // tap is ignored so nothing is cancelled or opened.
-            if ((NavBackButton.Style == this.Resources["ScanPageBtnGreyBackArrowStyle"]) && !NavBackButton.IsVisible)
-            {
-                return;
-            }
-
-            // A visible grey back arrow means a scan is running, so the tap cancels it rather than
-            // closing the page.
-            if ((NavBackButton.Style == this.Resources["ScanPageBtnGreyBackArrowStyle"]) && NavBackButton.IsVisible)
-            {
-                AnalyticsHelper.SendContentSelected(Constants.AppConstants.CANCEL_SCAN_ACTION_NAME, "ScanProgressPage"); //Analytics data collection
-
-                //stop scanning
-                OnCancelScanButtonClicked();
-                return;
-            }
-            // Reached only when no scan is in review or in progress; asks through the popup before
-            // leaving.
-            AnalyticsHelper.SendContentSelected(Constants.AppConstants.CLOSE_SCAN_SCREEN_EVENT, "ScanNowPage"); //Analytics data collection
-
-            PopupNavigation.Instance.PushAsync(NewScanPage.ScanViewErrorPopupInstance);
-        }
 
         /// <summary>
         /// Builds the whole view in code, so every binding path here must match a view model

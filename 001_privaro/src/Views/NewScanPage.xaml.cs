@@ -8,7 +8,6 @@ using privaro.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Brimeto.Brasatec.Core;
 using Xamarin.Forms;
 
 namespace privaro.Views

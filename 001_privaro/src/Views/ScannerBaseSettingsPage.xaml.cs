@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using LorbeVio.Models.Event;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
-using privaro.Common.Constants;
 using privaro.Core;
 using privaro.CustomViews;
 using privaro.Resource;
@@ -13,7 +11,6 @@ using privaro.ViewModels;
 using Plugin.Connectivity;
 using privaro.EventArguments;
 using privaro.Repository;
-using static privaro.Common.Constants.UIConstants;
 
 namespace privaro.Views
 {

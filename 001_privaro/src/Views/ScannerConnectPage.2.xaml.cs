@@ -1,12 +1,4 @@
-using System;
-using System.Collections.ObjectModel;
-using System.ComponentModel;
-using Plugin.Connectivity;
-using privaro.Commands;
-using privaro.Controller;
 using privaro.Converters;
-using privaro.DependencyInterface;
-using privaro.Helpers;
 using privaro.Resource;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -14,28 +6,9 @@ using Xamarin.Forms.Xaml;
 namespace privaro.Views
 {
     //Page to connect to a scanner
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ScannerConnectPage : BaseContentPage
     {
-        //command variables
-        private readonly ICommand m_GetConnectedScannerCommand;
-        private readonly ICommand m_ScanCommand;
-        private readonly ICommand m_ScannerListRefreshCommand;
-        private readonly ICommand m_DirectVinEntryCommand;
-
         private ListView ScannerListView;
-
-        public ScannerConnectPage()
-        {
-            InitializeComponent();
-
-            m_GetConnectedScannerCommand = new GetConnectedScannerCommand();
-            // Runs before the other commands are created, so it must not depend on them.
-            m_GetConnectedScannerCommand.Execute(this);
-            m_ScanCommand = new ScanCommand();
-            m_ScannerListRefreshCommand = new ScannerListRefreshCommand();
-            m_DirectVinEntryCommand = new DirectVinEntryCommand();
-        }
 
         private void InitializeComponent()
         {
@@ -113,7 +86,7 @@ namespace privaro.Views
                 SeparatorVisibility = SeparatorVisibility.None,
                 SelectionMode = ListViewSelectionMode.None,
                 BackgroundColor = (Color)LookupStaticResource("GradientLayoutPrimaryColor"),
-                ItemTemplate = new DataTemplate(new ScannerItemTemplate { root = this }.LoadDataTemplate)
+                ItemTemplate = new DataTemplate(LoadDataTemplate)
             };
             ScannerListView.SetBinding(ListView.ItemsSourceProperty, "ScannerListItems");
             ScannerListView.ItemTapped += HandleScannerListItemTapped;
@@ -260,81 +233,6 @@ namespace privaro.Views
         private static string TranslateResource(string p_key)
         {
             return (string)((IMarkupExtension)new TranslateExtension { Text = p_key }).ProvideValue(null);
-        }
-
-        public void UpdateScannerList(ObservableCollection<SearchedScannerItems> p_scannerlist)
-        {
-            // ItemsSource is a UI property, so callers on background search threads must not set
-            // it directly.
-            Device.BeginInvokeOnMainThread(() =>
-            {
-                ScannerListView.ItemsSource = p_scannerlist;
-            });
-        }
-
-
-        // function to connect to a scanner
-        public void HandleScannerListItemTapped(object p_sender, ItemTappedEventArgs args)
-        {
-            // Items from another instance are ignored, yet the selection is still cleared below.
-            if (args.Item is SearchedScannerItems l_scanner && this.IsFromThisInstance(l_scanner.Instance))
-            {
-                ScannerListView.SelectedItem = null;
-                DependencyController.Instance.ILoggingInterface.LogInfo($"Clicked on Item {l_scanner.DesignatedStandardId}. Issue connect command.");
-                //connect command
-                ICommand l_scannerConnectCommand = new ConnectScannerCommand<SearchedScannerItems>();
-                l_scannerConnectCommand.Execute(args.Item);
-            }
-            //"deselect" the scanner
-            if (((ListView)p_sender) != null)
-                ((ListView)p_sender).SelectedItem = null;
-        }
-
-        public void OpenDeveloperSettings(object p_sender, EventArgs args)
-        {
-        }
-
-        public void OnScannerListRefreshCommand(object p_sender, EventArgs args)
-        {
-            // Only a refresh raised by this page's own model instance starts a scanner search;
-            // DirectVinPageModel refreshes go to the VIN entry command instead.
-            if (((RefreshView)p_sender).BindingContext is ScannerConnectPageModel p_model && IsFromThisInstance(p_model.Instance))
-            {
-                DependencyController.Instance.ILoggingInterface.LogInfo($"Performing Scanner Search");
-                m_ScannerListRefreshCommand.Execute(p_sender);
-            }
-            if (((RefreshView)p_sender).BindingContext is DirectVinPageModel p)
-            {
-                m_DirectVinEntryCommand.Execute(p_sender);
-            }
-        }
-
-        public void OnConnectNewScannerButtonTapped(object p_sender, EventArgs args)
-        {
-            DependencyController.Instance.ILoggingInterface.LogInfo($"Clicked on Connect to a New Scanner. Will perform a new scanner search.");
-            // The page model is taken from the grandparent page, so this handler assumes the page
-            // sits two levels below a BaseContentPage and fails otherwise.
-            if (((BaseContentPage)this.Parent.Parent).BindingContext is ScannerConnectPageModel p_model)
-            {
-                p_model.IsConnectNewScannerLayoutVisible = false;
-                // The backing field is set directly, so SubTitleText is raised by hand on the next
-                // lines to refresh the bound label.
-                p_model._subtitleText = GetLocalizedText("ScannerSearchUserMessageSubTitle");
-                var p_args = new PropertyChangedEventArgs("SubTitleText");
-                p_model.PropertyChangedFire("SubTitleText", p_model, p_args);
-
-                p_model.ScannerListVisible = false;
-                p_args = new PropertyChangedEventArgs("ScannerListVisible");
-                p_model.PropertyChangedFire("ScannerListVisible", p_model, p_args);
-
-                p_model.VinAdapterListVisible = false;
-                p_args = new PropertyChangedEventArgs("VinAdapterListVisible");
-                p_model.PropertyChangedFire("VinAdapterListVisible", p_model, p_args);
-
-                // The search runs only after the list layouts are hidden, so results from the
-                // earlier search are not shown while the new one is running.
-                m_ScannerListRefreshCommand.Execute(p_sender);
-            }
         }
     }
 }

@@ -135,7 +135,7 @@ namespace privaro.Views
             var permissonStatus = await _scannerConnectViewModel.CheckAppPrerequesiteStatus();
             // Permissions are checked again on every tap, because they may have changed since the
             // page loaded.
-            if (permissonStatus == Constant.AppPrerequisiteStatus.Authorized)
+            if (permissonStatus == Constant.AppPrerequisiteStatus.Statisfied)
             {
                 var selectedScannerItem = (ScannerListItem)e.Item;
                 _scannerConnectViewModel.ConnectScannerLayoutVisiblity = true;
@@ -217,7 +217,7 @@ namespace privaro.Views
         private async System.Threading.Tasks.Task CheckPermissionAndInitiateConnection()
         {
             var permissonStatus = await _scannerConnectViewModel.CheckAppPrerequesiteStatus();
-            if (permissonStatus == Constant.AppPrerequisiteStatus.Authorized)
+            if (permissonStatus == Constant.AppPrerequisiteStatus.Statisfied)
             {
                 LogUtils.Log("ScannerConnectPage::CheckPermissionAndInitiateConnection " + "got necessary permissions");
 

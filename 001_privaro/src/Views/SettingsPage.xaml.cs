@@ -3,19 +3,16 @@ using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Brimeto.Connect.Analytics;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using privaro.Interfaces;
 using privaro.Models;
 using privaro.Resource;
-using privaro.Services;
 using privaro.Utility;
 using privaro.ViewModels;
 
 namespace privaro.Views
 {
-    [XamlFilePath("Views/SettingsPage.xaml")]
     public partial class SettingsPage : ScannerBaseSettingsPage
     {
         public SettingsPage() : base()

@@ -54,7 +54,7 @@ namespace privaro.Views
             copyPasswordViewStyle.Setters.Add(new Setter { Property = View.MarginProperty, Value = new Thickness(30, 8, 30, 0) });
             copyPasswordViewStyle.Setters.Add(new Setter { Property = View.HorizontalOptionsProperty, Value = LayoutOptions.FillAndExpand });
             copyPasswordViewStyle.Setters.Add(new Setter { Property = Frame.CornerRadiusProperty, Value = 4f });
-            copyPasswordViewStyle.Setters.Add(new Setter { Property = Layout.PaddingProperty, Value = new Thickness(2) });
+            copyPasswordViewStyle.Setters.Add(new Setter { Property = Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(2) });
             copyPasswordViewStyle.Setters.Add(new Setter { Property = View.VerticalOptionsProperty, Value = LayoutOptions.StartAndExpand });
             resources.Add("CopyPasswordViewStyle", copyPasswordViewStyle);
 

@@ -4,8 +4,6 @@ using Xamarin.Forms;
 
 using privaro.ViewModels;
 using privaro.Constants;
-using privaro.Logger;
-using privaro.customcontrol;
 using privaro.Utility;
 using privaro.Resource;
 
