@@ -445,10 +445,8 @@ namespace LorbeVio
 
         public void ObserveHeatMap(Page page)
         {
-#if __ANDROID__
             if (DeviceEventTracker is MobileDeviceEventTracker)
                 (DeviceEventTracker as MobileDeviceEventTracker).ObservePageTouchPoints(page);
-#endif
         }
 
         public void ObservePageTime(Page page)

@@ -5,6 +5,8 @@ using privaro.Interfaces;
 using System;
 using System.Threading.Tasks;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.AudioManager))]
+
 namespace privaro.Droid.DependencyService
 {
     /// <summary>

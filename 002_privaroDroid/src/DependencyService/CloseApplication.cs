@@ -1,6 +1,8 @@
 using Android.OS;
 using privaro.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.CloseApplication))]
+
 namespace privaro.Droid.DependencyService
 {
     public class CloseApplication : ICloseApplication

@@ -10,6 +10,8 @@ using Wibci.CountryReverseGeocode;
 using Wibci.CountryReverseGeocode.Models;
 using Application = Android.App.Application;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.DeviceSettingsHelper))]
+
 namespace privaro.Droid.DependencyService
 {
     /// <summary>

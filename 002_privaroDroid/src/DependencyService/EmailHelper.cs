@@ -6,6 +6,8 @@ using Java.IO;
 using privaro.Interfaces;
 using privaro.Utility;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.EmailHelper))]
+
 namespace privaro.Droid.DependencyService
 {
     /// <summary>

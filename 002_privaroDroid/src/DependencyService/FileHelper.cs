@@ -1,5 +1,7 @@
 using privaro.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.FileHelper))]
+
 namespace privaro.Droid.DependencyService
 {
     public class FileHelper : IFileHelper

@@ -3,6 +3,8 @@ using Android.OS;
 using AndroidX.Core.App;
 using privaro.Interfaces;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.ForegroundServiceHelper))]
+
 namespace privaro.Droid.DependencyService
 {
     public class ForegroundServiceHelper : IForegroundServiceHelper

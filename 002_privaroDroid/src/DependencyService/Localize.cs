@@ -1,5 +1,7 @@
 using System.Globalization;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.Localize))]
+
 namespace privaro.Droid.DependencyService
 {
     public class Localize : privaro.Interfaces.ILocalize

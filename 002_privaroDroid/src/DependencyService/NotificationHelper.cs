@@ -9,6 +9,8 @@ using System;
 using static Android.Manifest;
 using static Xamarin.Forms.MessagingCenter;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.NotificationHelper))]
+
 namespace privaro.Droid.DependencyService
 {
     /// <summary>
@@ -46,13 +48,13 @@ namespace privaro.Droid.DependencyService
         private readonly string _notificationChannelName = "Notification Channel";
         private readonly string _notificationChannelDesc = "Notification Service";
         private readonly string _notificationServiceName = "notification";
-        private Constant.NotificationType _previousNoticationType = Constant.NotificationType.Normal;
+        private Constant.NotificationType _previousNoticationType = Constant.NotificationType.Default;
         private readonly int pendingIntentReqCode = 0;
         private readonly NotificationCompat.Action _pauseAction;
         private readonly NotificationCompat.Action _resumeAction;
         private readonly NotificationCompat.Action _stopAction;
 
-        public void ShowNotification(string notificationTitle, string notificationMsg, Constant.NotificationType notificationType = Constant.NotificationType.Normal)
+        public void ShowNotification(string notificationTitle, string notificationMsg, Constant.NotificationType notificationType = Constant.NotificationType.Default)
         {
             var notificationManager = (NotificationManager)global::Android.App.Application.Context.GetSystemService(_notificationServiceName);
             _notificationBuilder = GetConfiguredNotificationBuilder(notificationTitle, notificationMsg, notificationType);
@@ -74,7 +76,7 @@ namespace privaro.Droid.DependencyService
             _previousNoticationType = notificationType;
         }
 
-        private NotificationCompat.Builder GetConfiguredNotificationBuilder(string notificationTitle, string notificationMsg, Constant.NotificationType notificationType = Constant.NotificationType.Normal)
+        private NotificationCompat.Builder GetConfiguredNotificationBuilder(string notificationTitle, string notificationMsg, Constant.NotificationType notificationType = Constant.NotificationType.Default)
         {
             var context = global::Android.App.Application.Context;
             // Flags 0 means no immutability flag. Newer Android versions require FLAG_IMMUTABLE or
@@ -142,7 +144,7 @@ namespace privaro.Droid.DependencyService
         {
             return notificationType switch
             {
-                Constant.NotificationType.WarningMessage => WARNING_NOTIFICATION_ID,
+                Constant.NotificationType.Warning => WARNING_NOTIFICATION_ID,
                 _ => NOTIFICATION_ID,
             };
         }

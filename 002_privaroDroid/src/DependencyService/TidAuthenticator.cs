@@ -7,6 +7,8 @@ using privaro.Utility;
 using privaro.DomainUseCase;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.TidAuthenticator))]
+
 namespace privaro.Droid.DependencyService
 {
     public class TidAuthenticator : ITIDAuthenticator
@@ -25,7 +27,7 @@ namespace privaro.Droid.DependencyService
             var clientCredentials = new ClientCredential(clientId, clientSecret, "PrivaRo");
 
             clientCredentials.RedirectUri = new System.Uri("sonic://localhost");
-            var authorityUri = new System.Uri(App.CurrentEnvironment == Constants.Constant.AppEnvironment.Production ? "https://id.brimeto.com/oauth/" : "https://stage.id.brimetocloud.com/oauth/");
+            var authorityUri = new System.Uri(App.CurrentEnvironment == Constants.Constant.AppEnvironment.PROD ? "https://id.brimeto.com/oauth/" : "https://stage.id.brimetocloud.com/oauth/");
             var authentication = new AuthenticationContext(clientCredentials, new TokenCache());
 
             // The authority must be set before Parameters to avoid error AADSTS900144.

@@ -14,6 +14,8 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using AppContext = Android.App.Application;
 
+[assembly: Xamarin.Forms.Dependency(typeof(privaro.Droid.DependencyService.WiFiConnectionManager))]
+
 namespace privaro.Droid.DependencyService
 {
     /// <summary>

@@ -4,6 +4,8 @@ using privaro.CustomViews;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.BorderlessEntry), typeof(privaro.Droid.Renderer.BorderlessEntryRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     public class BorderlessEntryRenderer : EntryRenderer

@@ -5,6 +5,8 @@ using privaro.CustomViews;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.CustomEditor), typeof(privaro.Droid.Renderer.CustomEditorRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     public class CustomEditorRenderer : EditorRenderer

@@ -6,6 +6,8 @@ using privaro.CustomViews;
 using Xamarin.Forms.Platform.Android;
 using Color = Xamarin.Forms.Color;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.GradientStackLayout), typeof(privaro.Droid.Renderer.GradientStackLayoutRenderer))]
+
 
 namespace privaro.Droid.Renderer
 {

@@ -6,6 +6,8 @@ using System.Linq;
 using Android.Content;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.NavigationPage), typeof(privaro.Droid.Renderer.NavPageRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     public class NavPageRenderer:NavigationPageRenderer

@@ -5,6 +5,8 @@ using Android.Widget;
 using privaro.CustomViews;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.ScanControlButton), typeof(privaro.Droid.Renderer.ScanControlButtonRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     public class ScanControlButtonRenderer : ButtonRenderer

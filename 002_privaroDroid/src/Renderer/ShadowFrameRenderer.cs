@@ -2,6 +2,8 @@ using Android.Content;
 using privaro.CustomViews;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.ShadowFrame), typeof(privaro.Droid.Renderer.ShadowFrameRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     /// <summary>

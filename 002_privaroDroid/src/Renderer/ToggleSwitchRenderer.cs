@@ -8,6 +8,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using CheckedChangeEventArgs = Android.Widget.CompoundButton.CheckedChangeEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(privaro.CustomViews.ToggleSwitch), typeof(privaro.Droid.Renderer.ToggleSwitchRenderer))]
+
 namespace privaro.Droid.Renderer
 {
     /// <summary>

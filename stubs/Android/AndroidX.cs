@@ -1,0 +1,522 @@
+// Stands in for the AndroidX libraries the app calls: Core (notifications, colours, file provider), Work, Lifecycle and Concurrent.Futures.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Google.Common.Util.Concurrent;
+using Java.Util.Concurrent;
+
+namespace AndroidX.Core.App
+{
+    public static class NotificationCompat
+    {
+        public abstract class Style : Java.Lang.Object
+        {
+        }
+
+        public class BigTextStyle : Style
+        {
+            public string Text { get; private set; }
+
+            public BigTextStyle BigText(string cs)
+            {
+                Text = cs;
+                return this;
+            }
+        }
+
+        public class Action : Java.Lang.Object
+        {
+            Action(int icon, string title, PendingIntent intent)
+            {
+                Icon = icon;
+                Title = title;
+                ActionIntent = intent;
+            }
+
+            public int Icon { get; }
+
+            public string Title { get; }
+
+            public PendingIntent ActionIntent { get; }
+
+            public sealed class Builder : Java.Lang.Object
+            {
+                readonly Action _action;
+
+                public Builder(int icon, string title, PendingIntent intent)
+                {
+                    _action = new Action(icon, title, intent);
+                }
+
+                public Action Build()
+                {
+                    return _action;
+                }
+            }
+        }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly string _channelId;
+            readonly List<Action> _actions = new List<Action>();
+            string _title;
+            string _text;
+            PendingIntent _contentIntent;
+
+            public Builder(Context context, string channelId)
+            {
+                _channelId = channelId;
+            }
+
+            public Builder SetContentTitle(string title)
+            {
+                _title = title;
+                return this;
+            }
+
+            public Builder SetContentText(string text)
+            {
+                _text = text;
+                return this;
+            }
+
+            public Builder SetSmallIcon(int icon)
+            {
+                return this;
+            }
+
+            public Builder SetContentIntent(PendingIntent intent)
+            {
+                _contentIntent = intent;
+                return this;
+            }
+
+            public Builder SetOnlyAlertOnce(bool onlyAlertOnce)
+            {
+                return this;
+            }
+
+            public Builder SetStyle(Style style)
+            {
+                return this;
+            }
+
+            public Builder SetColor(int argb)
+            {
+                return this;
+            }
+
+            public Builder SetDefaults(int defaults)
+            {
+                return this;
+            }
+
+            public Builder AddAction(Action action)
+            {
+                _actions.Add(action);
+                return this;
+            }
+
+            public Notification Build()
+            {
+                var notification = new Notification { ChannelId = _channelId, Title = _title, Text = _text, ContentIntent = _contentIntent };
+                foreach (var action in _actions)
+                {
+                    notification.Actions.Add(action);
+                }
+                return notification;
+            }
+        }
+    }
+}
+
+namespace AndroidX.Core.Content
+{
+    public static class ContextCompat
+    {
+        /// <summary>The stand-in has no resource table: every colour resource reads as transparent.</summary>
+        public static int GetColor(Context context, int id)
+        {
+            return Android.Graphics.Color.Transparent;
+        }
+    }
+
+    public class FileProvider : Java.Lang.Object
+    {
+        /// <summary>
+        /// A content URI for a file the app shares; the file must exist, as the provider only
+        /// serves files it can find.
+        /// </summary>
+        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
+        {
+            if (!System.IO.File.Exists(file.AbsolutePath))
+            {
+                throw new ArgumentException("Failed to find configured root that contains " + file.AbsolutePath);
+            }
+            return new Android.Net.Uri("content://" + authority + "/" + Uri.EscapeDataString(file.AbsolutePath.TrimStart('/')));
+        }
+    }
+}
+
+namespace AndroidX.Concurrent.Futures
+{
+    public static class CallbackToFutureAdapter
+    {
+        public static IListenableFuture GetFuture(IResolver callback)
+        {
+            var completer = new Completer();
+            completer.Tag = callback.AttachCompleter(completer);
+            return completer;
+        }
+
+        public interface IResolver
+        {
+            Java.Lang.Object AttachCompleter(Completer p0);
+        }
+
+        /// <summary>Completes the future it belongs to; the first result wins.</summary>
+        public sealed class Completer : Java.Lang.Object, IListenableFuture
+        {
+            readonly TaskCompletionSource<Java.Lang.Object> _result = new TaskCompletionSource<Java.Lang.Object>();
+
+            internal Completer()
+            {
+            }
+
+            internal Java.Lang.Object Tag { get; set; }
+
+            public Task<Java.Lang.Object> Future => _result.Task;
+
+            public bool Set(Java.Lang.Object value)
+            {
+                return _result.TrySetResult(value);
+            }
+        }
+    }
+}
+
+namespace AndroidX.Lifecycle
+{
+    public interface ILifecycleObserver
+    {
+    }
+
+    /// <summary>
+    /// The lifecycle of the app's process: started while any activity is started, resumed while
+    /// any is resumed.
+    /// </summary>
+    public sealed class ProcessLifecycleOwner : Java.Lang.Object
+    {
+        static readonly ProcessLifecycleOwner _instance = new ProcessLifecycleOwner();
+        readonly LifecycleRegistry _lifecycle = new LifecycleRegistry();
+        int _started;
+        int _resumed;
+
+        public static ProcessLifecycleOwner Get() => _instance;
+
+        public Lifecycle Lifecycle => _lifecycle;
+
+        internal static void ActivityStarted()
+        {
+            if (++_instance._started == 1)
+            {
+                _instance._lifecycle.MoveTo(LifecycleRegistry.Started);
+            }
+        }
+
+        internal static void ActivityResumed()
+        {
+            if (++_instance._resumed == 1)
+            {
+                _instance._lifecycle.MoveTo(LifecycleRegistry.Resumed);
+            }
+        }
+
+        internal static void ActivityPaused()
+        {
+            if (--_instance._resumed == 0)
+            {
+                _instance._lifecycle.MoveTo(LifecycleRegistry.Started);
+            }
+        }
+
+        internal static void ActivityStopped()
+        {
+            if (--_instance._started == 0)
+            {
+                _instance._lifecycle.MoveTo(LifecycleRegistry.Created);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Keeps the state and tells each observer of every event on the way to a new state, by calling
+    /// its methods marked with that event's attribute. A new observer is first brought up to the
+    /// current state; adding one twice changes nothing.
+    /// </summary>
+    sealed class LifecycleRegistry : Lifecycle
+    {
+        internal const int Created = 1;
+        internal const int Started = 2;
+        internal const int Resumed = 3;
+
+        readonly List<ILifecycleObserver> _observers = new List<ILifecycleObserver>();
+        int _state = Created;
+
+        public override void AddObserver(ILifecycleObserver observer)
+        {
+            if (_observers.Contains(observer))
+            {
+                return;
+            }
+            _observers.Add(observer);
+            for (var state = Created; state <= _state; state++)
+            {
+                Dispatch(observer, UpEvent(state));
+            }
+        }
+
+        internal void MoveTo(int state)
+        {
+            while (_state != state)
+            {
+                var eventType = _state < state ? UpEvent(++_state) : DownEvent(_state--);
+                foreach (var observer in _observers.ToArray())
+                {
+                    Dispatch(observer, eventType);
+                }
+            }
+        }
+
+        static Type UpEvent(int state)
+        {
+            return state == Created ? typeof(Event.OnCreateAttribute) : state == Started ? typeof(Event.OnStartAttribute) : typeof(Event.OnResumeAttribute);
+        }
+
+        // Leaving resumed is a pause, which nothing observes here; leaving started is a stop.
+        static Type DownEvent(int state)
+        {
+            return state == Started ? typeof(Event.OnStopAttribute) : null;
+        }
+
+        static void Dispatch(ILifecycleObserver observer, Type eventType)
+        {
+            if (eventType == null)
+            {
+                return;
+            }
+            foreach (var method in observer.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (method.IsDefined(eventType, false))
+                {
+                    method.Invoke(observer, null);
+                }
+            }
+        }
+    }
+
+    public abstract class Lifecycle : Java.Lang.Object
+    {
+        public abstract void AddObserver(ILifecycleObserver observer);
+
+        public sealed class Event : Java.Lang.Object
+        {
+            [AttributeUsage(AttributeTargets.Method)]
+            public sealed class OnCreateAttribute : Attribute
+            {
+            }
+
+            [AttributeUsage(AttributeTargets.Method)]
+            public sealed class OnStartAttribute : Attribute
+            {
+            }
+
+            [AttributeUsage(AttributeTargets.Method)]
+            public sealed class OnResumeAttribute : Attribute
+            {
+            }
+
+            [AttributeUsage(AttributeTargets.Method)]
+            public sealed class OnStopAttribute : Attribute
+            {
+            }
+        }
+    }
+}
+
+namespace AndroidX.Work
+{
+    public enum NetworkType
+    {
+        NotRequired,
+        Connected
+    }
+
+    public enum BackoffPolicy
+    {
+        Exponential,
+        Linear
+    }
+
+    public enum ExistingPeriodicWorkPolicy
+    {
+        Keep,
+        Replace
+    }
+
+    public sealed class WorkerParameters : Java.Lang.Object
+    {
+    }
+
+    public abstract class ListenableWorker : Java.Lang.Object
+    {
+        protected ListenableWorker(Context appContext, WorkerParameters workerParams)
+        {
+            ApplicationContext = appContext;
+        }
+
+        public Context ApplicationContext { get; }
+
+        public abstract IListenableFuture StartWork();
+
+        public class Result : Java.Lang.Object
+        {
+            Result(string outcome)
+            {
+                Outcome = outcome;
+            }
+
+            public string Outcome { get; }
+
+            public static Result InvokeSuccess() => new Result("Success");
+
+            public static Result InvokeFailure() => new Result("Failure");
+
+            public static Result InvokeRetry() => new Result("Retry");
+
+            public override string ToString() => Outcome;
+        }
+    }
+
+    public sealed class Constraints : Java.Lang.Object
+    {
+        Constraints(NetworkType requiredNetworkType)
+        {
+            RequiredNetworkType = requiredNetworkType;
+        }
+
+        public NetworkType RequiredNetworkType { get; }
+
+        public sealed class Builder : Java.Lang.Object
+        {
+            NetworkType _networkType = NetworkType.NotRequired;
+
+            public Builder SetRequiredNetworkType(NetworkType networkType)
+            {
+                _networkType = networkType;
+                return this;
+            }
+
+            public Constraints Build()
+            {
+                return new Constraints(_networkType);
+            }
+        }
+    }
+
+    public sealed class PeriodicWorkRequest : Java.Lang.Object
+    {
+        PeriodicWorkRequest(Type workerClass, TimeSpan interval)
+        {
+            WorkerClass = workerClass;
+            Interval = interval;
+        }
+
+        public Type WorkerClass { get; }
+
+        public TimeSpan Interval { get; }
+
+        public ISet<string> Tags { get; } = new HashSet<string>();
+
+        public Constraints Constraints { get; private set; }
+
+        public BackoffPolicy BackoffPolicy { get; private set; }
+
+        public TimeSpan BackoffDelay { get; private set; }
+
+        public sealed class Builder : Java.Lang.Object
+        {
+            readonly PeriodicWorkRequest _request;
+
+            public Builder(Type workerClass, long repeatInterval, TimeUnit repeatIntervalTimeUnit)
+            {
+                _request = new PeriodicWorkRequest(workerClass, ToTimeSpan(repeatInterval, repeatIntervalTimeUnit));
+            }
+
+            public Builder AddTag(string tag)
+            {
+                _request.Tags.Add(tag);
+                return this;
+            }
+
+            public Builder SetConstraints(Constraints constraints)
+            {
+                _request.Constraints = constraints;
+                return this;
+            }
+
+            public Builder SetBackoffCriteria(BackoffPolicy backoffPolicy, long backoffDelay, TimeUnit timeUnit)
+            {
+                _request.BackoffPolicy = backoffPolicy;
+                _request.BackoffDelay = ToTimeSpan(backoffDelay, timeUnit);
+                return this;
+            }
+
+            public PeriodicWorkRequest Build()
+            {
+                return _request;
+            }
+        }
+
+        static TimeSpan ToTimeSpan(long value, TimeUnit unit)
+        {
+            switch (unit)
+            {
+                case TimeUnit.Milliseconds: return TimeSpan.FromMilliseconds(value);
+                case TimeUnit.Seconds: return TimeSpan.FromSeconds(value);
+                case TimeUnit.Minutes: return TimeSpan.FromMinutes(value);
+                case TimeUnit.Hours: return TimeSpan.FromHours(value);
+                default: return TimeSpan.FromDays(value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Keeps the app's unique periodic work by name. The stand-in phone schedules nothing by itself:
+    /// a host program starts the work when it wants it to run.
+    /// </summary>
+    public sealed class WorkManager : Java.Lang.Object
+    {
+        static readonly WorkManager _instance = new WorkManager();
+
+        public IDictionary<string, PeriodicWorkRequest> UniqueWork { get; } = new Dictionary<string, PeriodicWorkRequest>();
+
+        public static WorkManager GetInstance(Context context)
+        {
+            return _instance;
+        }
+
+        public void EnqueueUniquePeriodicWork(string uniqueWorkName, ExistingPeriodicWorkPolicy existingPeriodicWorkPolicy, PeriodicWorkRequest periodicWork)
+        {
+            lock (UniqueWork)
+            {
+                if (existingPeriodicWorkPolicy == ExistingPeriodicWorkPolicy.Replace || !UniqueWork.ContainsKey(uniqueWorkName))
+                {
+                    UniqueWork[uniqueWorkName] = periodicWork;
+                }
+            }
+        }
+    }
+}
