@@ -71,8 +71,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
                 var link = Open(settings);
                 _settings = settings;
                 Attach(link);
+                ConnectionState = ConnectionState.Connected;
             }
-            ConnectionState = ConnectionState.Connected;
         }
 
         protected override void Disconnect()
@@ -81,8 +81,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
             {
                 _settings = null;
                 Detach();
+                ConnectionState = ConnectionState.Disconnected;
             }
-            ConnectionState = ConnectionState.Disconnected;
         }
 
         private static SimulatedLink Open(ConnectionSettings settings)
@@ -111,8 +111,10 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
         {
             _link = link;
             link.Lost += () => OnLinkLost(link);
+            link.Watch();
             _scanner.Attach(link.Device);
             _power.Attach(link.Device);
+            link.Device.ErrorOccurred += OnErrorOccurred;
         }
 
         private void Detach()
@@ -123,6 +125,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
             _link = null;
             _scanner.Detach(link.Device);
             _power.Detach(link.Device);
+            link.Device.ErrorOccurred -= OnErrorOccurred;
             link.Dispose();
         }
 
@@ -135,8 +138,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
                     return;
                 Detach();
                 settings = _settings;
+                ConnectionState = ConnectionState.ConnectionLost;
             }
-            ConnectionState = ConnectionState.ConnectionLost;
             Task.Run(() => Relink(settings));
         }
 
@@ -168,8 +171,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
                         return;
                     }
                     Attach(link);
+                    ConnectionState = ConnectionState.Connected;
                 }
-                ConnectionState = ConnectionState.Connected;
                 return;
             }
         }

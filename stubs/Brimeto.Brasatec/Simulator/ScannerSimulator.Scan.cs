@@ -79,6 +79,11 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         /// </summary>
         internal event Action<IFileInfo> ScanFileWritten;
 
+        /// <summary>
+        /// Raised when the scanner runs into an error outside of a call (a scan that can't go on).
+        /// </summary>
+        internal event Action<Exception> ErrorOccurred;
+
         public ScanState ScanState
         {
             get
@@ -333,6 +338,14 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
                     _scanElapsed = TimeSpan.FromTicks((long)(_scanDuration.Ticks * (elapsed.Ticks / (double)total.Ticks)));
                 }
                 DrainBattery(tick);
+                if (BatteryLevel <= CriticalBatteryLevel)
+                {
+                    var error = ErrorOccurred;
+                    if (error != null)
+                        error(new PowerException("The battery is too low to go on scanning"));
+                    stopped = true;
+                    break;
+                }
                 var progress = ScanProgress;
                 if (progress != null)
                     progress(Estimate(run), elapsed.Ticks / (double)total.Ticks);

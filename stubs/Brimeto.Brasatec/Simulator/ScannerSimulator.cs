@@ -28,10 +28,10 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
 
         public ScannerSimulator()
         {
-            Name = "X7 Simulator";
+            Name = "Simulated Scanner";
             SerialNumber = "SIM" + _id.Substring(0, 7).ToUpperInvariant();
             Firmware = "1.4.2.0";
-            WifiSsid = "X7-" + SerialNumber;
+            WifiSsid = "Scanner-" + SerialNumber;
             TimeScale = 1.0;
             WifiRestartTime = TimeSpan.FromSeconds(3);
             InitStatus();

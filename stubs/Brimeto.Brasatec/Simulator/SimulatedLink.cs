@@ -8,8 +8,8 @@ using System.Threading;
 namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
 {
     /// <summary>
-    /// A TCP connection to a simulated scanner. The scanner greets with its id; the link then
-    /// watches the connection and reports when the scanner closes it or it breaks.
+    /// A TCP connection to a simulated scanner. The scanner greets with its id; once watched, the
+    /// link reports when the scanner closes the connection or it breaks.
     /// </summary>
     internal sealed class SimulatedLink : IDisposable
     {
@@ -50,9 +50,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
                 if (device == null)
                     throw new IOException("The scanner closed the connection");
                 stream.ReadTimeout = Timeout.Infinite;
-                var link = new SimulatedLink(client, device);
-                new Thread(link.Watch) { IsBackground = true, Name = "Scanner link " + host + ":" + port }.Start();
-                return link;
+                return new SimulatedLink(client, device);
             }
             catch (Exception exception)
             {
@@ -62,13 +60,21 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             }
         }
 
+        /// <summary>
+        /// Starts watching the connection, once <see cref="Lost"/> has its handler.
+        /// </summary>
+        public void Watch()
+        {
+            new Thread(WatchConnection) { IsBackground = true, Name = "Scanner link" }.Start();
+        }
+
         public void Dispose()
         {
             _closed = true;
             _client.Dispose();
         }
 
-        private void Watch()
+        private void WatchConnection()
         {
             try
             {

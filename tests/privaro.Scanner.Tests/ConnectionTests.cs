@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Android;
+using Brimeto.Brasatec.Connection;
+using Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator;
+using privaro.Core;
+using privaro.DomainUseCase;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace privaro.Scanner.Tests
+{
+    [Collection("Scanner")]
+    public class ConnectionTests
+    {
+        private readonly ScannerFixture _scanner;
+
+        public ConnectionTests(ScannerFixture scanner)
+        {
+            _scanner = scanner;
+        }
+
+        [Fact]
+        public void Disconnect_IsBroadcastAndConnectingAgainWorks()
+        {
+            var disconnected = new ManualResetEventSlim();
+            MessagingCenter.Subscribe<SensorController, string>(this, "DisconnectCompleted", (s, state) => disconnected.Set());
+            try
+            {
+                new ConnectionUseCase().Disconnect();
+
+                Assert.True(disconnected.Wait(ScannerFixture.Timeout));
+                Assert.False(SensorController.Instance.IsConnectedToScanner);
+                Assert.True(_scanner.Connect(_scanner.Simulator.Port.ToString()));
+                Assert.True(SensorController.Instance.IsConnectedToScanner);
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<SensorController, string>(this, "DisconnectCompleted");
+            }
+        }
+
+        [Fact]
+        public void Connect_ToAPortWhereNoScannerListens_Fails()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            new ConnectionUseCase().Disconnect();
+            Assert.True(_scanner.WaitFor(ConnectionState.Disconnected));
+
+            var connected = _scanner.Connect(port.ToString());
+
+            Assert.False(connected);
+            Assert.False(SensorController.Instance.IsConnectedToScanner);
+            Assert.True(_scanner.Connect(_scanner.Simulator.Port.ToString()));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void HardwareMode_ConnectsOnlyWhenThePhoneIsOnTheScannersWifi(bool onScannerWifi)
+        {
+            new ConnectionUseCase().Disconnect();
+            Assert.True(_scanner.WaitFor(ConnectionState.Disconnected));
+            Environment.SetEnvironmentVariable("PRIVARO_SCANNER_PORT", _scanner.Simulator.Port.ToString());
+            ScannerSimulator.PhoneWifiSsid = () => StandInDevice.ConnectedSsid;
+            StandInDevice.SetConnectedSsid(onScannerWifi ? _scanner.Simulator.WifiSsid : "Office");
+            Preferences.Set("ConnectHardware", true);
+            try
+            {
+                var connected = _scanner.Connect(null);
+
+                Assert.Equal(onScannerWifi, connected);
+                Assert.Equal(onScannerWifi, SensorController.Instance.IsConnectedToScanner);
+            }
+            finally
+            {
+                Preferences.Set("ConnectHardware", false);
+                StandInDevice.SetConnectedSsid(null);
+                Environment.SetEnvironmentVariable("PRIVARO_SCANNER_PORT", null);
+                if (!SensorController.Instance.IsConnectedToScanner)
+                    Assert.True(_scanner.Connect(_scanner.Simulator.Port.ToString()));
+            }
+        }
+
+        [Fact]
+        public void DroppedLink_IsReportedLostAndComesBack()
+        {
+            var states = new List<ConnectionState>();
+            EventHandler<ConnectionState> record = (s, state) => { lock (states) states.Add(state); };
+            SensorController.Instance.ConnectionStateChanged += record;
+            try
+            {
+                _scanner.Simulator.DropLinks();
+
+                Assert.True(SpinWait.SpinUntil(() => { lock (states) return states.Count >= 2; }, ScannerFixture.Timeout));
+                Assert.Equal(new[] { ConnectionState.ConnectionLost, ConnectionState.Connected }, states.ToArray());
+            }
+            finally
+            {
+                SensorController.Instance.ConnectionStateChanged -= record;
+            }
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Brimeto.Brasatec.Interfaces.Files;
+using Brimeto.Brasatec.Interfaces.Scanner;
+using privaro.Constants;
+using privaro.DomainUseCase;
+using privaro.EventArguments;
+using privaro.Repository;
+using Xamarin.Forms;
+using Xunit;
+
+namespace privaro.Scanner.Tests
+{
+    [Collection("Scanner")]
+    public class FilesTests
+    {
+        private readonly ScannerFixture _scanner;
+
+        public FilesTests(ScannerFixture scanner)
+        {
+            _scanner = scanner;
+        }
+
+        [Fact]
+        public void ScanFiles_AreListedInTheirProjectAndDeleted()
+        {
+            var (scan, panorama) = _scanner.RunScan("Site B");
+            var repo = TPSDKScanFilesRepo.SharedInstance;
+
+            var projects = Fetch(Constant.ScanDataType.ScanProject, "Scan Project List Data");
+            Assert.True(repo.EnterIntoProjectFolder((IFolderInfo)projects.Single(p => p.Name == "Site B")));
+            Assert.Equal(new[] { scan.Path, panorama.Path }, Fetch(Constant.ScanDataType.ScanFile, "Scan List Data").Select(f => f.Path));
+            Assert.True(Delete(scan).status);
+            var left = Fetch(Constant.ScanDataType.ScanFile, "Scan List Data");
+            Assert.True(repo.MoveToRootFolder());
+
+            Assert.Empty(left);
+        }
+
+        [Fact]
+        public void Delete_WhileScanning_IsNotAllowed()
+        {
+            Assert.True(new ManageProjectUseCase().CreateNewProject("Site Busy"));
+            var project = TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Busy");
+            var scanning = new ScanningUseCase();
+            _scanner.Simulator.TimeScale = 0.02;
+            try
+            {
+                scanning.StartScanWithParam("Site Busy");
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Scanning, ScannerFixture.Timeout));
+
+                var deleted = Delete(project);
+
+                Assert.False(deleted.status);
+                Assert.Equal("DeleteNotAllowed", deleted.failureReason);
+            }
+            finally
+            {
+                _scanner.Simulator.TimeScale = 0.002;
+                scanning.StopScan();
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
+            }
+        }
+
+        [Fact]
+        public void FormatCard_DeletesAllProjects()
+        {
+            Assert.True(new ManageProjectUseCase().CreateNewProject("Site Formatted"));
+            var formatted = new TaskCompletionSource<ScannerEventStatus>();
+            MessagingCenter.Subscribe<TPSDKScanFilesRepo, ScannerEventStatus>(this, "FormatSDCardStatus", (r, e) => formatted.TrySetResult(e));
+            try
+            {
+                TPSDKScanFilesRepo.SharedInstance.FormatSDcard();
+
+                Assert.True(formatted.Task.Wait(ScannerFixture.Timeout));
+                Assert.True(formatted.Task.Result.status);
+                Assert.Empty(Fetch(Constant.ScanDataType.ScanProject, "Scan Project List Data"));
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<TPSDKScanFilesRepo, ScannerEventStatus>(this, "FormatSDCardStatus");
+            }
+        }
+
+        private List<IFileInfo> Fetch(Constant.ScanDataType type, string message)
+        {
+            var files = new TaskCompletionSource<List<IFileInfo>>();
+            MessagingCenter.Subscribe<TPSDKScanFilesRepo, List<IFileInfo>>(this, message, (r, list) => files.TrySetResult(list));
+            try
+            {
+                TPSDKScanFilesRepo.SharedInstance.FetchScanData(type);
+                Assert.True(files.Task.Wait(ScannerFixture.Timeout));
+                return files.Task.Result;
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<TPSDKScanFilesRepo, List<IFileInfo>>(this, message);
+            }
+        }
+
+        private ScannerEventStatus Delete(IFileInfo file)
+        {
+            var deleted = new TaskCompletionSource<ScannerEventStatus>();
+            MessagingCenter.Subscribe<TPSDKScanFilesRepo, ScannerEventStatus>(this, "ScanDataDelete", (r, e) => deleted.TrySetResult(e));
+            try
+            {
+                new ManageScanFileUseCase().DeleteScanData(file);
+                Assert.True(deleted.Task.Wait(ScannerFixture.Timeout));
+                return deleted.Task.Result;
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<TPSDKScanFilesRepo, ScannerEventStatus>(this, "ScanDataDelete");
+            }
+        }
+    }
+}
