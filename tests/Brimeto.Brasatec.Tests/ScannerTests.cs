@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using App.ScanStorage;
 using Brimeto.Brasatec.Connection;
 using Brimeto.Brasatec.DriverCommon;
 using Brimeto.Brasatec.DriverCommon.Interfaces.Scanner;
@@ -82,18 +81,6 @@ namespace Brimeto.Brasatec.Tests
         }
 
         [Fact]
-        public void ScanEstimate_PredictsTimeAndPointsBeforeTheScan()
-        {
-            var estimate = new ScanEstimate(TimeSpan.FromMinutes(2), 110);
-
-            Assert.Equal(TimeSpan.FromMinutes(2), estimate.TimeEstimate.PredictedDuration);
-            Assert.Equal(TimeSpan.FromMinutes(2), estimate.TimeEstimate.TimeRemaining);
-            Assert.Equal(110, estimate.PointsNumberPredicted);
-            Assert.Equal(0, estimate.PointsNumberRemaining);
-            Assert.Equal(TimeSpan.Zero, new ScanEstimate().TimeEstimate.PredictedDuration);
-        }
-
-        [Fact]
         public void Scan_RunsFromStartThroughProgressToFinished()
         {
             var scanner = new TestScanner();
@@ -145,16 +132,6 @@ namespace Brimeto.Brasatec.Tests
 
             Assert.Equal(1, progressEvents);
             Assert.Equal(ScanState.Finished, scanner.ScanningState);
-        }
-
-        [Fact]
-        public void ScanManager_ReportsTheNextScanIdItWasGiven()
-        {
-            var manager = new ScanManager(4);
-
-            Assert.Equal(4, manager.NextScanId);
-            Assert.Equal(string.Empty, manager.InstrumentFileFolder);
-            Assert.Equal(ScanManageType.InternalStorage, manager.ScanManageType);
         }
 
         private sealed class TestScanner : BrasatecScannerBase

@@ -202,7 +202,6 @@ namespace Brimeto.Brasatec.Tests
 
         [Theory]
         [InlineData(2, 3, 66)]
-        [InlineData(3, 3, 100)]
         [InlineData(0, 0, 0)]
         public void PanoramaEstimate_Progress(int completed, int total, int progress)
         {

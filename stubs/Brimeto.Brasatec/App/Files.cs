@@ -65,8 +65,6 @@ namespace Brimeto.Brasatec.Interfaces.Files
     {
         Guid ProjectUuid { get; }
 
-        int NextProjectScanID { get; }
-
         IEnumerable<string> FilesInside { get; }
 
         Stream ProjectImage();

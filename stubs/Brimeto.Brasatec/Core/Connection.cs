@@ -39,7 +39,6 @@ namespace Brimeto.Brasatec.Connection
     /// </summary>
     public interface IConnectionParameter
     {
-        ConnectionParameterType Type { get; }
     }
 
     public interface IConnectionParameterIPSettings : IConnectionParameter
@@ -92,11 +91,6 @@ namespace Brimeto.Brasatec.DriverCommon
     /// </summary>
     public class ConnectionParameterIPSettings : IConnectionParameterIPSettings
     {
-        public ConnectionParameterType Type
-        {
-            get { return ConnectionParameterType.TcpIp; }
-        }
-
         public string Host { get; set; }
 
         public int Port { get; set; }
@@ -107,9 +101,5 @@ namespace Brimeto.Brasatec.DriverCommon
     /// </summary>
     public class ConnectionParameterWifiSettings : IConnectionParameterWifiSettings
     {
-        public ConnectionParameterType Type
-        {
-            get { return ConnectionParameterType.Wifi; }
-        }
     }
 }

@@ -6,11 +6,8 @@ namespace Brimeto.Brasatec.DriverCommon
     /// </summary>
     public abstract class DriverBase
     {
-        private readonly IApplicationLicense _license;
-
         protected DriverBase(IApplicationLicense license)
         {
-            _license = license;
         }
 
         /// <summary>

@@ -1,6 +1,4 @@
 // Stands in for the SDK core's file entries on the instrument: IFileInfo and FileType.
-using System;
-
 namespace Brimeto.Brasatec.Interfaces.Files
 {
     /// <summary>
@@ -24,8 +22,6 @@ namespace Brimeto.Brasatec.Interfaces.Files
     /// </summary>
     public interface IFileInfo
     {
-        DateTime Created { get; }
-
         FileType Type { get; }
 
         string Name { get; }

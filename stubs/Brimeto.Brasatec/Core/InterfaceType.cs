@@ -35,6 +35,5 @@ namespace Brimeto.Brasatec
     /// </summary>
     public interface IBrasatecInterface
     {
-        InterfaceType InterfaceType { get; }
     }
 }

@@ -61,15 +61,6 @@ namespace Brimeto.Brasatec
     /// </summary>
     public interface IDriverInformation
     {
-        Guid UniqueId { get; }
-
-        string DisplayName { get; }
-
-        string Version { get; }
-
-        string Copyright { get; }
-
-        string LicenseName { get; }
     }
 
     /// <summary>
@@ -81,9 +72,6 @@ namespace Brimeto.Brasatec
     {
         public SensorDriverAttribute(Type driverInformationType)
         {
-            DriverInformationType = driverInformationType;
         }
-
-        public Type DriverInformationType { get; private set; }
     }
 }

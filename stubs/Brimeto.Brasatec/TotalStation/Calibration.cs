@@ -102,38 +102,32 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Calibration
 {
     public interface ICalibrationRequirementSlopeDistance
     {
-        CalibrationRequirementType Type { get; }
         double SlopeDistanceMin { get; }
         double SlopeDistanceMax { get; }
     }
 
     public interface ICalibrationRequirementVerticalAngle
     {
-        CalibrationRequirementType Type { get; }
         double VerticalAngleMin { get; }
         double VerticalAngleMax { get; }
     }
 
     public interface ICalibrationResultAutoFocusOffset
     {
-        CalibrationResultType CalibrationResultType { get; }
         double OffsetFace1 { get; }
         double OffsetFace2 { get; }
     }
 
     public interface ICalibrationResultCollimationError : ICollimationError
     {
-        CalibrationResultType CalibrationResultType { get; }
     }
 
     public interface ICalibrationResultGreenHighPowerLaserCollimationError : IGreenHighPowerLaserCollimationError
     {
-        CalibrationResultType CalibrationResultType { get; }
     }
 
     public interface ICalibrationResultTrunnionAxisError : ITrunnionAxisError
     {
-        CalibrationResultType CalibrationResultType { get; }
     }
 
     public abstract class GreenHighPowerLaserCalibration : CalibrationContainer

@@ -10,11 +10,7 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.InternalMotionSensor
         StreamingState StreamingState { get; }
         void StartStreaming();
         IAsyncResult BeginStartStreaming(AsyncCallback callback, object state);
-        IAsyncResult BeginStartStreaming(AsyncCallback callback);
-        void EndStartStreaming(IAsyncResult asyncResult);
         void StopStreaming();
         IAsyncResult BeginStopStreaming(AsyncCallback callback, object state);
-        IAsyncResult BeginStopStreaming(AsyncCallback callback);
-        void EndStopStreaming(IAsyncResult asyncResult);
     }
 }

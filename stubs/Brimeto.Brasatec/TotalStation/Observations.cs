@@ -1,7 +1,6 @@
 // Stands in for the SDK's total-station observation and measurement interfaces, parameter keys and enums.
 using System;
 using System.Collections.Generic;
-using Brimeto.Brasatec.Interfaces.Utilities.Point;
 
 namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 {
@@ -96,11 +95,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IMotionObservation : IObservation
     {
-        double Orientation { get; }
-        double X { get; }
-        double Y { get; }
-        double Z { get; }
-        double Confidence { get; }
     }
 
     public interface IMeasurementParameter
@@ -117,14 +111,12 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IMeasurementParameterDistancePrecision : IMeasurementParameter
     {
-        double StandardDeviation { get; set; }
         double StandardDeviationMinLimit { get; }
         double StandardDeviationMaxLimit { get; }
     }
 
     public interface IMeasurementParameterEdmTimeout : IMeasurementParameter
     {
-        int EdmTimeout { get; set; }
         int EdmTimeoutMinLimit { get; }
         int EdmTimeoutMaxLimit { get; }
     }
@@ -137,7 +129,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IMeasurementParameterPointList : IMeasurementParameter
     {
-        ICollection<Spherical3DPoint> PointList { get; set; }
     }
 
     public interface IBrasatecMeasurePoints : IBrasatecInterface
@@ -146,16 +137,10 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
         event EventHandler<MeasurementStateChangedEventArgs> MeasurementStateChanged;
         MeasurementState MeasurementState { get; }
         IEnumerable<MeasurementParameterType> ListSupportedMeasurementParameterTypes();
-        bool IsSupported(MeasurementParameterType measurementParameterType);
-        IMeasurementParameter CreateMeasurementParameter(MeasurementParameterType measurementParameterType);
         void Measure(IEnumerable<IMeasurementParameter> parameters);
         IAsyncResult BeginMeasure(IEnumerable<IMeasurementParameter> parameters, AsyncCallback callback, object state);
-        IAsyncResult BeginMeasure(IEnumerable<IMeasurementParameter> parameters, AsyncCallback callback);
-        void EndMeasure(IAsyncResult asyncResult);
         void CancelMeasure();
         IAsyncResult BeginCancelMeasure(AsyncCallback callback, object state);
-        IAsyncResult BeginCancelMeasure(AsyncCallback callback);
-        void EndCancelMeasure(IAsyncResult asyncResult);
     }
 
     public interface IBrasatecMeasurement : IBrasatecInterface

@@ -11,10 +11,8 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.RadioConfigurationTS
     public interface IRadioConfigurationTS
     {
         RadioMode Mode { get; }
-        int Channel { get; set; }
         int ChannelMinimum { get; }
         int ChannelMaximum { get; }
-        int NetworkId { get; set; }
         int NetworkIdMinimum { get; }
         int NetworkIdMaximum { get; }
     }
@@ -22,15 +20,9 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.RadioConfigurationTS
     public interface IBrasatecRadioConfigurationTS : IBrasatecInterface
     {
         IEnumerable<RadioMode> ListSupportedRadioModes();
-        bool IsSupported(RadioMode mode);
-        IRadioConfigurationTS CreateRadioConfiguration(RadioMode mode);
         IRadioConfigurationTS GetRadioConfiguration();
         IAsyncResult BeginGetRadioConfiguration(AsyncCallback asyncCallback, object state);
-        IAsyncResult BeginGetRadioConfiguration(AsyncCallback asyncCallback);
-        IRadioConfigurationTS EndGetRadioConfiguration(IAsyncResult asyncResult);
         void SetRadioConfiguration(IRadioConfigurationTS radioConfiguration);
         IAsyncResult BeginSetRadioConfiguration(IRadioConfigurationTS radioConfiguration, AsyncCallback asyncCallback, object state);
-        IAsyncResult BeginSetRadioConfiguration(IRadioConfigurationTS radioConfiguration, AsyncCallback asyncCallback);
-        void EndSetRadioConfiguration(IAsyncResult asyncResult);
     }
 }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.TotalStation.Observations;
-using Brimeto.Brasatec.Interfaces.TotalStation.Targets;
 
 namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 {
@@ -48,7 +47,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 
     public interface ISearchParameter
     {
-        SearchParameterType Type { get; }
     }
 
     public interface ISearchParameterAbsoluteAngles : ISearchParameter
@@ -60,15 +58,12 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 
     public interface ISearchParameterHorizontalAngle : ISearchParameter
     {
-        double HorizontalAngle { get; set; }
         double HorizontalAngleMinimum { get; }
         double HorizontalAngleMaximum { get; }
     }
 
     public interface ISearchParameterRelativeAngles : ISearchParameter
     {
-        double HorizontalAngle { get; set; }
-        double VerticalAngle { get; set; }
         double HorizontalAngleMinimum { get; }
         double HorizontalAngleMaximum { get; }
         double VerticalAngleMinimum { get; }
@@ -77,54 +72,32 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 
     public interface ISearchParameterMode : ISearchParameter
     {
-        SearchMode Mode { get; set; }
     }
 
     public interface ISearchParameterTargetMode : ISearchParameter
     {
-        TargetMode TargetMode { get; set; }
     }
 
     public interface ISearchParameterView : ISearchParameter
     {
-        SearchView View { get; set; }
     }
 
     public interface IBrasatecSearch : IBrasatecInterface
     {
         event EventHandler<SearchStateChangedEventArgs> SearchStateChanged;
         event EventHandler<SearchObservationsEventArgs> NewSearchObservations;
-        SearchState SearchState { get; }
         IEnumerable<SearchParameterType> ListSupportedParameterTypes();
-        bool IsSupported(SearchParameterType type);
-        ISearchParameter CreateParameter(SearchParameterType parameterType);
-        bool IsTargetSupported(ITarget target);
         void Search(ISearchParameter parameter);
         IAsyncResult BeginSearch(ISearchParameter parameter, AsyncCallback callback, object state);
-        IAsyncResult BeginSearch(ISearchParameter parameter, AsyncCallback callback);
-        void EndSearch(IAsyncResult asyncResult);
         void CancelSearch();
         IAsyncResult BeginCancelSearch(AsyncCallback callback, object state);
-        IAsyncResult BeginCancelSearch(AsyncCallback callback);
-        void EndCancelSearch(IAsyncResult asyncResult);
     }
 
     public interface IBrasatecMultiTargetSearch : IBrasatecInterface
     {
-        event EventHandler<SearchStateChangedEventArgs> SearchStateChanged;
-        event EventHandler<SearchObservationsEventArgs> NewSearchObservations;
-        event EventHandler<SearchProgressEventArgs> NewSearchProgress;
-        SearchState SearchState { get; }
-        IEnumerable<SearchParameterType> ListSupportedParameterTypes();
-        bool IsSupported(SearchParameterType type);
-        ISearchParameter CreateParameter(SearchParameterType parameterType);
         void Search(IEnumerable<ISearchParameter> parameter);
         IAsyncResult BeginSearch(IEnumerable<ISearchParameter> parameter, AsyncCallback callback, object state);
-        IAsyncResult BeginSearch(IEnumerable<ISearchParameter> parameter, AsyncCallback callback);
-        void EndSearch(IAsyncResult asyncResult);
         void CancelSearch();
         IAsyncResult BeginCancelSearch(AsyncCallback callback, object state);
-        IAsyncResult BeginCancelSearch(AsyncCallback callback);
-        void EndCancelSearch(IAsyncResult asyncResult);
     }
 }

@@ -1,6 +1,5 @@
 // Stands in for the SDK's service info key and the total-station laser service info interfaces.
 using System;
-using Brimeto.Brasatec.Interfaces.ServiceInfo;
 
 namespace Brimeto.Brasatec.Interfaces.ServiceInfo
 {
@@ -31,19 +30,16 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.ServiceInfo
 {
     public interface ILaserNeedsServiceInfo
     {
-        ServiceInfoType ServiceInfoType { get; }
         bool Value { get; }
     }
 
     public interface ILaserLowPowerRuntimeInfo
     {
-        ServiceInfoType ServiceInfoType { get; }
         TimeSpan Value { get; }
     }
 
     public interface ILaserHighPowerRuntimeInfo
     {
-        ServiceInfoType ServiceInfoType { get; }
         TimeSpan Value { get; }
     }
 }

@@ -26,22 +26,18 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.ServoFocusAdvanced
 
     public interface IServoFocusAdvancedParameter
     {
-        ServoFocusParameterType Type { get; }
     }
 
     public interface IServoFocusAdvancedParameterDistanceMeters : IServoFocusAdvancedParameter
     {
-        double DistanceMeters { get; set; }
     }
 
     public interface IServoFocusAdvancedParameterFocusMode : IServoFocusAdvancedParameter
     {
-        FocusMode Mode { get; set; }
     }
 
     public interface IServoFocusAdvancedParameterPositionSteps : IServoFocusAdvancedParameter
     {
-        int PositionSteps { get; set; }
         int MinimumPositionSteps { get; }
         int MaximumPositionSteps { get; }
     }

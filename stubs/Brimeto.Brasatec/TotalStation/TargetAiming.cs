@@ -28,7 +28,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.TargetAiming
 
     public interface ITargetAimingParameter
     {
-        TargetAimingParameterType Type { get; }
     }
 
     public interface ITargetAimingParameterKnobSpeed : ITargetAimingParameter
@@ -46,15 +45,9 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.TargetAiming
     public interface IBrasatecTargetAimingBeta : IBrasatecInterface
     {
         IEnumerable<TargetAimingParameterType> ListSupportedParameterTypes();
-        bool IsSupported(TargetAimingParameterType type);
-        ITargetAimingParameter CreateParameter(TargetAimingParameterType parameterType);
         void SetTargetAimingParameter(ITargetAimingParameter parameter);
         IAsyncResult BeginSetTargetAimingParameter(ITargetAimingParameter parameter, AsyncCallback callback, object state);
-        IAsyncResult BeginSetTargetAimingParameter(ITargetAimingParameter parameter, AsyncCallback callback);
-        void EndSetTargetAimingParameter(IAsyncResult asyncResult);
         ITargetAimingParameter GetTargetAimingParameter(TargetAimingParameterType parameter);
         IAsyncResult BeginGetTargetAimingParameter(TargetAimingParameterType parameter, AsyncCallback callback, object state);
-        IAsyncResult BeginGetTargetAimingParameter(TargetAimingParameterType parameter, AsyncCallback callback);
-        ITargetAimingParameter EndGetTargetAimingParameter(IAsyncResult asyncResult);
     }
 }

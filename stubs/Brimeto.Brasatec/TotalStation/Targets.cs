@@ -88,8 +88,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
         WorkingMode WorkingMode { get; set; }
         TargetState State { get; }
         IEnumerable<WorkingMode> ListSupportedWorkingModes();
-        void SetState(TargetState state);
-        bool IsSupported(WorkingMode workingMode);
     }
 
     public interface IBrimeto360PassiveTarget : IPrismAdvancedTarget
@@ -116,13 +114,11 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
     public interface IPrism360DegreeTarget : IPrismWithSizeTarget
     {
         Prism360DegreeTargetLockMode TargetLockMode { get; set; }
-        IEnumerable<Prism360DegreeTargetLockMode> ListSupportedTargetLockModes();
     }
 
     public interface IPrismIdTarget : IPrismAdvancedTarget
     {
         int TargetId { get; set; }
-        IEnumerable<int> ListSupportedTargetIds();
     }
 
     public interface IBrimetoActiveTrack360Target : IPrismIdTarget
@@ -136,24 +132,20 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
     public interface IBrimeto360Target : IPrismIdTarget
     {
         Brimeto360CheckIdMode CheckIdMode { get; set; }
-        IEnumerable<Brimeto360CheckIdMode> ListSupportedCheckIdModes();
     }
 
     public interface IBrimetoMultiTrackTarget : IPrismIdTarget
     {
         BrimetoMultiTrackCheckIdMode CheckIdMode { get; set; }
-        IEnumerable<BrimetoMultiTrackCheckIdMode> ListSupportedCheckIdModes();
     }
 
     public interface IDirectReflexTarget : ITarget
     {
-        bool UseLaserPointer { get; set; }
         bool IsLaserSupported { get; set; }
     }
 
     public interface IDirectReflexAdvancedTarget : IDirectReflexTarget
     {
-        bool UseWeakSignal { get; set; }
         double DRSearchRangeMinLimit { get; }
         double DRSearchRangeMaxLimit { get; }
         double DRSearchRangeMin { get; set; }
@@ -181,15 +173,9 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
     {
         event EventHandler<TargetChangedEventArgs> TargetChanged;
         IEnumerable<TargetType> ListSupportedTargetTypes();
-        bool IsSupported(TargetType type);
-        ITarget CreateTarget(TargetType targetType);
         ITarget GetTarget();
         IAsyncResult BeginGetTarget(AsyncCallback callback, object state);
-        IAsyncResult BeginGetTarget(AsyncCallback callback);
-        ITarget EndGetTarget(IAsyncResult asyncResult);
         void SetTarget(ITarget target);
         IAsyncResult BeginSetTarget(ITarget target, AsyncCallback callback, object state);
-        IAsyncResult BeginSetTarget(ITarget target, AsyncCallback callback);
-        void EndSetTarget(IAsyncResult asyncResult);
     }
 }

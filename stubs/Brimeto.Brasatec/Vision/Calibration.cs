@@ -1,5 +1,4 @@
 // Stands in for the SDK's calibration parameter key and interfaces, and the vision calibration types, that 007 and 010 use.
-using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Calibration;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 
@@ -25,7 +24,6 @@ namespace Brimeto.Brasatec.Interfaces.Calibration
 
     public interface ICalibrationParameter
     {
-        CalibrationParameterType Type { get; }
     }
 }
 
@@ -33,8 +31,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Calibration
 {
     public interface ICalibrationParameterCameraInformation : ICalibrationParameter
     {
-        IEnumerable<CameraInformation> ListSupportedCameras();
-        CameraInformation CameraInformation { get; set; }
         bool IsSupported(CameraInformation cameraInformation);
     }
 

@@ -1,5 +1,4 @@
 // Stands in for the SDK's vision camera interfaces (Brimeto.Brasatec.Interfaces.Vision and .Vision.Camera) that 007, 010 and the app use.
-using System;
 using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
@@ -40,17 +39,8 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Camera
     public interface ICamera
     {
         CameraInformation CameraInfo { get; }
-        bool HasProperty(ImagingPropertyType type);
-        IImagingProperty GetProperty(ImagingPropertyType type);
-        TCameraImageProperty GetProperty<TCameraImageProperty>(ImagingPropertyType<TCameraImageProperty> type)
-            where TCameraImageProperty : class, IImagingProperty;
         IEnumerable<IImagingProperty> Properties { get; }
-        bool HasFeature(CameraFeatureType type);
-        ICameraFeature GetFeature(CameraFeatureType type);
-        TCameraFeature GetFeature<TCameraFeature>(CameraFeatureType<TCameraFeature> type)
-            where TCameraFeature : class, ICameraFeature;
         IEnumerable<ICaptureParameter> Parameter { get; set; }
-        bool IsSupported(CaptureParameterType captureParameterType);
         ICaptureParameter CreateCaptureParameter(CaptureParameterType captureParameterType);
         IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
     }
@@ -68,6 +58,5 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Camera
     /// </summary>
     public interface ICapture
     {
-        Brimeto.Brasatec.Interfaces.Vision.Image.CaptureType CaptureType { get; }
     }
 }

@@ -1,6 +1,5 @@
 // Stands in for the SDK's vision capture parameter types (Brimeto.Brasatec.Interfaces.Vision.CaptureParameter) that 007 and the app use.
 using System.Collections.Generic;
-using Brimeto.Brasatec.Interfaces.Utilities.Frame;
 using Brimeto.Brasatec.Interfaces.Utilities.Types;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
 using Brimeto.Brasatec.Interfaces.Vision.Video;
@@ -44,14 +43,12 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
 
     public interface ICaptureParameter
     {
-        CaptureParameterType Type { get; }
     }
 
     public interface ICaptureParameterBrightness : ICaptureParameter
     {
         int MinBrightness { get; }
         int MaxBrightness { get; }
-        int Brightness { get; set; }
     }
 
     public interface ICaptureParameterBrightnessReferenceWindow : ICaptureParameter
@@ -69,21 +66,17 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
     public interface ICaptureParameterFrame : ICaptureParameter
     {
         IEnumerable<FrameType> ListAllFrameTypes();
-        IFrame CreateFrame(FrameType frameType);
-        IFrame Frame { get; set; }
     }
 
     public interface ICaptureParameterFrameRateMaximum : ICaptureParameter
     {
         IEnumerable<FrameRate> ListSupportedFrameRates();
         bool IsSupported(FrameRate frameRate);
-        FrameRate FrameRateMaximum { get; set; }
     }
 
     public interface ICaptureParameterImageFormat : ICaptureParameter
     {
         IEnumerable<ImageFormatType> ListSupportedImageFormatTypes();
-        bool IsSupported(ImageFormatType imageFormatType);
         IImageFormat CreateImageFormat(ImageFormatType type);
         IImageFormat ImageFormat { get; set; }
     }
@@ -91,7 +84,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
     public interface ICaptureParameterImageResolution : ICaptureParameter
     {
         IEnumerable<Resolution> ListSupportedResolutions();
-        bool IsSupported(Resolution imageResolution);
         Resolution Resolution { get; set; }
     }
 

@@ -11,26 +11,13 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Focus
     public interface ICameraFeatureFocus : ICameraFeature
     {
         event EventHandler<FocusStateChangedEventArgs> FocusStateChanged;
-        event EventHandler<FocusChangedEventArgs> FocusChanged;
         void SetFocus(int stepperPosition);
         int GetFocus();
-        FocusState CurrentFocusState { get; }
-        FocusMode FocusMode { get; set; }
-        int MinimalStepperPosition { get; }
-        int MaximalStepperPosition { get; }
         void FocusToDistance(double distance);
         double GetCurrentFocusDistance();
         IAsyncResult BeginSetFocus(int stepperPosition, AsyncCallback callback, object state);
-        IAsyncResult BeginSetFocus(int stepperPosition, AsyncCallback callback);
-        void EndSetFocus(IAsyncResult asyncResult);
         IAsyncResult BeginGetFocus(AsyncCallback callback, object state);
-        IAsyncResult BeginGetFocus(AsyncCallback callback);
-        int EndGetFocus(IAsyncResult asyncResult);
         IAsyncResult BeginFocusToDistance(double distance, AsyncCallback callback, object state);
-        IAsyncResult BeginFocusToDistance(double distance, AsyncCallback callback);
-        void EndFocusToDistance(IAsyncResult asyncResult);
         IAsyncResult BeginGetCurrentFocusDistance(AsyncCallback callback, object state);
-        IAsyncResult BeginGetCurrentFocusDistance(AsyncCallback callback);
-        double EndGetCurrentFocusDistance(IAsyncResult asyncResult);
     }
 }

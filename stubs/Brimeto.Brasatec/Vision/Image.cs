@@ -1,7 +1,5 @@
 // Stands in for the SDK's vision image types (Brimeto.Brasatec.Interfaces.Vision.Image) that 007, 010 and the app use.
-using System;
 using System.Collections.Generic;
-using System.IO;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
 using Brimeto.Brasatec.Interfaces.Vision.Property;
@@ -40,9 +38,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
     {
         ICapture CaptureImage();
         ICapture CaptureImage(IEnumerable<IImageCaptureParameter> captureParameters);
-        IAsyncResult BeginCaptureImage(AsyncCallback callback, object state);
-        IAsyncResult BeginCaptureImage(IEnumerable<IImageCaptureParameter> captureParameters, AsyncCallback callback, object state);
-        ICapture EndCaptureImage(IAsyncResult asyncResult);
     }
 
     public interface IImageCaptureParameter : ICaptureParameter
@@ -51,15 +46,12 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 
     public interface IImageCapture : IImagePropertyCapture
     {
-        Stream Stream { get; }
-        ImageFormatType Format { get; }
         int Width { get; }
         int Height { get; }
     }
 
     public interface IExposure
     {
-        ExposureType ExposureType { get; }
     }
 
     public interface IExposureAutomatic : IExposure
@@ -70,7 +62,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
     {
         double MinExposureMilliseconds { get; }
         double MaxExposureMilliseconds { get; }
-        double Milliseconds { get; set; }
     }
 
     public interface IImageFormat

@@ -21,7 +21,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Panorama
 
     public interface IPanoramaEstimate
     {
-        int Progress { get; }
         int ImagesCompleted { get; }
         int ImagesTotal { get; }
         ITimeEstimate TimeEstimate { get; }
@@ -32,15 +31,9 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Panorama
         event EventHandler<PanoramaStateChangedEventArgs> PanoramaStateChanged;
         event EventHandler<PanoramaUpdateEventArgs> PanoramaImage;
         event EventHandler<PanoramaStatusUpdateEventArgs> PanoramaStatusUpdate;
-        PanoramaState State { get; }
         IAsyncResult BeginStartPanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters, AsyncCallback callback, object state);
-        IAsyncResult BeginStartPanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters, AsyncCallback callback);
-        void EndStartPanorama(IAsyncResult asyncResult);
         void StartPanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters);
         IAsyncResult BeginStopPanorama(AsyncCallback callback, object state);
-        IAsyncResult BeginStopPanorama(AsyncCallback callback);
-        void EndStopPanorama(IAsyncResult asyncResult);
         void StopPanorama();
-        IPanoramaEstimate EstimatePanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters);
     }
 }

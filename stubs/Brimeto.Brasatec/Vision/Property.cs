@@ -20,10 +20,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Property
 
     public interface IImagePropertyCapture : ICapture
     {
-        bool HasProperty(ImagingPropertyType type);
-        bool HasProperty<TCameraImageProperty>(ImagingPropertyType<TCameraImageProperty> type) where TCameraImageProperty : IImagingProperty;
-        IImagingProperty GetProperty(ImagingPropertyType type);
-        TCameraImageProperty GetProperty<TCameraImageProperty>(ImagingPropertyType<TCameraImageProperty> type) where TCameraImageProperty : class, IImagingProperty;
         DateTime TimeStamp { get; }
     }
 

@@ -18,15 +18,8 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Video
     {
         event EventHandler<VideoStreamingUpdateEventArgs> VideoUpdate;
         event EventHandler<StreamingStateChangedEventArgs> VideoStreamingStateChanged;
-        StreamingState VideoStreamingState { get; }
         void StartVideo(IEnumerable<IVideoCaptureParameter> captureParameters);
-        IAsyncResult BeginStartVideo(IEnumerable<IVideoCaptureParameter> videoCaptureParameters, AsyncCallback callback, object state);
-        void EndStartVideo(IAsyncResult asyncResult);
         void StopVideo();
-        IAsyncResult BeginStopVideo(AsyncCallback callback, object state);
-        void EndStopVideo(IAsyncResult asyncResult);
         void ChangeVideo(IEnumerable<IVideoCaptureParameter> captureParameters);
-        IAsyncResult BeginChangeVideo(IEnumerable<IVideoCaptureParameter> captureParameters, AsyncCallback callback, object state);
-        void EndChangeVideo(IAsyncResult asyncResult);
     }
 }

@@ -107,6 +107,7 @@ namespace Brimeto.Geodetic.Math
             }
             return result;
         }
+
         public static Vector operator *( double d, Vector v )
         {
             return v * d;
