@@ -6,10 +6,6 @@ namespace privaro.Droid {
     
     public partial class Resource {
         
-        static Resource() {
-            global::Android.Runtime.ResourceIdManager.UpdateIdValues();
-        }
-        
         public partial class Color {
             
             public static int colorPrimary = 2130771968;

@@ -28,57 +28,33 @@ namespace AndroidX.Core.App
 
         public class Action : Java.Lang.Object
         {
-            Action(int icon, string title, PendingIntent intent)
-            {
-                Icon = icon;
-                Title = title;
-                ActionIntent = intent;
-            }
-
-            public int Icon { get; }
-
-            public string Title { get; }
-
-            public PendingIntent ActionIntent { get; }
-
             public sealed class Builder : Java.Lang.Object
             {
-                readonly Action _action;
-
                 public Builder(int icon, string title, PendingIntent intent)
                 {
-                    _action = new Action(icon, title, intent);
                 }
 
                 public Action Build()
                 {
-                    return _action;
+                    return new Action();
                 }
             }
         }
 
+        /// <summary>Builds a notification; the stand-in phone has no status bar to show it in.</summary>
         public class Builder : Java.Lang.Object
         {
-            readonly string _channelId;
-            readonly List<Action> _actions = new List<Action>();
-            string _title;
-            string _text;
-            PendingIntent _contentIntent;
-
             public Builder(Context context, string channelId)
             {
-                _channelId = channelId;
             }
 
             public Builder SetContentTitle(string title)
             {
-                _title = title;
                 return this;
             }
 
             public Builder SetContentText(string text)
             {
-                _text = text;
                 return this;
             }
 
@@ -89,7 +65,6 @@ namespace AndroidX.Core.App
 
             public Builder SetContentIntent(PendingIntent intent)
             {
-                _contentIntent = intent;
                 return this;
             }
 
@@ -115,18 +90,12 @@ namespace AndroidX.Core.App
 
             public Builder AddAction(Action action)
             {
-                _actions.Add(action);
                 return this;
             }
 
             public Notification Build()
             {
-                var notification = new Notification { ChannelId = _channelId, Title = _title, Text = _text, ContentIntent = _contentIntent };
-                foreach (var action in _actions)
-                {
-                    notification.Actions.Add(action);
-                }
-                return notification;
+                return new Notification();
             }
         }
     }
@@ -186,8 +155,6 @@ namespace AndroidX.Concurrent.Futures
             }
 
             internal Java.Lang.Object Tag { get; set; }
-
-            public Task<Java.Lang.Object> Future => _result.Task;
 
             public bool Set(Java.Lang.Object value)
             {
@@ -350,19 +317,16 @@ namespace AndroidX.Work
 {
     public enum NetworkType
     {
-        NotRequired,
         Connected
     }
 
     public enum BackoffPolicy
     {
-        Exponential,
         Linear
     }
 
     public enum ExistingPeriodicWorkPolicy
     {
-        Keep,
         Replace
     }
 
@@ -374,134 +338,73 @@ namespace AndroidX.Work
     {
         protected ListenableWorker(Context appContext, WorkerParameters workerParams)
         {
-            ApplicationContext = appContext;
         }
-
-        public Context ApplicationContext { get; }
 
         public abstract IListenableFuture StartWork();
 
         public class Result : Java.Lang.Object
         {
-            Result(string outcome)
-            {
-                Outcome = outcome;
-            }
+            public static Result InvokeSuccess() => new Result();
 
-            public string Outcome { get; }
+            public static Result InvokeFailure() => new Result();
 
-            public static Result InvokeSuccess() => new Result("Success");
-
-            public static Result InvokeFailure() => new Result("Failure");
-
-            public static Result InvokeRetry() => new Result("Retry");
-
-            public override string ToString() => Outcome;
+            public static Result InvokeRetry() => new Result();
         }
     }
 
     public sealed class Constraints : Java.Lang.Object
     {
-        Constraints(NetworkType requiredNetworkType)
-        {
-            RequiredNetworkType = requiredNetworkType;
-        }
-
-        public NetworkType RequiredNetworkType { get; }
-
         public sealed class Builder : Java.Lang.Object
         {
-            NetworkType _networkType = NetworkType.NotRequired;
-
             public Builder SetRequiredNetworkType(NetworkType networkType)
             {
-                _networkType = networkType;
                 return this;
             }
 
             public Constraints Build()
             {
-                return new Constraints(_networkType);
+                return new Constraints();
             }
         }
     }
 
     public sealed class PeriodicWorkRequest : Java.Lang.Object
     {
-        PeriodicWorkRequest(Type workerClass, TimeSpan interval)
-        {
-            WorkerClass = workerClass;
-            Interval = interval;
-        }
-
-        public Type WorkerClass { get; }
-
-        public TimeSpan Interval { get; }
-
-        public ISet<string> Tags { get; } = new HashSet<string>();
-
-        public Constraints Constraints { get; private set; }
-
-        public BackoffPolicy BackoffPolicy { get; private set; }
-
-        public TimeSpan BackoffDelay { get; private set; }
-
         public sealed class Builder : Java.Lang.Object
         {
-            readonly PeriodicWorkRequest _request;
-
             public Builder(Type workerClass, long repeatInterval, TimeUnit repeatIntervalTimeUnit)
             {
-                _request = new PeriodicWorkRequest(workerClass, ToTimeSpan(repeatInterval, repeatIntervalTimeUnit));
             }
 
             public Builder AddTag(string tag)
             {
-                _request.Tags.Add(tag);
                 return this;
             }
 
             public Builder SetConstraints(Constraints constraints)
             {
-                _request.Constraints = constraints;
                 return this;
             }
 
             public Builder SetBackoffCriteria(BackoffPolicy backoffPolicy, long backoffDelay, TimeUnit timeUnit)
             {
-                _request.BackoffPolicy = backoffPolicy;
-                _request.BackoffDelay = ToTimeSpan(backoffDelay, timeUnit);
                 return this;
             }
 
             public PeriodicWorkRequest Build()
             {
-                return _request;
-            }
-        }
-
-        static TimeSpan ToTimeSpan(long value, TimeUnit unit)
-        {
-            switch (unit)
-            {
-                case TimeUnit.Milliseconds: return TimeSpan.FromMilliseconds(value);
-                case TimeUnit.Seconds: return TimeSpan.FromSeconds(value);
-                case TimeUnit.Minutes: return TimeSpan.FromMinutes(value);
-                case TimeUnit.Hours: return TimeSpan.FromHours(value);
-                default: return TimeSpan.FromDays(value);
+                return new PeriodicWorkRequest();
             }
         }
     }
 
     /// <summary>
-    /// Keeps the app's unique periodic work by name. The stand-in phone schedules nothing by itself:
-    /// a host program starts the work when it wants it to run.
+    /// The stand-in phone schedules no background work: the app's periodic work is taken and
+    /// never run.
     /// </summary>
     public sealed class WorkManager : Java.Lang.Object
     {
         static readonly WorkManager _instance = new WorkManager();
-
-        public IDictionary<string, PeriodicWorkRequest> UniqueWork { get; } = new Dictionary<string, PeriodicWorkRequest>();
 
         public static WorkManager GetInstance(Context context)
         {
@@ -510,13 +413,6 @@ namespace AndroidX.Work
 
         public void EnqueueUniquePeriodicWork(string uniqueWorkName, ExistingPeriodicWorkPolicy existingPeriodicWorkPolicy, PeriodicWorkRequest periodicWork)
         {
-            lock (UniqueWork)
-            {
-                if (existingPeriodicWorkPolicy == ExistingPeriodicWorkPolicy.Replace || !UniqueWork.ContainsKey(uniqueWorkName))
-                {
-                    UniqueWork[uniqueWorkName] = periodicWork;
-                }
-            }
         }
     }
 }

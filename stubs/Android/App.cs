@@ -183,10 +183,6 @@ namespace Android.App
     /// </summary>
     public abstract class Service : ContextWrapper
     {
-        int _foregroundId;
-
-        public Notification ForegroundNotification { get; private set; }
-
         public abstract IBinder OnBind(Intent intent);
 
         public virtual void OnCreate()
@@ -202,21 +198,12 @@ namespace Android.App
         {
         }
 
-        /// <summary>Keeps the service in the foreground, its notification in the status bar.</summary>
         public void StartForeground(int id, Notification notification)
         {
-            _foregroundId = id;
-            ForegroundNotification = notification;
-            ((NotificationManager)GetSystemService(NotificationService)).Notify(id, notification);
         }
 
         public void StopForeground(bool removeNotification)
         {
-            if (ForegroundNotification != null && removeNotification)
-            {
-                ((NotificationManager)GetSystemService(NotificationService)).Posted.Remove(_foregroundId);
-            }
-            ForegroundNotification = null;
         }
     }
 
@@ -246,7 +233,6 @@ namespace Android.App
 
     public enum NotificationPriority
     {
-        Default = 0,
         Max = 2
     }
 
@@ -267,56 +253,28 @@ namespace Android.App
         public NotificationFlags Flags { get; set; }
 
         public int Priority { get; set; }
-
-        public string ChannelId { get; internal set; }
-
-        public string Title { get; internal set; }
-
-        public string Text { get; internal set; }
-
-        public PendingIntent ContentIntent { get; internal set; }
-
-        public IList<AndroidX.Core.App.NotificationCompat.Action> Actions { get; } = new List<AndroidX.Core.App.NotificationCompat.Action>();
     }
 
     public class NotificationChannel : Java.Lang.Object
     {
         public NotificationChannel(string id, string name, NotificationImportance importance)
         {
-            Id = id;
-            Name = name;
-            Importance = importance;
         }
-
-        public string Id { get; }
-
-        public string Name { get; }
-
-        public NotificationImportance Importance { get; }
 
         public string Description { get; set; }
     }
 
     /// <summary>
-    /// The status bar: the notifications posted and not yet replaced, by id.
+    /// The status bar; the stand-in phone has none to show notifications in.
     /// </summary>
     public class NotificationManager : Java.Lang.Object
     {
-        public IDictionary<int, Notification> Posted { get; } = new Dictionary<int, Notification>();
-
-        public IDictionary<string, NotificationChannel> Channels { get; } = new Dictionary<string, NotificationChannel>();
-
         public void Notify(int id, Notification notification)
         {
-            Posted[id] = notification;
         }
 
         public void CreateNotificationChannel(NotificationChannel channel)
         {
-            if (!Channels.ContainsKey(channel.Id))
-            {
-                Channels[channel.Id] = channel;
-            }
         }
     }
 
@@ -327,45 +285,18 @@ namespace Android.App
     }
 
     /// <summary>
-    /// An intent the system sends later for the app: an activity to start or a broadcast.
+    /// An intent the system sends later for the app; nothing on the stand-in phone sends one.
     /// </summary>
     public sealed class PendingIntent : Java.Lang.Object
     {
-        readonly Context _context;
-        readonly bool _broadcast;
-
-        PendingIntent(Context context, Intent intent, bool broadcast)
-        {
-            _context = context;
-            Intent = intent;
-            _broadcast = broadcast;
-        }
-
-        public Intent Intent { get; }
-
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(context, intent, false);
+            return new PendingIntent();
         }
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(context, intent, true);
-        }
-
-        /// <summary>
-        /// Performs the operation, as when the user taps a notification or one of its buttons. A
-        /// broadcast goes to a new instance of the receiver class the intent names.
-        /// </summary>
-        public void Send()
-        {
-            if (!_broadcast)
-            {
-                _context.StartActivity(Intent);
-                return;
-            }
-            var receiver = (BroadcastReceiver)Activator.CreateInstance(Intent.Type);
-            StandInDevice.RunOnMainThread(() => receiver.OnReceive(_context, Intent));
+            return new PendingIntent();
         }
     }
 }

@@ -51,9 +51,9 @@ namespace Android.Content
             }
         }
 
+        /// <summary>The stand-in phone has no other apps: an activity it is asked to start does not show.</summary>
         public virtual void StartActivity(Intent intent)
         {
-            StandInDevice.StartedActivities.Add(intent);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Android.Content
                 }
                 running.OnStartCommand(service, Android.App.StartCommandFlags.None, Interlocked.Increment(ref _startId));
             });
-            return new ComponentName(service.Type);
+            return new ComponentName();
         }
 
         public virtual ComponentName StartForegroundService(Intent service)
@@ -137,12 +137,6 @@ namespace Android.Content
 
     public sealed class ComponentName : Java.Lang.Object
     {
-        internal ComponentName(Type type)
-        {
-            ClassName = type?.FullName;
-        }
-
-        public string ClassName { get; }
     }
 
     public class Intent : Java.Lang.Object
@@ -154,8 +148,6 @@ namespace Android.Content
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
         const string ActionChooser = "android.intent.action.CHOOSER";
-        const string ExtraIntent = "android.intent.extra.INTENT";
-        const string ExtraTitle = "android.intent.extra.TITLE";
 
         public Intent(string action)
         {
@@ -176,12 +168,6 @@ namespace Android.Content
         /// <summary>The component the intent names, if any.</summary>
         public Type Type { get; }
 
-        public string MimeType { get; private set; }
-
-        public ActivityFlags Flags { get; private set; }
-
-        public IDictionary<string, object> Extras { get; } = new Dictionary<string, object>();
-
         public Intent SetAction(string action)
         {
             Action = action;
@@ -190,43 +176,32 @@ namespace Android.Content
 
         public Intent SetType(string type)
         {
-            MimeType = type;
             return this;
         }
 
         public Intent AddFlags(ActivityFlags flags)
         {
-            Flags |= flags;
             return this;
         }
 
         public Intent PutExtra(string name, string value)
         {
-            Extras[name] = value;
             return this;
         }
 
         public Intent PutExtra(string name, string[] value)
         {
-            Extras[name] = value;
             return this;
         }
 
         public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value)
         {
-            Extras[name] = value;
             return this;
         }
 
         public static Intent CreateChooser(Intent target, string title)
         {
-            return new Intent(ActionChooser).PutExtra(ExtraTitle, title).PutTarget(target);
-        }
-
-        Intent PutTarget(Intent target)
-        {
-            Extras[ExtraIntent] = target;
-            return this;
+            return new Intent(ActionChooser);
         }
     }
 

@@ -332,8 +332,6 @@ namespace Xamarin.Forms.Platform.Android
     /// </summary>
     public sealed class Platform : INavigation
     {
-        static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), null);
-
         readonly Application _application;
         readonly List<Page> _modals = new List<Page>();
         readonly HashSet<NavigationPage> _navigationPages = new HashSet<NavigationPage>();
@@ -355,29 +353,10 @@ namespace Xamarin.Forms.Platform.Android
 
         public IReadOnlyList<Page> NavigationStack => new List<Page>();
 
+        /// <summary>The stand-in platform shows pages as text and creates no renderers.</summary>
         public static IVisualElementRenderer GetRenderer(VisualElement bindable)
         {
-            return (IVisualElementRenderer)bindable.GetValue(RendererProperty);
-        }
-
-        public static void SetRenderer(VisualElement bindable, IVisualElementRenderer value)
-        {
-            bindable.SetValue(RendererProperty, value);
-        }
-
-        /// <summary>
-        /// Makes the renderer registered for the element's type, or null when none is.
-        /// </summary>
-        public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
-        {
-            var rendererType = Registrar.Registered.GetHandlerTypeForObject(element);
-            if (rendererType == null || !typeof(IVisualElementRenderer).IsAssignableFrom(rendererType))
-            {
-                return null;
-            }
-            var renderer = (IVisualElementRenderer)Activator.CreateInstance(rendererType, context);
-            renderer.SetElement(element);
-            return renderer;
+            return null;
         }
 
         void ApplicationPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -396,7 +375,8 @@ namespace Xamarin.Forms.Platform.Android
 
         /// <summary>
         /// The pages on screen are the top page and, down through navigation pages, their current
-        /// pages. Pages that leave the screen disappear and pages that come onto it appear.
+        /// pages. Pages that come onto the screen are attached to the platform (so their alerts
+        /// show) and appear; pages that leave it disappear.
         /// </summary>
         void UpdateShownPages()
         {
@@ -404,6 +384,7 @@ namespace Xamarin.Forms.Platform.Android
             for (var page = CurrentPage; page != null; page = (page as NavigationPage)?.CurrentPage)
             {
                 shown.Add(page);
+                page.IsPlatformEnabled = true;
                 if (page is NavigationPage navigationPage && _navigationPages.Add(navigationPage))
                 {
                     navigationPage.Pushed += NavigationChanged;
@@ -509,12 +490,6 @@ namespace Xamarin.Forms.Platform.Android
 
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
-        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
-        {
-            OldElement = oldElement;
-            NewElement = newElement;
-        }
-
         public TElement NewElement { get; }
 
         public TElement OldElement { get; }
@@ -522,49 +497,20 @@ namespace Xamarin.Forms.Platform.Android
 
     public interface IVisualElementRenderer : IDisposable
     {
-        VisualElement Element { get; }
-
         global::Android.Views.View View { get; }
-
-        void SetElement(VisualElement element);
     }
 
     /// <summary>
-    /// A native view that shows one Xamarin.Forms element and follows its property changes.
+    /// A native view that shows one Xamarin.Forms element. The stand-in platform shows pages as
+    /// text and creates no renderers, so no element is ever set.
     /// </summary>
-    public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IVisualElementRenderer where TElement : VisualElement
+    public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup where TElement : VisualElement
     {
         public VisualElementRenderer(Context context) : base(context)
         {
         }
 
-        public TElement Element { get; private set; }
-
-        VisualElement IVisualElementRenderer.Element => Element;
-
-        public global::Android.Views.View View => this;
-
-        void IVisualElementRenderer.SetElement(VisualElement element)
-        {
-            SetElement((TElement)element);
-        }
-
-        public void SetElement(TElement element)
-        {
-            var oldElement = Element;
-            if (oldElement != null)
-            {
-                oldElement.PropertyChanged -= OnElementPropertyChanged;
-                Platform.SetRenderer(oldElement, null);
-            }
-            Element = element;
-            if (element != null)
-            {
-                element.PropertyChanged += OnElementPropertyChanged;
-                Platform.SetRenderer(element, this);
-            }
-            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
-        }
+        public TElement Element { get; }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e)
         {
@@ -572,16 +518,6 @@ namespace Xamarin.Forms.Platform.Android
 
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && Element != null)
-            {
-                Element.PropertyChanged -= OnElementPropertyChanged;
-                Platform.SetRenderer(Element, null);
-            }
-            base.Dispose(disposing);
         }
     }
 
@@ -608,71 +544,25 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    /// <summary>The base for renderers whose native control shows the element's text.</summary>
-    public abstract class TextViewRenderer<TView, TNativeView> : ViewRenderer<TView, TNativeView> where TView : View where TNativeView : global::Android.Widget.TextView
-    {
-        protected TextViewRenderer(Context context) : base(context)
-        {
-        }
-
-        protected abstract TNativeView CreateNativeControl();
-
-        protected abstract string GetText(TView element);
-
-        protected override void OnElementChanged(ElementChangedEventArgs<TView> e)
-        {
-            if (e.NewElement != null)
-            {
-                if (Control == null)
-                {
-                    SetNativeControl(CreateNativeControl());
-                }
-                Control.Text = GetText(e.NewElement);
-            }
-            base.OnElementChanged(e);
-        }
-
-        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            base.OnElementPropertyChanged(sender, e);
-            if (Control != null && e.PropertyName == "Text")
-            {
-                Control.Text = GetText(Element);
-            }
-        }
-    }
-
-    public class EntryRenderer : TextViewRenderer<Entry, global::Android.Widget.EditText>
+    public class EntryRenderer : ViewRenderer<Entry, global::Android.Widget.EditText>
     {
         public EntryRenderer(Context context) : base(context)
         {
         }
-
-        protected override global::Android.Widget.EditText CreateNativeControl() => new global::Android.Widget.EditText(Context);
-
-        protected override string GetText(Entry element) => element.Text;
     }
 
-    public class EditorRenderer : TextViewRenderer<Editor, global::Android.Widget.EditText>
+    public class EditorRenderer : ViewRenderer<Editor, global::Android.Widget.EditText>
     {
         public EditorRenderer(Context context) : base(context)
         {
         }
-
-        protected override global::Android.Widget.EditText CreateNativeControl() => new global::Android.Widget.EditText(Context);
-
-        protected override string GetText(Editor element) => element.Text;
     }
 
-    public class ButtonRenderer : TextViewRenderer<Button, global::Android.Widget.Button>
+    public class ButtonRenderer : ViewRenderer<Button, global::Android.Widget.Button>
     {
         public ButtonRenderer(Context context) : base(context)
         {
         }
-
-        protected override global::Android.Widget.Button CreateNativeControl() => new global::Android.Widget.Button(Context);
-
-        protected override string GetText(Button element) => element.Text;
     }
 }
 

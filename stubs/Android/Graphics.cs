@@ -1,6 +1,4 @@
 // Stands in for Android.Graphics and Android.Graphics.Drawables: colours, paints, shaders, colour filters, drawables.
-using System;
-using System.Collections.Generic;
 
 namespace Android.Graphics
 {
@@ -47,8 +45,6 @@ namespace Android.Graphics
     {
         public enum TileMode
         {
-            Clamp,
-            Repeat,
             Mirror
         }
     }
@@ -57,64 +53,34 @@ namespace Android.Graphics
     {
         public LinearGradient(float x0, float y0, float x1, float y1, Color color0, Color color1, TileMode tile)
         {
-            X0 = x0;
-            Y0 = y0;
-            X1 = x1;
-            Y1 = y1;
-            Color0 = color0;
-            Color1 = color1;
-            Tile = tile;
         }
-
-        public float X0 { get; }
-
-        public float Y0 { get; }
-
-        public float X1 { get; }
-
-        public float Y1 { get; }
-
-        public Color Color0 { get; }
-
-        public Color Color1 { get; }
-
-        public TileMode Tile { get; }
     }
 
     public class Paint : Java.Lang.Object
     {
         public bool Dither { get; set; }
 
-        public Shader Shader { get; private set; }
-
         public Shader SetShader(Shader shader)
         {
-            Shader = shader;
             return shader;
         }
     }
 
     /// <summary>
-    /// A drawing surface; it keeps the paints drawn on it, in order.
+    /// A drawing surface; there is no screen, so nothing drawn on it shows.
     /// </summary>
     public class Canvas : Java.Lang.Object
     {
-        public IList<Paint> Painted { get; } = new List<Paint>();
-
         public void DrawPaint(Paint paint)
         {
-            Painted.Add(paint);
         }
     }
 
     public class ColorFilter : Java.Lang.Object
     {
-        protected ColorFilter(int color)
+        protected ColorFilter()
         {
-            Color = color;
         }
-
-        public int Color { get; }
     }
 
     public enum BlendMode
@@ -124,12 +90,9 @@ namespace Android.Graphics
 
     public class BlendModeColorFilter : ColorFilter
     {
-        public BlendModeColorFilter(int color, BlendMode mode) : base(color)
+        public BlendModeColorFilter(int color, BlendMode mode)
         {
-            Mode = mode;
         }
-
-        public BlendMode Mode { get; }
     }
 
     public static class PorterDuff
@@ -142,12 +105,9 @@ namespace Android.Graphics
 
     public class PorterDuffColorFilter : ColorFilter
     {
-        public PorterDuffColorFilter(Color color, PorterDuff.Mode mode) : base(color)
+        public PorterDuffColorFilter(Color color, PorterDuff.Mode mode)
         {
-            Mode = mode;
         }
-
-        public PorterDuff.Mode Mode { get; }
     }
 }
 
@@ -155,18 +115,12 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
-        public int? Tint { get; private set; }
-
-        public ColorFilter ColorFilter { get; private set; }
-
         public void SetTint(int tintColor)
         {
-            Tint = tintColor;
         }
 
         public void SetColorFilter(ColorFilter colorFilter)
         {
-            ColorFilter = colorFilter;
         }
     }
 
@@ -174,9 +128,6 @@ namespace Android.Graphics.Drawables
     {
         public ColorDrawable(Color color)
         {
-            Color = color;
         }
-
-        public Color Color { get; }
     }
 }

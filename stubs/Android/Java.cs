@@ -1,6 +1,5 @@
 // Stands in for the Java interop layer (Java.Lang, Java.IO, Java.Util, Java.Interop) as the Android head and LorbeVio call it.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace Java.Lang
@@ -99,11 +98,8 @@ namespace Java.Util
 
     public sealed class BitSet : Java.Lang.Object
     {
-        readonly HashSet<int> _bits = new HashSet<int>();
-
         public void Set(int bitIndex)
         {
-            _bits.Add(bitIndex);
         }
     }
 }
@@ -112,11 +108,8 @@ namespace Java.Util.Concurrent
 {
     public enum TimeUnit
     {
-        Milliseconds,
         Seconds,
-        Minutes,
-        Hours,
-        Days
+        Minutes
     }
 }
 
@@ -138,9 +131,7 @@ namespace Java.Interop
     [Flags]
     public enum JniManagedPeerStates
     {
-        None = 0,
-        Activatable = 1,
-        Replaceable = 2
+        None = 0
     }
 }
 

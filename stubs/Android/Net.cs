@@ -24,7 +24,6 @@ namespace Android.Net
 
     public enum TransportType
     {
-        Cellular = 0,
         Wifi = 1
     }
 
@@ -35,7 +34,6 @@ namespace Android.Net
 
     public enum ConnectivityType
     {
-        Mobile = 0,
         Wifi = 1
     }
 
@@ -204,21 +202,18 @@ namespace Android.Net.Wifi
     public enum SupplicantState
     {
         Disconnected,
-        Scanning,
         Completed
     }
 
     public enum WifiStatus
     {
-        Current = 0,
         Disabled = 1,
         Enabled = 2
     }
 
     public enum KeyManagementType
     {
-        None = 0,
-        WpaPsk = 1
+        None = 0
     }
 
     public class WifiInfo : Java.Lang.Object

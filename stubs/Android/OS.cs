@@ -5,14 +5,9 @@ using System.Threading;
 
 namespace Android.OS
 {
+    /// <summary>API levels; the app compares them as numbers.</summary>
     public enum BuildVersionCodes
     {
-        M = 23,
-        N = 24,
-        O = 26,
-        P = 28,
-        Q = 29,
-        R = 30
     }
 
     public static class Build
@@ -81,7 +76,6 @@ namespace Android.OS
         readonly List<(long due, long seq, Action action)> _queue = new List<(long, long, Action)>();
         readonly System.Diagnostics.Stopwatch _clock = System.Diagnostics.Stopwatch.StartNew();
         long _seq;
-        bool _quit;
 
         Looper(Thread thread)
         {
@@ -114,21 +108,18 @@ namespace Android.OS
 
         /// <summary>
         /// Runs, on the calling UI thread, the work that is due now, including work it posts that is
-        /// due at once. Returns how many items ran.
+        /// due at once.
         /// </summary>
-        public int RunPending()
+        public void RunPending()
         {
-            var count = 0;
             while (TryTakeDue(out var action))
             {
                 action();
-                count++;
             }
-            return count;
         }
 
         /// <summary>
-        /// Pumps the loop on the calling thread until Quit is called.
+        /// Pumps the loop on the calling thread for good.
         /// </summary>
         public static void Loop()
         {
@@ -137,11 +128,6 @@ namespace Android.OS
             {
                 lock (looper._lock)
                 {
-                    if (looper._quit)
-                    {
-                        looper._quit = false;
-                        return;
-                    }
                     var wait = looper.MillisToNextDue();
                     if (wait != 0)
                     {
@@ -150,15 +136,6 @@ namespace Android.OS
                     }
                 }
                 looper.RunPending();
-            }
-        }
-
-        public void Quit()
-        {
-            lock (_lock)
-            {
-                _quit = true;
-                Monitor.PulseAll(_lock);
             }
         }
 

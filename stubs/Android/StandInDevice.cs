@@ -42,9 +42,6 @@ namespace Android
         /// <summary>The SSID of the Wi-Fi network the device is on, or null.</summary>
         public static string ConnectedSsid { get; private set; }
 
-        /// <summary>Activities the app asked the system to start, newest last.</summary>
-        public static IList<Intent> StartedActivities { get; } = new List<Intent>();
-
         /// <summary>The app's services that are running.</summary>
         public static IList<Android.App.Service> RunningServices { get; } = new List<Android.App.Service>();
 

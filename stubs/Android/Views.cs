@@ -21,13 +21,9 @@ namespace Android.Views
 
         public Drawable Background { get; set; }
 
-        public int BackgroundResource { get; private set; }
-
         public float Elevation { get; set; }
 
         public float TranslationZ { get; set; }
-
-        public float Z { get; private set; }
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
 
@@ -38,12 +34,10 @@ namespace Android.Views
 
         public void SetBackgroundResource(int resid)
         {
-            BackgroundResource = resid;
         }
 
         public void SetZ(float z)
         {
-            Z = z;
         }
 
         protected virtual void DispatchDraw(Canvas canvas)

@@ -11,10 +11,7 @@ namespace Android.Text
     {
         public enum TruncateAt
         {
-            Start,
-            Middle,
-            End,
-            Marquee
+            End
         }
     }
 }
@@ -29,20 +26,14 @@ namespace Android.Widget
 
         public string Text { get; set; }
 
-        public int MaxLines { get; private set; } = int.MaxValue;
-
         public Android.Text.TextUtils.TruncateAt? Ellipsize { get; set; }
-
-        public Color TextColor { get; private set; }
 
         public void SetMaxLines(int maxLines)
         {
-            MaxLines = maxLines;
         }
 
         public void SetTextColor(Color color)
         {
-            TextColor = color;
         }
     }
 

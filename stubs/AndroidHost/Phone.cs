@@ -11,6 +11,7 @@ using LicenseServer;
 using Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator;
 using privaro.Droid;
 using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -30,8 +31,6 @@ namespace AndroidHost
         MainActivity _activity;
         Screen _screen;
 
-        public MainActivity Activity => _activity;
-
         /// <summary>True once the app has finished its activity (back on its first page, or closed).</summary>
         public bool Closed => _activity.IsFinishing;
 
@@ -41,7 +40,8 @@ namespace AndroidHost
         /// <summary>
         /// Starts the analytics service (PRIVARO_ANALYTICS_PORT, default 5080), the licence server
         /// (PRIVARO_LICENSE_URL, default http://127.0.0.1:5081/) and the scanner (PRIVARO_SCANNER_PORT,
-        /// default 8080) on this machine, turns on the phone's location and
+        /// default 8080) on this machine, points the app's stored scanner address (IPAddress, Port;
+        /// their defaults name a scanner elsewhere) at that scanner, turns on the phone's location and
         /// Wi-Fi with the scanner's network in range, then starts the app's launcher activity.
         /// </summary>
         public void Start()
@@ -50,6 +50,8 @@ namespace AndroidHost
             _analytics = AnalyticsService.Start(int.TryParse(Environment.GetEnvironmentVariable("PRIVARO_ANALYTICS_PORT"), out port) ? port : 5080);
             _licenses = LicenseService.Start();
             _scanner = new ScannerSimulator().Start();
+            Preferences.Set("IPAddress", "127.0.0.1");
+            Preferences.Set("Port", _scanner.Port.ToString());
             ScannerSimulator.PhoneWifiSsid = () => StandInDevice.ConnectedSsid;
             StandInDevice.GpsEnabled = true;
             StandInDevice.WifiEnabled = true;
@@ -62,19 +64,13 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Runs the UI thread's loop for the given time: the app's queued work, timers and awaits,
-        /// with the pages on screen attached to the screen (so their alerts show).
+        /// Runs the UI thread's loop for the given time: the app's queued work, timers and awaits.
         /// </summary>
         public void Pump(TimeSpan time)
         {
             var end = DateTime.UtcNow + time;
             do
             {
-                Looper.MainLooper.RunPending();
-                foreach (var page in Screen.ShownPages(Application.Current).Concat(PopupNavigation.Instance.PopupStack))
-                {
-                    page.IsPlatformEnabled = true;
-                }
                 Looper.MainLooper.RunPending();
                 Thread.Sleep(10);
             }

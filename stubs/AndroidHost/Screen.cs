@@ -82,7 +82,7 @@ namespace AndroidHost
         }
 
         /// <summary>The pages on screen, outermost first: the top modal page or main page, and the current page of each navigation page below it.</summary>
-        public static IEnumerable<Page> ShownPages(Application application)
+        static IEnumerable<Page> ShownPages(Application application)
         {
             var modals = application.NavigationProxy.ModalStack;
             for (var page = modals.Count > 0 ? modals[modals.Count - 1] : application.MainPage; page != null; page = (page as NavigationPage)?.CurrentPage)

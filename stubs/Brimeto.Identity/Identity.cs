@@ -10,16 +10,7 @@ namespace Brimeto.Identity
     {
         public ClientCredential(string clientId, string clientSecret, string applicationName)
         {
-            ClientId = clientId;
-            ClientSecret = clientSecret;
-            ApplicationName = applicationName;
         }
-
-        public string ClientId { get; }
-
-        public string ClientSecret { get; }
-
-        public string ApplicationName { get; }
 
         public Uri RedirectUri { get; set; }
     }
@@ -32,10 +23,7 @@ namespace Brimeto.Identity
     {
         public Parameters(Android.App.Activity activity)
         {
-            Activity = activity;
         }
-
-        public Android.App.Activity Activity { get; }
 
         public bool UseSystemBrowser { get; set; }
     }
@@ -102,13 +90,7 @@ namespace Brimeto.Identity
     {
         public AuthenticationContext(ClientCredential clientCredential, TokenCache tokenCache)
         {
-            ClientCredential = clientCredential;
-            TokenCache = tokenCache;
         }
-
-        public ClientCredential ClientCredential { get; }
-
-        public TokenCache TokenCache { get; }
 
         public Uri AuthorityUri { get; set; }
 

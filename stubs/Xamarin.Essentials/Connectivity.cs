@@ -1,33 +1,20 @@
-// Stand-in for Xamarin.Essentials Connectivity: the stand-in phone is on Wi-Fi with internet access until another stand-in or a host program changes that with ChangeState, which raises ConnectivityChanged.
+// Stand-in for Xamarin.Essentials Connectivity: the stand-in phone is on Wi-Fi with internet access and stays so, so ConnectivityChanged is not raised.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Xamarin.Essentials
 {
     public static class Connectivity
     {
-        public static NetworkAccess NetworkAccess { get; private set; } = NetworkAccess.Internet;
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
 
-        public static IEnumerable<ConnectionProfile> ConnectionProfiles { get; private set; } = new[] { ConnectionProfile.WiFi };
+        public static IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
 
         public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
-
-        public static void ChangeState(NetworkAccess networkAccess, IEnumerable<ConnectionProfile> connectionProfiles)
-        {
-            NetworkAccess = networkAccess;
-            ConnectionProfiles = connectionProfiles.ToArray();
-            ConnectivityChanged?.Invoke(null, new ConnectivityChangedEventArgs(networkAccess));
-        }
     }
 
     public class ConnectivityChangedEventArgs : EventArgs
     {
-        public ConnectivityChangedEventArgs(NetworkAccess networkAccess)
-        {
-            NetworkAccess = networkAccess;
-        }
-
         public NetworkAccess NetworkAccess { get; }
     }
 

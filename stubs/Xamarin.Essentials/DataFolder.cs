@@ -1,5 +1,4 @@
 // Stand-in helper: the data folder (setting PRIVARO_DATA, default "data" under the current directory) where the Essentials stand-ins keep their files.
-using System;
 using System.IO;
 using Newtonsoft.Json.Linq;
 
@@ -9,10 +8,7 @@ namespace Xamarin.Essentials
     {
         internal static string GetPath(string name)
         {
-            var folder = Environment.GetEnvironmentVariable("PRIVARO_DATA");
-            if (string.IsNullOrEmpty(folder))
-                folder = "data";
-            folder = Path.GetFullPath(folder);
+            var folder = Android.StandInDevice.DataFolder;
             Directory.CreateDirectory(folder);
             return Path.Combine(folder, name);
         }

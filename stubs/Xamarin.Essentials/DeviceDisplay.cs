@@ -1,11 +1,11 @@
-// Stand-in for Xamarin.Essentials DeviceDisplay: the stand-in phone's screen, 1080 x 1920 pixels at density 3, held upright; it never turns, so MainDisplayInfoChanged is not raised.
+// Stand-in for Xamarin.Essentials DeviceDisplay: the stand-in phone's screen, 1080 x 2340 pixels at density 2.625 (as Forms.Init tells Xamarin.Forms), held upright; it never turns, so MainDisplayInfoChanged is not raised.
 using System;
 
 namespace Xamarin.Essentials
 {
     public static class DeviceDisplay
     {
-        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 1920, 3, DisplayOrientation.Portrait);
+        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 2340, 2.625, DisplayOrientation.Portrait);
 
         public static event EventHandler<DisplayInfoChangedEventArgs> MainDisplayInfoChanged;
     }

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials DeviceInfo: the stand-in phone's facts; its platform is Android once Xamarin.Forms runs on the Android stand-in, Unknown off a device.
+// Stand-in for Xamarin.Essentials DeviceInfo: the stand-in phone's facts (Android 11, as StandInDevice.SdkInt); its platform is Android once Xamarin.Forms runs on the Android stand-in, Unknown off a device.
 using System;
 using Xamarin.Forms;
 
@@ -8,7 +8,7 @@ namespace Xamarin.Essentials
     {
         public static string Model => "Stand-in phone";
 
-        public static string VersionString => "10";
+        public static string VersionString => "11";
 
         public static DeviceIdiom Idiom => DeviceIdiom.Phone;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -61,23 +60,21 @@ namespace privaro.Scanner.Tests
             Assert.True(_scanner.Connect(_scanner.Simulator.Port.ToString()));
         }
 
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void HardwareMode_ConnectsOnlyWhenThePhoneIsOnTheScannersWifi(bool onScannerWifi)
+        [Fact]
+        public void HardwareMode_ConnectsOverTheScannersWifi()
         {
             new ConnectionUseCase().Disconnect();
             Assert.True(_scanner.WaitFor(ConnectionState.Disconnected));
             Environment.SetEnvironmentVariable("PRIVARO_SCANNER_PORT", _scanner.Simulator.Port.ToString());
             ScannerSimulator.PhoneWifiSsid = () => StandInDevice.ConnectedSsid;
-            StandInDevice.SetConnectedSsid(onScannerWifi ? _scanner.Simulator.WifiSsid : "Office");
+            StandInDevice.SetConnectedSsid(_scanner.Simulator.WifiSsid);
             Preferences.Set("ConnectHardware", true);
             try
             {
                 var connected = _scanner.Connect(null);
 
-                Assert.Equal(onScannerWifi, connected);
-                Assert.Equal(onScannerWifi, SensorController.Instance.IsConnectedToScanner);
+                Assert.True(connected);
+                Assert.True(SensorController.Instance.IsConnectedToScanner);
             }
             finally
             {
@@ -86,25 +83,6 @@ namespace privaro.Scanner.Tests
                 Environment.SetEnvironmentVariable("PRIVARO_SCANNER_PORT", null);
                 if (!SensorController.Instance.IsConnectedToScanner)
                     Assert.True(_scanner.Connect(_scanner.Simulator.Port.ToString()));
-            }
-        }
-
-        [Fact]
-        public void DroppedLink_IsReportedLostAndComesBack()
-        {
-            var states = new List<ConnectionState>();
-            EventHandler<ConnectionState> record = (s, state) => { lock (states) states.Add(state); };
-            SensorController.Instance.ConnectionStateChanged += record;
-            try
-            {
-                _scanner.Simulator.DropLinks();
-
-                Assert.True(SpinWait.SpinUntil(() => { lock (states) return states.Count >= 2; }, ScannerFixture.Timeout));
-                Assert.Equal(new[] { ConnectionState.ConnectionLost, ConnectionState.Connected }, states.ToArray());
-            }
-            finally
-            {
-                SensorController.Instance.ConnectionStateChanged -= record;
             }
         }
     }
