@@ -43,8 +43,8 @@ namespace privaro.Scanner.Tests
                 Looper.Loop();
             }) { IsBackground = true }.Start();
             ready.Wait();
-            // The Android head's file helper: the app's log folder goes to the data folder.
-            DependencyService.Register<IFileHelper, DataFolderFileHelper>();
+            // The Android head's file helper gives the app's log folder.
+            DependencyService.Register<IFileHelper, privaro.Droid.DependencyService.FileHelper>();
 
             Simulator = new ScannerSimulator { TimeScale = 0.002 }.Start(0);
 
@@ -110,14 +110,6 @@ namespace privaro.Scanner.Tests
         public void Dispose()
         {
             Simulator.Stop();
-        }
-    }
-
-    public class DataFolderFileHelper : IFileHelper
-    {
-        public string GetExternalDirectoryPath()
-        {
-            return Environment.GetEnvironmentVariable("PRIVARO_DATA");
         }
     }
 
