@@ -1,7 +1,4 @@
 // Stands in for the SDK's total-station observation and measurement interfaces, parameter keys and enums.
-using System;
-using System.Collections.Generic;
-
 namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 {
     public enum MeasurementState
@@ -63,19 +60,14 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IAngleAccuracyObservation : IObservation
     {
-        double HorizontalAngleAccuracy { get; }
-        double VerticalAngleAccuracy { get; }
     }
 
     public interface IAnglePrecisionObservation : IObservation
     {
-        double HorizontalAnglePrecision { get; }
-        double VerticalAnglePrecision { get; }
     }
 
     public interface IDirectionalPrecisionObservation : IObservation
     {
-        double DirectionalPrecision { get; }
     }
 
     public interface IDistanceObservation : IObservation
@@ -85,12 +77,10 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IDistanceAccuracyObservation : IObservation
     {
-        double SlopeDistanceAccuracy { get; }
     }
 
     public interface IDistancePrecisionObservation : IObservation
     {
-        double SlopeDistancePrecision { get; }
     }
 
     public interface IMotionObservation : IObservation
@@ -104,26 +94,18 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IMeasurementParameterDirectionalPrecision : IMeasurementParameter
     {
-        double StandardDeviation { get; set; }
-        double StandardDeviationMinLimit { get; }
-        double StandardDeviationMaxLimit { get; }
     }
 
     public interface IMeasurementParameterDistancePrecision : IMeasurementParameter
     {
-        double StandardDeviationMinLimit { get; }
-        double StandardDeviationMaxLimit { get; }
     }
 
     public interface IMeasurementParameterEdmTimeout : IMeasurementParameter
     {
-        int EdmTimeoutMinLimit { get; }
-        int EdmTimeoutMaxLimit { get; }
     }
 
     public interface IMeasurementParameterMode : IMeasurementParameter
     {
-        IEnumerable<MeasurementMode> ListSupportedMeasurementModes();
         MeasurementMode Mode { get; set; }
     }
 
@@ -133,14 +115,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
 
     public interface IBrasatecMeasurePoints : IBrasatecInterface
     {
-        event EventHandler<MeasureDataEventArgs> Data;
-        event EventHandler<MeasurementStateChangedEventArgs> MeasurementStateChanged;
-        MeasurementState MeasurementState { get; }
-        IEnumerable<MeasurementParameterType> ListSupportedMeasurementParameterTypes();
-        void Measure(IEnumerable<IMeasurementParameter> parameters);
-        IAsyncResult BeginMeasure(IEnumerable<IMeasurementParameter> parameters, AsyncCallback callback, object state);
-        void CancelMeasure();
-        IAsyncResult BeginCancelMeasure(AsyncCallback callback, object state);
     }
 
     public interface IBrasatecMeasurement : IBrasatecInterface

@@ -1,8 +1,4 @@
 // Stands in for the SDK's target search interfaces, parameter keys and enums.
-using System;
-using System.Collections.Generic;
-using Brimeto.Brasatec.Interfaces.TotalStation.Observations;
-
 namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 {
     public enum SearchState
@@ -51,23 +47,14 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 
     public interface ISearchParameterAbsoluteAngles : ISearchParameter
     {
-        double HorizontalStartAngle { get; set; }
-        double HorizontalStopAngle { get; set; }
-        double VerticalAngle { get; set; }
     }
 
     public interface ISearchParameterHorizontalAngle : ISearchParameter
     {
-        double HorizontalAngleMinimum { get; }
-        double HorizontalAngleMaximum { get; }
     }
 
     public interface ISearchParameterRelativeAngles : ISearchParameter
     {
-        double HorizontalAngleMinimum { get; }
-        double HorizontalAngleMaximum { get; }
-        double VerticalAngleMinimum { get; }
-        double VerticalAngleMaximum { get; }
     }
 
     public interface ISearchParameterMode : ISearchParameter
@@ -84,20 +71,9 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
 
     public interface IBrasatecSearch : IBrasatecInterface
     {
-        event EventHandler<SearchStateChangedEventArgs> SearchStateChanged;
-        event EventHandler<SearchObservationsEventArgs> NewSearchObservations;
-        IEnumerable<SearchParameterType> ListSupportedParameterTypes();
-        void Search(ISearchParameter parameter);
-        IAsyncResult BeginSearch(ISearchParameter parameter, AsyncCallback callback, object state);
-        void CancelSearch();
-        IAsyncResult BeginCancelSearch(AsyncCallback callback, object state);
     }
 
     public interface IBrasatecMultiTargetSearch : IBrasatecInterface
     {
-        void Search(IEnumerable<ISearchParameter> parameter);
-        IAsyncResult BeginSearch(IEnumerable<ISearchParameter> parameter, AsyncCallback callback, object state);
-        void CancelSearch();
-        IAsyncResult BeginCancelSearch(AsyncCallback callback, object state);
     }
 }

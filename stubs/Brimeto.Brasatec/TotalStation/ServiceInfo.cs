@@ -1,6 +1,4 @@
 // Stands in for the SDK's service info key and the total-station laser service info interfaces.
-using System;
-
 namespace Brimeto.Brasatec.Interfaces.ServiceInfo
 {
     public class ServiceInfoType
@@ -30,16 +28,13 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.ServiceInfo
 {
     public interface ILaserNeedsServiceInfo
     {
-        bool Value { get; }
     }
 
     public interface ILaserLowPowerRuntimeInfo
     {
-        TimeSpan Value { get; }
     }
 
     public interface ILaserHighPowerRuntimeInfo
     {
-        TimeSpan Value { get; }
     }
 }

@@ -64,7 +64,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
 
     public interface ITarget
     {
-        TargetType TargetType { get; }
     }
 
     public interface IPrismTarget : ITarget
@@ -85,9 +84,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
 
     public interface IPrismAdvancedTarget : IPrismTarget
     {
-        WorkingMode WorkingMode { get; set; }
-        TargetState State { get; }
-        IEnumerable<WorkingMode> ListSupportedWorkingModes();
     }
 
     public interface IBrimeto360PassiveTarget : IPrismAdvancedTarget
@@ -100,7 +96,6 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
 
     public interface IPrismWithSizeTarget : IPrismAdvancedTarget
     {
-        double TargetSize { get; set; }
     }
 
     public interface ICateyeStickerTarget : IPrismWithSizeTarget
@@ -113,12 +108,10 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
 
     public interface IPrism360DegreeTarget : IPrismWithSizeTarget
     {
-        Prism360DegreeTargetLockMode TargetLockMode { get; set; }
     }
 
     public interface IPrismIdTarget : IPrismAdvancedTarget
     {
-        int TargetId { get; set; }
     }
 
     public interface IBrimetoActiveTrack360Target : IPrismIdTarget
@@ -131,42 +124,30 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
 
     public interface IBrimeto360Target : IPrismIdTarget
     {
-        Brimeto360CheckIdMode CheckIdMode { get; set; }
     }
 
     public interface IBrimetoMultiTrackTarget : IPrismIdTarget
     {
-        BrimetoMultiTrackCheckIdMode CheckIdMode { get; set; }
     }
 
     public interface IDirectReflexTarget : ITarget
     {
-        bool IsLaserSupported { get; set; }
     }
 
     public interface IDirectReflexAdvancedTarget : IDirectReflexTarget
     {
-        double DRSearchRangeMinLimit { get; }
-        double DRSearchRangeMaxLimit { get; }
-        double DRSearchRangeMin { get; set; }
-        double DRSearchRangeMax { get; set; }
     }
 
     public interface IDirectReflexHighPowerLaserTarget : IDirectReflexTarget
     {
-        double LaserOffset { get; }
     }
 
     public interface IGreenHighPowerLaserTarget : ITarget
     {
-        GreenHighPowerLaserMode LaserMode { get; set; }
-        double Distance { get; set; }
-        GreenHighPowerLaserState State { get; }
     }
 
     public interface ILaserPointerAdvancedTarget : ITarget
     {
-        LaserPointerOperationMode OperationMode { get; set; }
     }
 
     public interface IBrasatecTargets : IBrasatecInterface

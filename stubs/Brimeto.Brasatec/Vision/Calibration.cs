@@ -1,6 +1,5 @@
 // Stands in for the SDK's calibration parameter key and interfaces, and the vision calibration types, that 007 and 010 use.
 using Brimeto.Brasatec.Interfaces.Calibration;
-using Brimeto.Brasatec.Interfaces.Vision.Camera;
 
 namespace Brimeto.Brasatec.Interfaces.Calibration
 {
@@ -31,7 +30,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Calibration
 {
     public interface ICalibrationParameterCameraInformation : ICalibrationParameter
     {
-        bool IsSupported(CameraInformation cameraInformation);
     }
 
     public abstract class CameraCalibrationReset : CalibrationContainer

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
-using Brimeto.Brasatec.Interfaces.Vision.Property;
 
 namespace Brimeto.Brasatec.Interfaces.Vision
 {
@@ -39,7 +38,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Camera
     public interface ICamera
     {
         CameraInformation CameraInfo { get; }
-        IEnumerable<IImagingProperty> Properties { get; }
         IEnumerable<ICaptureParameter> Parameter { get; set; }
         ICaptureParameter CreateCaptureParameter(CaptureParameterType captureParameterType);
         IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();

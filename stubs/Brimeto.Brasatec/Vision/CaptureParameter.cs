@@ -1,8 +1,6 @@
 // Stands in for the SDK's vision capture parameter types (Brimeto.Brasatec.Interfaces.Vision.CaptureParameter) that 007 and the app use.
 using System.Collections.Generic;
-using Brimeto.Brasatec.Interfaces.Utilities.Types;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
-using Brimeto.Brasatec.Interfaces.Vision.Video;
 
 namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
 {
@@ -47,15 +45,10 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
 
     public interface ICaptureParameterBrightness : ICaptureParameter
     {
-        int MinBrightness { get; }
-        int MaxBrightness { get; }
     }
 
     public interface ICaptureParameterBrightnessReferenceWindow : ICaptureParameter
     {
-        double NormalizedCenterColumn { get; set; }
-        double NormalizedCenterRow { get; set; }
-        double NormalizedWindowSize { get; set; }
     }
 
     public interface ICaptureParameterDynamicRange : ICaptureParameter
@@ -65,26 +58,18 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
 
     public interface ICaptureParameterFrame : ICaptureParameter
     {
-        IEnumerable<FrameType> ListAllFrameTypes();
     }
 
     public interface ICaptureParameterFrameRateMaximum : ICaptureParameter
     {
-        IEnumerable<FrameRate> ListSupportedFrameRates();
-        bool IsSupported(FrameRate frameRate);
     }
 
     public interface ICaptureParameterImageFormat : ICaptureParameter
     {
-        IEnumerable<ImageFormatType> ListSupportedImageFormatTypes();
-        IImageFormat CreateImageFormat(ImageFormatType type);
-        IImageFormat ImageFormat { get; set; }
     }
 
     public interface ICaptureParameterImageResolution : ICaptureParameter
     {
-        IEnumerable<Resolution> ListSupportedResolutions();
-        Resolution Resolution { get; set; }
     }
 
     public interface ICaptureParameterWhiteBalance : ICaptureParameter

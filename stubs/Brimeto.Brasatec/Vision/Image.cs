@@ -1,5 +1,4 @@
 // Stands in for the SDK's vision image types (Brimeto.Brasatec.Interfaces.Vision.Image) that 007, 010 and the app use.
-using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
 using Brimeto.Brasatec.Interfaces.Vision.Property;
@@ -36,8 +35,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 
     public interface ICameraFeatureImage : ICameraFeature
     {
-        ICapture CaptureImage();
-        ICapture CaptureImage(IEnumerable<IImageCaptureParameter> captureParameters);
     }
 
     public interface IImageCaptureParameter : ICaptureParameter
@@ -46,8 +43,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 
     public interface IImageCapture : IImagePropertyCapture
     {
-        int Width { get; }
-        int Height { get; }
     }
 
     public interface IExposure
@@ -60,8 +55,6 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 
     public interface IExposureManual : IExposure
     {
-        double MinExposureMilliseconds { get; }
-        double MaxExposureMilliseconds { get; }
     }
 
     public interface IImageFormat
