@@ -56,11 +56,30 @@ namespace AndroidHost
             StandInDevice.GpsEnabled = true;
             StandInDevice.WifiEnabled = true;
             StandInDevice.NetworksInRange[_scanner.WifiSsid] = "";
+            _scanner.WifiAvailabilityChanged += ScannerWifiAvailabilityChanged;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => _alerts.Add(alert));
             _activity = new MainActivity();
             _instrumentation.CallActivityOnCreate(_activity, null);
             _instrumentation.CallActivityOnStart(_activity);
             _instrumentation.CallActivityOnResume(_activity);
+        }
+
+        /// <summary>
+        /// While the scanner's Wi-Fi restarts its network is out of range, and the phone, if it was
+        /// on it, is off it.
+        /// </summary>
+        void ScannerWifiAvailabilityChanged(bool available)
+        {
+            if (available)
+            {
+                StandInDevice.NetworksInRange[_scanner.WifiSsid] = "";
+                return;
+            }
+            StandInDevice.NetworksInRange.Remove(_scanner.WifiSsid);
+            if (StandInDevice.ConnectedSsid == _scanner.WifiSsid)
+            {
+                StandInDevice.SetConnectedSsid(null);
+            }
         }
 
         /// <summary>

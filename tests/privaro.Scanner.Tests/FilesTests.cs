@@ -60,7 +60,7 @@ namespace privaro.Scanner.Tests
             {
                 _scanner.Simulator.TimeScale = 0.002;
                 scanning.StopScan();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
             }
         }
 

@@ -65,7 +65,7 @@ namespace privaro.Scanner.Tests
                 scanning.StopScan();
 
                 Assert.True(stopped.Wait(ScannerFixture.Timeout));
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
                 Assert.Empty(TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Stopped").FilesInside);
             }
             finally
@@ -94,7 +94,7 @@ namespace privaro.Scanner.Tests
 
                 Assert.True(file.Wait(ScannerFixture.Timeout));
                 scanning.UnregisterForScanFileEvents();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Ready, ScannerFixture.Timeout));
             }
             finally
             {

@@ -215,6 +215,7 @@ namespace privaro.Constants
             [Description("5.0 Ghz")]
             Freq5ghz,
 
+            [Description("5.0 Ghz DFS")]
             Ch1_5GHzDFS,
         }
 

@@ -99,9 +99,63 @@ namespace Brimeto.Brasatec.Interfaces.WifiConfiguration
 
         Channel_1 = 1,
 
+        Channel_2 = 2,
+
+        Channel_3 = 3,
+
+        Channel_4 = 4,
+
+        Channel_5 = 5,
+
+        Channel_6 = 6,
+
+        Channel_7 = 7,
+
+        Channel_8 = 8,
+
+        Channel_9 = 9,
+
+        Channel_10 = 10,
+
         Channel_11 = 11,
 
+        Channel_36 = 36,
+
+        Channel_40 = 40,
+
+        Channel_44 = 44,
+
         Channel_48 = 48,
+
+        Channel_52 = 52,
+
+        Channel_56 = 56,
+
+        Channel_60 = 60,
+
+        Channel_64 = 64,
+
+        Channel_100 = 100,
+
+        Channel_104 = 104,
+
+        Channel_108 = 108,
+
+        Channel_112 = 112,
+
+        Channel_116 = 116,
+
+        Channel_120 = 120,
+
+        Channel_124 = 124,
+
+        Channel_128 = 128,
+
+        Channel_132 = 132,
+
+        Channel_136 = 136,
+
+        Channel_140 = 140,
 
         Channel2_4GHzAutoUnII = 1000,
 
@@ -113,14 +167,34 @@ namespace Brimeto.Brasatec.Interfaces.WifiConfiguration
     }
 
     /// <summary>
-    /// The region whose Wi-Fi rules the instrument follows. Only the codes the app names are listed;
-    /// the app's region lists use the others by number. USA is the first code of the app's list of
-    /// regions with 2.4 and 5 GHz (236); ZZ, the unknown region, is the default.
+    /// The region whose Wi-Fi rules the instrument follows. The codes are numbered as the app's
+    /// region lists number them (countries in order of their English names from 1, USA 236), and
+    /// named by the two-letter code a phone reports; listed are those the phone can report. ZZ,
+    /// the unknown region, is the default.
     /// </summary>
     public enum CountryCode
     {
         ZZ = 0,
 
-        USA = 236
+        AU = 14,
+
+        BR = 32,
+
+        CA = 41,
+
+        FR = 76,
+
+        DE = 83,
+
+        IN = 103,
+
+        JP = 112,
+
+        GB = 235,
+
+        US = 236,
+
+        // The name the app uses for the United States.
+        USA = US
     }
 }

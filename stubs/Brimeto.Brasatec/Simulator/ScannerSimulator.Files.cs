@@ -135,7 +135,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         internal void Delete(IFileInfo file)
         {
             CheckWritable();
-            if (ScanState != ScanState.Idle)
+            if (IsScanRunning)
                 throw new OperationNotSupportedException("Files can't be deleted while the scanner is scanning");
             lock (_storageLock)
             {
@@ -160,7 +160,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         internal void DeleteAll()
         {
             CheckWritable();
-            if (ScanState != ScanState.Idle)
+            if (IsScanRunning)
                 throw new OperationNotSupportedException("The card can't be formatted while the scanner is scanning");
             lock (_storageLock)
             {
@@ -409,7 +409,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         public SimulatedPanoramaFile(string project, string name, int correspondingScanId, int numberOfCaptures, IEnumerable<ICaptureParameter> parameters)
         {
             Name = name;
-            Path = "/" + project + "/" + name;
+            // A plain name, without folders: the app names the files it keeps the captures in after it.
+            Path = project + "_" + name;
             Created = DateTime.Now;
             CorrespondingScanId = correspondingScanId;
             NumberOfCaptures = numberOfCaptures;
@@ -442,11 +443,12 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         public IEnumerable<ICaptureParameter> PanoramaParameter { get; private set; }
 
         /// <summary>
-        /// Capture <paramref name="position"/> (0 to NumberOfCaptures - 1).
+        /// The capture at <paramref name="position"/>. Positions count the camera's stops; every
+        /// fifth from 2 (2, 7, 12 ...) takes no capture, so 8 captures are at 0, 1, 3, 4, 5, 6, 8, 9.
         /// </summary>
         public Stream Thumbnail(int position)
         {
-            if (position < 0 || position >= NumberOfCaptures)
+            if (position < 0 || position % 5 == 2 || position - (position + 3) / 5 >= NumberOfCaptures)
                 throw new ArgumentOutOfRangeException("position");
             return ScannerSimulator.Picture(48, 32, CorrespondingScanId, position + 1);
         }

@@ -370,6 +370,20 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             EndScan(ScanState.Ready);
         }
 
+        /// <summary>
+        /// Whether a scan runs (from its start until it has ended at Ready or CancelCompleted).
+        /// </summary>
+        internal bool IsScanRunning
+        {
+            get
+            {
+                lock (_scanLock)
+                {
+                    return _running != null;
+                }
+            }
+        }
+
         private void EndScan(ScanState endState)
         {
             lock (_scanLock)
@@ -378,7 +392,6 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
                 _command = ScanCommand.None;
             }
             SetScanState(endState);
-            SetScanState(ScanState.Idle);
         }
     }
 }

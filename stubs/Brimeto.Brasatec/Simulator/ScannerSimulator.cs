@@ -30,8 +30,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         {
             Name = "Simulated Scanner";
             SerialNumber = "SIM" + _id.Substring(0, 7).ToUpperInvariant();
-            Firmware = "1.4.2.0";
-            WifiSsid = "Scanner-" + SerialNumber;
+            Firmware = "2.2.24.0";
+            WifiSsid = "SURVEY-X7-" + SerialNumber;
             TimeScale = 1.0;
             WifiRestartTime = TimeSpan.FromSeconds(3);
             InitStatus();
@@ -61,6 +61,12 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         /// How long the Wi-Fi is down after its settings change.
         /// </summary>
         public TimeSpan WifiRestartTime { get; set; }
+
+        /// <summary>
+        /// Raised when the scanner's Wi-Fi goes down for a restart (false) and when it is back
+        /// (true); while it is down, its network is out of the phone's range.
+        /// </summary>
+        public event Action<bool> WifiAvailabilityChanged;
 
         /// <summary>
         /// Where the phone is, for hardware mode: the SSID of the Wi-Fi network the phone is on, or
@@ -160,8 +166,20 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         public void RestartWifi(TimeSpan downTime)
         {
             _offline = true;
+            SetWifiAvailable(false);
             DropLinks();
-            Task.Delay(downTime).ContinueWith(t => _offline = false);
+            Task.Delay(downTime).ContinueWith(t =>
+            {
+                _offline = false;
+                SetWifiAvailable(true);
+            });
+        }
+
+        private void SetWifiAvailable(bool available)
+        {
+            var changed = WifiAvailabilityChanged;
+            if (changed != null)
+                changed(available);
         }
 
         internal static ScannerSimulator Find(string id)
