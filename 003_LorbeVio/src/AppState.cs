@@ -2,7 +2,7 @@ namespace LorbeVio
 {
     public enum AppState
     {
-        ForeGround,
-        BackGround
+        BackGround,
+        ForeGround
     }
 }

@@ -1,6 +1,7 @@
 // Stands in for the AndroidX libraries the app calls: Core (notifications, colours, file provider), Work, Lifecycle and Concurrent.Futures.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -26,35 +27,51 @@ namespace AndroidX.Core.App
             }
         }
 
+        /// <summary>A button on a notification.</summary>
         public class Action : Java.Lang.Object
         {
+            public string Title { get; private set; }
+
+            public PendingIntent ActionIntent { get; private set; }
+
             public sealed class Builder : Java.Lang.Object
             {
+                readonly Action _action = new Action();
+
                 public Builder(int icon, string title, PendingIntent intent)
                 {
+                    _action.Title = title;
+                    _action.ActionIntent = intent;
                 }
 
                 public Action Build()
                 {
-                    return new Action();
+                    return _action;
                 }
             }
         }
 
-        /// <summary>Builds a notification; the stand-in phone has no status bar to show it in.</summary>
+        /// <summary>Builds a notification with its title, text, tap intent and buttons.</summary>
         public class Builder : Java.Lang.Object
         {
+            readonly List<Action> _actions = new List<Action>();
+            string _title;
+            string _text;
+            PendingIntent _contentIntent;
+
             public Builder(Context context, string channelId)
             {
             }
 
             public Builder SetContentTitle(string title)
             {
+                _title = title;
                 return this;
             }
 
             public Builder SetContentText(string text)
             {
+                _text = text;
                 return this;
             }
 
@@ -65,6 +82,7 @@ namespace AndroidX.Core.App
 
             public Builder SetContentIntent(PendingIntent intent)
             {
+                _contentIntent = intent;
                 return this;
             }
 
@@ -90,12 +108,13 @@ namespace AndroidX.Core.App
 
             public Builder AddAction(Action action)
             {
+                _actions.Add(action);
                 return this;
             }
 
             public Notification Build()
             {
-                return new Notification();
+                return new Notification { Title = _title, Text = _text, ContentIntent = _contentIntent, Actions = _actions.ToArray() };
             }
         }
     }
@@ -155,6 +174,8 @@ namespace AndroidX.Concurrent.Futures
             }
 
             internal Java.Lang.Object Tag { get; set; }
+
+            internal Task<Java.Lang.Object> Task => _result.Task;
 
             public bool Set(Java.Lang.Object value)
             {
@@ -344,36 +365,68 @@ namespace AndroidX.Work
 
         public class Result : Java.Lang.Object
         {
-            public static Result InvokeSuccess() => new Result();
+            Result(bool retry)
+            {
+                Retry = retry;
+            }
 
-            public static Result InvokeFailure() => new Result();
+            internal bool Retry { get; }
 
-            public static Result InvokeRetry() => new Result();
+            public static Result InvokeSuccess() => new Result(false);
+
+            public static Result InvokeFailure() => new Result(false);
+
+            public static Result InvokeRetry() => new Result(true);
         }
     }
 
     public sealed class Constraints : Java.Lang.Object
     {
+        internal bool NetworkRequired { get; private set; }
+
+        /// <summary>Met now: a work that needs a network runs only while the phone is on one.</summary>
+        internal bool AreMet => !NetworkRequired || Android.StandInDevice.ConnectedSsid != null;
+
         public sealed class Builder : Java.Lang.Object
         {
+            readonly Constraints _constraints = new Constraints();
+
             public Builder SetRequiredNetworkType(NetworkType networkType)
             {
+                _constraints.NetworkRequired = true;
                 return this;
             }
 
             public Constraints Build()
             {
-                return new Constraints();
+                return _constraints;
             }
         }
     }
 
     public sealed class PeriodicWorkRequest : Java.Lang.Object
     {
+        internal Type WorkerClass { get; private set; }
+
+        internal TimeSpan RepeatInterval { get; private set; }
+
+        internal Constraints Constraints { get; private set; } = new Constraints();
+
+        internal TimeSpan BackoffDelay { get; private set; } = TimeSpan.FromSeconds(30);
+
+        static TimeSpan Span(long duration, TimeUnit unit)
+        {
+            return unit == TimeUnit.Minutes ? TimeSpan.FromMinutes(duration) : TimeSpan.FromSeconds(duration);
+        }
+
         public sealed class Builder : Java.Lang.Object
         {
+            readonly PeriodicWorkRequest _request = new PeriodicWorkRequest();
+
             public Builder(Type workerClass, long repeatInterval, TimeUnit repeatIntervalTimeUnit)
             {
+                _request.WorkerClass = workerClass;
+                _request.RepeatInterval = Span(repeatInterval, repeatIntervalTimeUnit);
             }
 
             public Builder AddTag(string tag)
@@ -383,36 +436,81 @@ namespace AndroidX.Work
 
             public Builder SetConstraints(Constraints constraints)
             {
+                _request.Constraints = constraints;
                 return this;
             }
 
             public Builder SetBackoffCriteria(BackoffPolicy backoffPolicy, long backoffDelay, TimeUnit timeUnit)
             {
+                _request.BackoffDelay = Span(backoffDelay, timeUnit);
                 return this;
             }
 
             public PeriodicWorkRequest Build()
             {
-                return new PeriodicWorkRequest();
+                return _request;
             }
         }
     }
 
     /// <summary>
-    /// The stand-in phone schedules no background work: the app's periodic work is taken and
-    /// never run.
+    /// Runs the app's periodic work in the background, as Android does: at once and then once each
+    /// repeat interval, whenever its constraints are met. A run that asks to be retried runs again
+    /// after the backoff delay, one delay longer for each retry in a row (linear backoff).
     /// </summary>
     public sealed class WorkManager : Java.Lang.Object
     {
         static readonly WorkManager _instance = new WorkManager();
+        readonly Dictionary<string, CancellationTokenSource> _work = new Dictionary<string, CancellationTokenSource>();
 
         public static WorkManager GetInstance(Context context)
         {
             return _instance;
         }
 
+        /// <summary>Starts the work under its name, in place of the work that ran under it.</summary>
         public void EnqueueUniquePeriodicWork(string uniqueWorkName, ExistingPeriodicWorkPolicy existingPeriodicWorkPolicy, PeriodicWorkRequest periodicWork)
         {
+            var cancel = new CancellationTokenSource();
+            lock (_work)
+            {
+                if (_work.TryGetValue(uniqueWorkName, out var replaced))
+                {
+                    replaced.Cancel();
+                }
+                _work[uniqueWorkName] = cancel;
+            }
+            Task.Run(() => Run(periodicWork, cancel.Token));
+        }
+
+        static async Task Run(PeriodicWorkRequest work, CancellationToken cancel)
+        {
+            var retries = 0;
+            try
+            {
+                while (true)
+                {
+                    while (!work.Constraints.AreMet)
+                    {
+                        await Task.Delay(TimeSpan.FromSeconds(1), cancel);
+                    }
+                    var retry = false;
+                    try
+                    {
+                        var worker = (ListenableWorker)Activator.CreateInstance(work.WorkerClass, Application.Context, new WorkerParameters());
+                        retry = ((ListenableWorker.Result)await ((AndroidX.Concurrent.Futures.CallbackToFutureAdapter.Completer)worker.StartWork()).Task).Retry;
+                    }
+                    catch (Exception)
+                    {
+                        // A worker that throws has failed this run.
+                    }
+                    retries = retry ? retries + 1 : 0;
+                    await Task.Delay(retry ? TimeSpan.FromTicks(work.BackoffDelay.Ticks * retries) : work.RepeatInterval, cancel);
+                }
+            }
+            catch (TaskCanceledException)
+            {
+            }
         }
     }
 }

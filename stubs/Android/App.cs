@@ -46,6 +46,10 @@ namespace Android.App
             Current = this;
         }
 
+        protected internal virtual void OnRestart()
+        {
+        }
+
         protected internal virtual void OnStart()
         {
             AndroidX.Lifecycle.ProcessLifecycleOwner.ActivityStarted();
@@ -183,6 +187,8 @@ namespace Android.App
     /// </summary>
     public abstract class Service : ContextWrapper
     {
+        int _foregroundId;
+
         public abstract IBinder OnBind(Intent intent);
 
         public virtual void OnCreate()
@@ -198,12 +204,19 @@ namespace Android.App
         {
         }
 
+        /// <summary>A foreground service shows its notification while it runs.</summary>
         public void StartForeground(int id, Notification notification)
         {
+            _foregroundId = id;
+            StandInDevice.Notifications[id] = notification;
         }
 
         public void StopForeground(bool removeNotification)
         {
+            if (removeNotification)
+            {
+                StandInDevice.Notifications.TryRemove(_foregroundId, out _);
+            }
         }
     }
 
@@ -213,6 +226,8 @@ namespace Android.App
     public class Instrumentation
     {
         public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.OnCreate(icicle);
+
+        public void CallActivityOnRestart(Activity activity) => activity.OnRestart();
 
         public void CallActivityOnStart(Activity activity) => activity.OnStart();
 
@@ -253,6 +268,15 @@ namespace Android.App
         public NotificationFlags Flags { get; set; }
 
         public int Priority { get; set; }
+
+        public string Title { get; internal set; }
+
+        public string Text { get; internal set; }
+
+        /// <summary>What tapping the notification sends.</summary>
+        public PendingIntent ContentIntent { get; internal set; }
+
+        public IReadOnlyList<AndroidX.Core.App.NotificationCompat.Action> Actions { get; internal set; }
     }
 
     public class NotificationChannel : Java.Lang.Object
@@ -265,12 +289,14 @@ namespace Android.App
     }
 
     /// <summary>
-    /// The status bar; the stand-in phone has none to show notifications in.
+    /// The status bar: a notification posted under an id replaces the one shown under it
+    /// (StandInDevice.Notifications).
     /// </summary>
     public class NotificationManager : Java.Lang.Object
     {
         public void Notify(int id, Notification notification)
         {
+            StandInDevice.Notifications[id] = notification;
         }
 
         public void CreateNotificationChannel(NotificationChannel channel)
@@ -285,18 +311,40 @@ namespace Android.App
     }
 
     /// <summary>
-    /// An intent the system sends later for the app; nothing on the stand-in phone sends one.
+    /// An intent the system sends later for the app, when the user taps a notification or its action.
     /// </summary>
     public sealed class PendingIntent : Java.Lang.Object
     {
+        readonly Intent _intent;
+        readonly bool _broadcast;
+
+        PendingIntent(Intent intent, bool broadcast)
+        {
+            _intent = intent;
+            _broadcast = broadcast;
+        }
+
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent();
+            return new PendingIntent(intent, false);
         }
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent();
+            return new PendingIntent(intent, true);
+        }
+
+        /// <summary>Starts the activity, or sends the broadcast, the intent was made for.</summary>
+        public void Send()
+        {
+            if (_broadcast)
+            {
+                StandInDevice.SendBroadcast(_intent);
+            }
+            else
+            {
+                Application.Context.StartActivity(_intent);
+            }
         }
     }
 }

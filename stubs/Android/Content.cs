@@ -51,9 +51,10 @@ namespace Android.Content
             }
         }
 
-        /// <summary>The stand-in phone has no other apps: an activity it is asked to start does not show.</summary>
+        /// <summary>The system starts the activity the intent names and shows it (StandInDevice.ActivityStarted).</summary>
         public virtual void StartActivity(Intent intent)
         {
+            StandInDevice.StartActivity(intent);
         }
 
         /// <summary>
@@ -147,7 +148,9 @@ namespace Android.Content
         public const string ExtraStream = "android.intent.extra.STREAM";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
-        const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
 
         public Intent(string action)
         {
@@ -168,6 +171,9 @@ namespace Android.Content
         /// <summary>The component the intent names, if any.</summary>
         public Type Type { get; }
 
+        /// <summary>The extras put in: strings, string arrays, intents and parcelable lists.</summary>
+        public IDictionary<string, object> Extras { get; } = new Dictionary<string, object>();
+
         public Intent SetAction(string action)
         {
             Action = action;
@@ -186,22 +192,29 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value)
         {
+            Extras[name] = value;
             return this;
         }
 
         public Intent PutExtra(string name, string[] value)
         {
+            Extras[name] = value;
             return this;
         }
 
         public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value)
         {
+            Extras[name] = value;
             return this;
         }
 
+        /// <summary>The system's chooser, which lets the user pick the app that handles the target.</summary>
         public static Intent CreateChooser(Intent target, string title)
         {
-            return new Intent(ActionChooser);
+            var chooser = new Intent(ActionChooser);
+            chooser.Extras[ExtraIntent] = target;
+            chooser.Extras[ExtraTitle] = title;
+            return chooser;
         }
     }
 

@@ -1,5 +1,6 @@
 // Stands in for the phone itself: the facts a device would report, kept plain so a host program or a test can set them.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using Android.Content;
@@ -42,6 +43,14 @@ namespace Android
         /// <summary>The SSID of the Wi-Fi network the device is on, or null.</summary>
         public static string ConnectedSsid { get; private set; }
 
+        /// <summary>The notifications in the status bar, by id.</summary>
+        public static ConcurrentDictionary<int, Android.App.Notification> Notifications { get; } = new ConcurrentDictionary<int, Android.App.Notification>();
+
+        /// <summary>
+        /// Raised on the UI thread for each activity the app starts; the host program shows it.
+        /// </summary>
+        public static event Action<Intent> ActivityStarted;
+
         /// <summary>The app's services that are running.</summary>
         public static IList<Android.App.Service> RunningServices { get; } = new List<Android.App.Service>();
 
@@ -68,7 +77,7 @@ namespace Android
         }
 
         /// <summary>Joins a network in range when the passphrase matches.</summary>
-        internal static bool TryJoin(string ssid, string passphrase)
+        public static bool TryJoin(string ssid, string passphrase)
         {
             if (WifiEnabled && ssid != null && NetworksInRange.TryGetValue(ssid, out var key) && (string.IsNullOrEmpty(key) || key == passphrase))
             {
@@ -94,9 +103,15 @@ namespace Android
             }
         }
 
+        /// <summary>As Android starts an activity, after the caller's work on the UI thread is done.</summary>
+        internal static void StartActivity(Intent intent)
+        {
+            RunOnMainThread(() => ActivityStarted?.Invoke(intent));
+        }
+
         /// <summary>
-        /// Delivers the intent to every receiver whose filter matches, on the UI thread when there
-        /// is one.
+        /// Delivers the intent to every receiver whose filter matches, or to a new instance of the
+        /// receiver it names, on the UI thread when there is one.
         /// </summary>
         public static void SendBroadcast(Intent intent)
         {
@@ -104,6 +119,10 @@ namespace Android
             lock (_lock)
             {
                 targets = _receivers.FindAll(r => r.filter.Action == intent.Action).ConvertAll(r => r.receiver);
+            }
+            if (intent.Type != null)
+            {
+                targets = new List<BroadcastReceiver> { (BroadcastReceiver)Activator.CreateInstance(intent.Type) };
             }
             foreach (var receiver in targets)
             {

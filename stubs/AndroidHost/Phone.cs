@@ -1,9 +1,10 @@
-// Stands in for the phone and its Android OS: starts the app's MainActivity as Android would, runs the UI thread's loop, shows the app's alerts and popups, and passes taps, typing and the back button on to the app.
+// Stands in for the phone and its Android OS: starts the app's MainActivity as Android would, runs the UI thread's loop, shows the app's alerts and popups, passes taps, typing and the back and home buttons on to the app, and shows what the app hands over to the phone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Android;
+using Android.Content;
 using Instrumentation = Android.App.Instrumentation;
 using Android.OS;
 using AnalyticsServer;
@@ -21,7 +22,7 @@ namespace AndroidHost
     /// The phone. The thread that calls <see cref="Start"/> is its UI thread; it runs the app's
     /// work only while <see cref="Pump"/> runs on it.
     /// </summary>
-    public sealed class Phone : IDisposable
+    public sealed partial class Phone : IDisposable
     {
         readonly Instrumentation _instrumentation = new Instrumentation();
         readonly List<AlertArguments> _alerts = new List<AlertArguments>();
@@ -34,6 +35,9 @@ namespace AndroidHost
         /// <summary>True once the app has finished its activity (back on its first page, or closed).</summary>
         public bool Closed => _activity.IsFinishing;
 
+        /// <summary>The simulated scanner near the phone, once started.</summary>
+        public ScannerSimulator Scanner => _scanner;
+
         /// <summary>The screen as last read (by <see cref="Read"/>), whose items taps and typing refer to.</summary>
         public Screen Screen => _screen ?? Read();
 
@@ -42,11 +46,14 @@ namespace AndroidHost
         /// (PRIVARO_LICENSE_URL, default http://127.0.0.1:5081/) and the scanner (PRIVARO_SCANNER_PORT,
         /// default 8080) on this machine, points the app's stored scanner address (IPAddress, Port;
         /// their defaults name a scanner elsewhere) at that scanner, turns on the phone's location and
-        /// Wi-Fi with the scanner's network in range, then starts the app's launcher activity.
+        /// Wi-Fi with the scanner's network in range, keeps the app's local application data in the
+        /// data folder, then starts the app's launcher activity.
         /// </summary>
         public void Start()
         {
             int port;
+            var localData = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(StandInDevice.DataFolder, "local"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", localData.FullName);
             _analytics = AnalyticsService.Start(int.TryParse(Environment.GetEnvironmentVariable("PRIVARO_ANALYTICS_PORT"), out port) ? port : 5080);
             _licenses = LicenseService.Start();
             _scanner = new ScannerSimulator().Start();
@@ -58,6 +65,7 @@ namespace AndroidHost
             StandInDevice.NetworksInRange[_scanner.WifiSsid] = "";
             _scanner.WifiAvailabilityChanged += ScannerWifiAvailabilityChanged;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => _alerts.Add(alert));
+            StandInDevice.ActivityStarted += ActivityStarted;
             _activity = new MainActivity();
             _instrumentation.CallActivityOnCreate(_activity, null);
             _instrumentation.CallActivityOnStart(_activity);
@@ -113,13 +121,13 @@ namespace AndroidHost
 
         public Screen Read()
         {
-            _screen = Screen.Read(Application.Current, PopupNavigation.Instance.PopupStack, _alerts.LastOrDefault());
+            _screen = _overApp.Count > 0 ? SystemScreen(_overApp[_overApp.Count - 1]) : Screen.Read(Application.Current, PopupNavigation.Instance.PopupStack, _alerts.LastOrDefault());
             return _screen;
         }
 
         /// <summary>
-        /// Runs one command: tap N, type N TEXT, back, wait SECONDS. Returns what went wrong, or
-        /// null.
+        /// Runs one command: tap N, type N TEXT, back, home, wait SECONDS. Returns what went wrong,
+        /// or null.
         /// </summary>
         public string Run(string command)
         {
@@ -135,11 +143,14 @@ namespace AndroidHost
                 case "back" when words.Length == 1:
                     Back();
                     return null;
+                case "home" when words.Length == 1:
+                    Home();
+                    return null;
                 case "wait" when words.Length == 2 && double.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds):
                     Pump(TimeSpan.FromSeconds(seconds));
                     return null;
                 default:
-                    return "commands: tap N, type N TEXT, back, wait SECONDS, quit";
+                    return "commands: tap N, type N TEXT, back, home, wait SECONDS, quit";
             }
         }
 
@@ -170,11 +181,24 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// The back button: it cancels the top alert, else goes to the top popup (which closes
-        /// unless it handles it), else to the activity.
+        /// The back button: over the app it closes the other app's activity shown (on the home
+        /// screen it does nothing); in the app it cancels the top alert, else goes to the top popup
+        /// (which closes unless it handles it), else to the activity.
         /// </summary>
         public void Back()
         {
+            if (_overApp.Count > 0)
+            {
+                if (_overApp[_overApp.Count - 1].Action != HomeAction)
+                {
+                    _overApp.RemoveAt(_overApp.Count - 1);
+                    if (_overApp.Count == 0)
+                    {
+                        ResumeApp();
+                    }
+                }
+                return;
+            }
             var alert = _alerts.LastOrDefault();
             var popup = PopupNavigation.Instance.PopupStack.LastOrDefault();
             if (alert != null)
@@ -204,13 +228,22 @@ namespace AndroidHost
         public void Dispose()
         {
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            StandInDevice.ActivityStarted -= ActivityStarted;
+            StandInDevice.Notifications.Clear();
             if (_activity != null)
             {
-                _instrumentation.CallActivityOnPause(_activity);
-                _instrumentation.CallActivityOnStop(_activity);
+                if (_overApp.Count == 0)
+                {
+                    _instrumentation.CallActivityOnPause(_activity);
+                    _instrumentation.CallActivityOnStop(_activity);
+                }
                 _instrumentation.CallActivityOnDestroy(_activity);
             }
-            _scanner?.Dispose();
+            if (_scanner != null)
+            {
+                ScannerWifiAvailabilityChanged(false);
+                _scanner.Dispose();
+            }
             _licenses?.Dispose();
             _analytics?.Dispose();
         }

@@ -54,6 +54,14 @@ namespace AndroidHost
 
         public string Text => _text.ToString();
 
+        /// <summary>A screen of the phone's own (home screen, settings) or of another app, to be filled by the phone.</summary>
+        internal static Screen OfSystem(string title)
+        {
+            var screen = new Screen();
+            screen.Line($"== {title} ==");
+            return screen;
+        }
+
         public static Screen Read(Application application, IReadOnlyList<PopupPage> popups, AlertArguments alert)
         {
             var screen = new Screen { Page = CurrentPage(application), Popup = popups.LastOrDefault(), Alert = alert };
@@ -96,12 +104,12 @@ namespace AndroidHost
             return ShownPages(application).LastOrDefault();
         }
 
-        void Line(string text)
+        internal void Line(string text)
         {
             _text.AppendLine("     " + text);
         }
 
-        void Add(string text, Action tap, Action<string> type)
+        internal void Add(string text, Action tap, Action<string> type)
         {
             _items.Add(new ScreenItem(text, tap, type));
             _text.AppendLine($"{_items.Count,3}  {text}");

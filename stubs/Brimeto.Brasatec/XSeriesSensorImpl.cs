@@ -19,8 +19,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
     /// <summary>
     /// The sensor of the X-Series driver, bound to the driver instance that created it. It links to
     /// a scanner over TCP: in simulator mode at the host and port of the connection's TCP/IP
-    /// settings, in hardware mode (Wi-Fi) at this machine's scanner port (PRIVARO_SCANNER_PORT) once
-    /// the phone is on the scanner's Wi-Fi. A link that breaks makes the sensor ConnectionLost; it
+    /// settings, in hardware mode (Wi-Fi) at the scanner whose Wi-Fi the phone is on. A link that breaks makes the sensor ConnectionLost; it
     /// then links again by itself as soon as the scanner answers.
     /// </summary>
     public class XSeriesSensorImpl : SensorBase
@@ -97,14 +96,11 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
             }
             if (!parameters.OfType<IConnectionParameterWifiSettings>().Any())
                 throw new NotSupportedModeException("A scanner connection needs Wi-Fi settings");
-            var link = SimulatedLink.Open("127.0.0.1", ScannerSimulator.DefaultPort);
             var phoneSsid = ScannerSimulator.PhoneWifiSsid == null ? null : ScannerSimulator.PhoneWifiSsid();
-            if (phoneSsid != link.Device.WifiSsid)
-            {
-                link.Dispose();
-                throw new BrasatecException(string.Format("The phone is not on the scanner's Wi-Fi {0}", link.Device.WifiSsid));
-            }
-            return link;
+            var device = phoneSsid == null ? null : ScannerSimulator.FindByWifi(phoneSsid);
+            if (device == null)
+                throw new BrasatecException("The phone is not on a scanner's Wi-Fi");
+            return SimulatedLink.Open("127.0.0.1", device.Port);
         }
 
         private void Attach(SimulatedLink link)

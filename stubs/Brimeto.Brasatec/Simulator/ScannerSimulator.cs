@@ -1,6 +1,7 @@
 // Stands in for the scanner device: a simulated X-Series scanner that listens on this machine for the sensor's TCP link.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -188,6 +189,17 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             {
                 ScannerSimulator device;
                 return Running.TryGetValue(id, out device) ? device : null;
+            }
+        }
+
+        /// <summary>
+        /// The running scanner whose Wi-Fi network is <paramref name="ssid"/>, or null.
+        /// </summary>
+        internal static ScannerSimulator FindByWifi(string ssid)
+        {
+            lock (Running)
+            {
+                return Running.Values.FirstOrDefault(device => device.WifiSsid == ssid);
             }
         }
 
