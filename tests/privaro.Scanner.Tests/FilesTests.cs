@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -7,7 +8,9 @@ using Brimeto.Brasatec.Interfaces.Scanner;
 using privaro.Constants;
 using privaro.DomainUseCase;
 using privaro.EventArguments;
+using privaro.Models;
 using privaro.Repository;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 
@@ -37,6 +40,24 @@ namespace privaro.Scanner.Tests
             Assert.True(repo.MoveToRootFolder());
 
             Assert.Empty(left);
+        }
+
+        [Fact]
+        public void GalleryImages_AreEachCaptureOfThePanorama_AsFilesInAppData()
+        {
+            var (_, panorama) = _scanner.RunScan("Site Gallery");
+            var files = new ScanFileUseCase();
+            var gallery = new List<ScanImageInfo>();
+            files.AddScanInfoWithPositionToList(gallery, panorama);
+            var loaded = new ManualResetEventSlim();
+
+            files.UpdateScanImagesInList(gallery, panorama, count => { if (count == gallery.Count) loaded.Set(); }, null);
+
+            Assert.True(loaded.Wait(ScannerFixture.Timeout));
+            var images = gallery.SelectMany(row => new[] { row.BottomImage, row.CenterImage, row.TopImage }).Where(image => image != "").ToList();
+            Assert.Equal(panorama.NumberOfCaptures, images.Count);
+            Assert.All(images, image => Assert.Equal(FileSystem.AppDataDirectory, Path.GetDirectoryName(image)));
+            Assert.All(images, image => Assert.True(File.Exists(image)));
         }
 
         [Fact]

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading;
 using Brimeto.Brasatec.Interfaces.Scanner;
 using privaro.DomainUseCase;
+using privaro.ViewModels;
+using static privaro.Constants.Constant;
 using privaro.EventArguments;
 using privaro.Repository;
 using Xamarin.Forms;
@@ -72,6 +74,34 @@ namespace privaro.Scanner.Tests
             {
                 _scanner.Simulator.TimeScale = 0.002;
                 MessagingCenter.Unsubscribe<TPSDKScanRepo, ScannerEventStatus>(this, "ScannerStop");
+            }
+        }
+
+        [Fact]
+        public void AfterAStoppedScan_TheScanPageIsReadyAndANewScanStarts()
+        {
+            var page = new NewScanViewModel("Site Restarted");
+            page.RegisterUpdates();
+            _scanner.Simulator.TimeScale = 0.02;
+            try
+            {
+                page.StartScan();
+                Assert.True(SpinWait.SpinUntil(() => page.ScanningStatus == ScanStatus.ScanningInProgress, ScannerFixture.Timeout));
+                page.StopScan();
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Device.InvokeOnMainThreadAsync(() => { }).Wait();
+                Assert.Equal(ScanStatus.NotStarted, page.ScanningStatus);
+
+                page.StartScan();
+
+                Assert.True(SpinWait.SpinUntil(() => page.ScanningStatus == ScanStatus.ScanningInProgress, ScannerFixture.Timeout));
+            }
+            finally
+            {
+                page.StopScan();
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                page.DeregisterUpdates();
+                _scanner.Simulator.TimeScale = 0.002;
             }
         }
 
