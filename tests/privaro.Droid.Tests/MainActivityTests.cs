@@ -1,9 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Resources;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using AndroidHost;
 using privaro;
 using privaro.Droid;
@@ -35,10 +32,10 @@ namespace privaro.Droid.Tests
         [Fact]
         public void FreshStartShowsEulaAndAgreeingGoesToLogin()
         {
-            OnPhone(null, phone =>
+            Phones.OnPhone(null, phone =>
             {
                 Assert.True(phone.PumpUntil(screen => screen.Page is EULAPage, Timeout), phone.Screen.Text);
-                Assert.Null(phone.Tap(Find(phone.Screen, Resources.GetString("AgreeText"))));
+                Assert.Null(phone.Tap(Phones.Find(phone.Screen, Resources.GetString("AgreeText"))));
                 Assert.True(phone.PumpUntil(screen => screen.Page is LoginPage, Timeout), phone.Screen.Text);
             });
         }
@@ -46,10 +43,10 @@ namespace privaro.Droid.Tests
         [Fact]
         public void BackFromLoginAfterAgreeingClosesTheAppInsteadOfReturningToEula()
         {
-            OnPhone(null, phone =>
+            Phones.OnPhone(null, phone =>
             {
                 Assert.True(phone.PumpUntil(screen => screen.Page is EULAPage, Timeout), phone.Screen.Text);
-                phone.Tap(Find(phone.Screen, Resources.GetString("AgreeText")));
+                phone.Tap(Phones.Find(phone.Screen, Resources.GetString("AgreeText")));
                 Assert.True(phone.PumpUntil(screen => screen.Page is LoginPage, Timeout), phone.Screen.Text);
                 phone.Back();
                 phone.Pump(TimeSpan.FromMilliseconds(200));
@@ -60,7 +57,7 @@ namespace privaro.Droid.Tests
         [Fact]
         public void StartWithEulaAcceptedShowsLoginWhileNoLicenceIsStored()
         {
-            OnPhone(null, phone =>
+            Phones.OnPhone(null, phone =>
             {
                 Assert.True(phone.PumpUntil(screen => screen.Page is LoginPage, Timeout), phone.Screen.Text);
             }, AppTutorialUtils.MarkEULACompleted);
@@ -69,7 +66,7 @@ namespace privaro.Droid.Tests
         [Fact]
         public void EveryDependencyServiceInterfaceTheAppCallsResolvesToTheAndroidHead()
         {
-            OnPhone(null, phone =>
+            Phones.OnPhone(null, phone =>
             {
                 var interfaces = new[]
                 {
@@ -92,56 +89,14 @@ namespace privaro.Droid.Tests
         [InlineData(null, false)]
         public void SigningInOnLoginEndsInAnErrorAlertOnLogin(string user, bool licenceRefused)
         {
-            OnPhone(user, phone =>
+            Phones.OnPhone(user, phone =>
             {
                 Assert.True(phone.PumpUntil(screen => screen.Page is LoginPage, Timeout), phone.Screen.Text);
-                Assert.Null(phone.Tap(Find(phone.Screen, Resources.GetString("SignIn"))));
+                Assert.Null(phone.Tap(Phones.Find(phone.Screen, Resources.GetString("SignIn"))));
                 Assert.True(phone.PumpUntil(screen => screen.Alert != null, Timeout), phone.Screen.Text);
                 Assert.IsType<LoginPage>(phone.Screen.Page);
                 Assert.Equal(licenceRefused, phone.Screen.Alert.Message == Resources.GetString("DownloadLicenseError"));
             }, AppTutorialUtils.MarkEULACompleted);
-        }
-
-        static int Find(Screen screen, string text)
-        {
-            var item = screen.Items.First(i => i.Text.EndsWith(text, StringComparison.Ordinal));
-            return screen.Items.ToList().IndexOf(item) + 1;
-        }
-
-        /// <summary>
-        /// Runs the test on a new thread, the phone's UI thread, with a new data folder, the given
-        /// signed-in user, and what the data folder holds before the phone starts.
-        /// </summary>
-        static void OnPhone(string user, Action<Phone> test, Action before = null)
-        {
-            Environment.SetEnvironmentVariable("PRIVARO_DATA", Path.Combine(Path.GetTempPath(), "privaro-droid-tests", Guid.NewGuid().ToString("N")));
-            Environment.SetEnvironmentVariable("PRIVARO_SIGNIN_USER", user);
-            Environment.SetEnvironmentVariable("PRIVARO_ANALYTICS_PORT", "5187");
-            Environment.SetEnvironmentVariable("PRIVARO_LICENSE_URL", "http://127.0.0.1:5188/");
-            Environment.SetEnvironmentVariable("PRIVARO_SCANNER_PORT", "0");
-            Exception failure = null;
-            var thread = new Thread(() =>
-            {
-                try
-                {
-                    before?.Invoke();
-                    using (var phone = new Phone())
-                    {
-                        phone.Start();
-                        test(phone);
-                    }
-                }
-                catch (Exception e)
-                {
-                    failure = e;
-                }
-            });
-            thread.Start();
-            thread.Join();
-            if (failure != null)
-            {
-                ExceptionDispatchInfo.Capture(failure).Throw();
-            }
         }
     }
 }
