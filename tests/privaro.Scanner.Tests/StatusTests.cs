@@ -70,6 +70,23 @@ namespace privaro.Scanner.Tests
         }
 
         [Fact]
+        public void TheScannersFirmware_IsCompatibleFrom2_2_24()
+        {
+            var firmware = _scanner.Simulator.Firmware;
+            try
+            {
+                Assert.True(new HardwareDetailUseCase().IsScannerFirmwareCompatible());
+                _scanner.Simulator.Firmware = "2.2.23.9";
+
+                Assert.False(new HardwareDetailUseCase().IsScannerFirmwareCompatible());
+            }
+            finally
+            {
+                _scanner.Simulator.Firmware = firmware;
+            }
+        }
+
+        [Fact]
         public void CriticalBatteryDuringAScan_StopsItAndIsReportedAsAPowerError()
         {
             var reported = new TaskCompletionSource<Exception>();

@@ -12,6 +12,7 @@ namespace privaro.Tests
         [Theory]
         [InlineData(Channel.Channel_11, ScannerFrequency.Freq2_4ghz)]
         [InlineData(Channel.Channel_48, ScannerFrequency.Freq5ghz)]
+        [InlineData((Channel)36, ScannerFrequency.Freq5ghz)]
         [InlineData(Channel.Channel2_4GHzAutoUnII, ScannerFrequency.Freq2_4ghz)]
         [InlineData(Channel.Channel5GHzAutoUnII, ScannerFrequency.Freq5ghz)]
         [InlineData(Channel.ChannelAuto, ScannerFrequency.Auto)]
