@@ -1,4 +1,4 @@
-// Stands in for the phone's user interface: prints what the phone's screen shows and takes commands from standard input (tap N, type N TEXT, back, wait SECONDS, quit).
+// Stands in for the phone's user interface: prints what the phone's screen shows and takes commands from standard input (tap N, type N TEXT, back, home, wait SECONDS, quit).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
