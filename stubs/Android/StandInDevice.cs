@@ -38,7 +38,7 @@ namespace Android
         }
 
         /// <summary>Wi-Fi networks the device can see: SSID to passphrase.</summary>
-        public static IDictionary<string, string> NetworksInRange { get; } = new Dictionary<string, string>();
+        public static IDictionary<string, string> NetworksInRange { get; } = new ConcurrentDictionary<string, string>();
 
         /// <summary>The SSID of the Wi-Fi network the device is on, or null.</summary>
         public static string ConnectedSsid { get; private set; }
