@@ -62,7 +62,7 @@ namespace AndroidHost
             ScannerSimulator.PhoneWifiSsid = () => StandInDevice.ConnectedSsid;
             StandInDevice.GpsEnabled = true;
             StandInDevice.WifiEnabled = true;
-            StandInDevice.NetworksInRange[_scanner.WifiSsid] = "";
+            ScannerWifiAvailabilityChanged(true);
             _scanner.WifiAvailabilityChanged += ScannerWifiAvailabilityChanged;
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => _alerts.Add(alert));
             StandInDevice.ActivityStarted += ActivityStarted;
@@ -232,11 +232,7 @@ namespace AndroidHost
             StandInDevice.Notifications.Clear();
             if (_activity != null)
             {
-                if (_overApp.Count == 0)
-                {
-                    _instrumentation.CallActivityOnPause(_activity);
-                    _instrumentation.CallActivityOnStop(_activity);
-                }
+                HideApp();
                 _instrumentation.CallActivityOnDestroy(_activity);
             }
             if (_scanner != null)

@@ -19,8 +19,9 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
     /// <summary>
     /// The sensor of the X-Series driver, bound to the driver instance that created it. It links to
     /// a scanner over TCP: in simulator mode at the host and port of the connection's TCP/IP
-    /// settings, in hardware mode (Wi-Fi) at the scanner whose Wi-Fi the phone is on. A link that breaks makes the sensor ConnectionLost; it
-    /// then links again by itself as soon as the scanner answers.
+    /// settings, in hardware mode (Wi-Fi) at the scanner whose Wi-Fi the phone is on. A link that
+    /// breaks makes the sensor ConnectionLost; it then links again by itself as soon as the scanner
+    /// answers.
     /// </summary>
     public class XSeriesSensorImpl : SensorBase
     {
