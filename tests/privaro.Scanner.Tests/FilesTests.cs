@@ -61,11 +61,24 @@ namespace privaro.Scanner.Tests
         }
 
         [Fact]
-        public void Delete_WhileScanning_IsNotAllowed()
+        public void AfterAFinishedScan_TheScannerIsIdleAndItsProjectIsDeleted()
+        {
+            var states = RecordScanStates();
+
+            _scanner.RunScan("Site Finished");
+
+            Assert.True(EndsWith(states, ScanState.Stopping, ScanState.Ready, ScanState.Idle));
+            Assert.True(new ScannerStatusUseCase().IsScannerIdle());
+            Assert.True(Delete(TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Finished")).status);
+        }
+
+        [Fact]
+        public void Delete_WhileScanning_IsNotAllowed_AndGoesThroughOnceTheStoppedScanIsIdle()
         {
             Assert.True(new ManageProjectUseCase().CreateNewProject("Site Busy"));
             var project = TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Busy");
             var scanning = new ScanningUseCase();
+            var states = RecordScanStates();
             _scanner.Simulator.TimeScale = 0.02;
             try
             {
@@ -81,8 +94,10 @@ namespace privaro.Scanner.Tests
             {
                 _scanner.Simulator.TimeScale = 0.002;
                 scanning.StopScan();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Assert.True(EndsWith(states, ScanState.Stopping, ScanState.CancelCompleted, ScanState.Idle));
             }
+            Assert.True(new ScannerStatusUseCase().IsScannerIdle());
+            Assert.True(Delete(project).status);
         }
 
         [Fact]
@@ -103,6 +118,22 @@ namespace privaro.Scanner.Tests
             {
                 MessagingCenter.Unsubscribe<TPSDKScanFilesRepo, ScannerEventStatus>(this, "FormatSDCardStatus");
             }
+        }
+
+        /// <summary>
+        /// The scan states the app is told of from now on.
+        /// </summary>
+        private static List<ScanState> RecordScanStates()
+        {
+            ScannerStatusRepo.SharedInstance.RegisterDataSource();
+            var states = new List<ScanState>();
+            TPSDKScanRepo.SharedInstance.ScanStateChanged += (s, e) => { lock (states) states.Add(e.State); };
+            return states;
+        }
+
+        private static bool EndsWith(List<ScanState> states, params ScanState[] end)
+        {
+            return SpinWait.SpinUntil(() => { lock (states) return states.Skip(states.Count - end.Length).SequenceEqual(end); }, ScannerFixture.Timeout);
         }
 
         private List<IFileInfo> Fetch(Constant.ScanDataType type, string message)

@@ -67,7 +67,7 @@ namespace privaro.Scanner.Tests
                 scanning.StopScan();
 
                 Assert.True(stopped.Wait(ScannerFixture.Timeout));
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
                 Assert.Empty(TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Stopped").FilesInside);
             }
             finally
@@ -88,7 +88,9 @@ namespace privaro.Scanner.Tests
                 page.StartScan();
                 Assert.True(SpinWait.SpinUntil(() => page.ScanningStatus == ScanStatus.ScanningInProgress, ScannerFixture.Timeout));
                 page.StopScan();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => TPSDKScanRepo.SharedInstance.GetPreviousScanState() == ScanState.Idle, ScannerFixture.Timeout));
+                // The page's stop posts its reset to the main thread once more.
+                Device.InvokeOnMainThreadAsync(() => { }).Wait();
                 Device.InvokeOnMainThreadAsync(() => { }).Wait();
                 Assert.Equal(ScanStatus.NotStarted, page.ScanningStatus);
 
@@ -99,7 +101,7 @@ namespace privaro.Scanner.Tests
             finally
             {
                 page.StopScan();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
                 page.DeregisterUpdates();
                 _scanner.Simulator.TimeScale = 0.002;
             }
@@ -124,7 +126,7 @@ namespace privaro.Scanner.Tests
 
                 Assert.True(file.Wait(ScannerFixture.Timeout));
                 scanning.UnregisterForScanFileEvents();
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Ready, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
             }
             finally
             {

@@ -82,7 +82,7 @@ namespace privaro.Scanner.Tests
 
         /// <summary>
         /// Runs a scan into <paramref name="project"/> through the app's scanning use case and returns
-        /// the scan file and panorama it made, once the scanner is ready again.
+        /// the scan file and panorama it made, once the scanner is idle again.
         /// </summary>
         public (IScanFileInfo scan, Brimeto.Brasatec.Interfaces.Vision.IPanoramaFileInfo panorama) RunScan(string project)
         {
@@ -98,7 +98,7 @@ namespace privaro.Scanner.Tests
             {
                 scanning.StartScanWithParam(project);
                 Assert.True(Task.WaitAll(new Task[] { scan.Task, panorama.Task }, Timeout));
-                Assert.True(SpinWait.SpinUntil(() => Simulator.ScanState == ScanState.Ready, Timeout));
+                Assert.True(SpinWait.SpinUntil(() => Simulator.ScanState == ScanState.Idle, Timeout));
                 return (scan.Task.Result, panorama.Task.Result);
             }
             finally

@@ -101,7 +101,7 @@ namespace privaro.Scanner.Tests
 
                 Assert.True(reported.Task.Wait(ScannerFixture.Timeout));
                 Assert.IsType<PowerException>(reported.Task.Result);
-                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.CancelCompleted, ScannerFixture.Timeout));
+                Assert.True(SpinWait.SpinUntil(() => _scanner.Simulator.ScanState == ScanState.Idle, ScannerFixture.Timeout));
                 Assert.Empty(TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject("Site Low Battery").FilesInside);
             }
             finally

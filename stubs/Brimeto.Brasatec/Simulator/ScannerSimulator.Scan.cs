@@ -352,7 +352,6 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             }
             if (stopped)
             {
-                SetScanState(ScanState.Stopping);
                 Wait(Scaled(FinishTime));
                 EndScan(ScanState.CancelCompleted);
                 return;
@@ -366,12 +365,11 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
                 if (written != null)
                     written(file);
             }
-            SetScanState(ScanState.Stopping);
             EndScan(ScanState.Ready);
         }
 
         /// <summary>
-        /// Whether a scan runs (from its start until it has ended at Ready or CancelCompleted).
+        /// Whether a scan runs (from its start until it has ended).
         /// </summary>
         internal bool IsScanRunning
         {
@@ -384,6 +382,10 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             }
         }
 
+        /// <summary>
+        /// Ends the scan once the scanner has really stopped: Stopping, then <paramref name="endState"/>
+        /// (Ready, or CancelCompleted when stopped), then Idle, one after the other.
+        /// </summary>
         private void EndScan(ScanState endState)
         {
             lock (_scanLock)
@@ -391,7 +393,9 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
                 _running = null;
                 _command = ScanCommand.None;
             }
+            SetScanState(ScanState.Stopping);
             SetScanState(endState);
+            SetScanState(ScanState.Idle);
         }
     }
 }
