@@ -134,15 +134,10 @@ namespace AndroidX.Core.Content
     public class FileProvider : Java.Lang.Object
     {
         /// <summary>
-        /// A content URI for a file the app shares; the file must exist, as the provider only
-        /// serves files it can find.
+        /// A content URI for a file the app shares, whether or not the file exists yet.
         /// </summary>
         public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file)
         {
-            if (!System.IO.File.Exists(file.AbsolutePath))
-            {
-                throw new ArgumentException("Failed to find configured root that contains " + file.AbsolutePath);
-            }
             return new Android.Net.Uri("content://" + authority + "/" + Uri.EscapeDataString(file.AbsolutePath.TrimStart('/')));
         }
     }

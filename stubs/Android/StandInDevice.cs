@@ -66,6 +66,9 @@ namespace Android
             }
         }
 
+        /// <summary>Raised when the device has changed networks, before the receivers are told.</summary>
+        public static event Action ConnectedSsidChanged;
+
         /// <summary>
         /// Puts the device on the given network (null leaves Wi-Fi) and tells the registered
         /// receivers, as the system does.
@@ -73,6 +76,7 @@ namespace Android
         public static void SetConnectedSsid(string ssid)
         {
             ConnectedSsid = ssid;
+            ConnectedSsidChanged?.Invoke();
             SendBroadcast(new Intent("android.net.wifi.STATE_CHANGE"));
         }
 

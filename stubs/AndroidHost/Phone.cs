@@ -60,6 +60,7 @@ namespace AndroidHost
             Preferences.Set("IPAddress", "127.0.0.1");
             Preferences.Set("Port", _scanner.Port.ToString());
             ScannerSimulator.PhoneWifiSsid = () => StandInDevice.ConnectedSsid;
+            StandInDevice.ConnectedSsidChanged += ScannerSimulator.NotifyPhoneWifiChanged;
             StandInDevice.GpsEnabled = true;
             StandInDevice.WifiEnabled = true;
             ScannerWifiAvailabilityChanged(true);
@@ -229,6 +230,7 @@ namespace AndroidHost
         {
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             StandInDevice.ActivityStarted -= ActivityStarted;
+            StandInDevice.ConnectedSsidChanged -= ScannerSimulator.NotifyPhoneWifiChanged;
             StandInDevice.Notifications.Clear();
             if (_activity != null)
             {

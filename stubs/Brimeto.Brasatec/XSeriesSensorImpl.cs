@@ -19,9 +19,9 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
     /// <summary>
     /// The sensor of the X-Series driver, bound to the driver instance that created it. It links to
     /// a scanner over TCP: in simulator mode at the host and port of the connection's TCP/IP
-    /// settings, in hardware mode (Wi-Fi) at the scanner whose Wi-Fi the phone is on. A link that
-    /// breaks makes the sensor ConnectionLost; it then links again by itself as soon as the scanner
-    /// answers.
+    /// settings, in hardware mode (Wi-Fi) at the scanner whose Wi-Fi the phone is on; that link ends
+    /// when the phone leaves the scanner's network. A link that breaks makes the sensor
+    /// ConnectionLost; it then links again by itself as soon as the scanner answers.
     /// </summary>
     public class XSeriesSensorImpl : SensorBase
     {
@@ -112,6 +112,8 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
             _scanner.Attach(link.Device);
             _power.Attach(link.Device);
             link.Device.ErrorOccurred += OnErrorOccurred;
+            if (_settings.Type != ConnectionType.Simulator)
+                ScannerSimulator.PhoneWifiChanged += OnPhoneWifiChanged;
         }
 
         private void Detach()
@@ -123,7 +125,15 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
             _scanner.Detach(link.Device);
             _power.Detach(link.Device);
             link.Device.ErrorOccurred -= OnErrorOccurred;
+            ScannerSimulator.PhoneWifiChanged -= OnPhoneWifiChanged;
             link.Dispose();
+        }
+
+        private void OnPhoneWifiChanged()
+        {
+            var link = _link;
+            if (link != null && ScannerSimulator.PhoneWifiSsid() != link.Device.WifiSsid)
+                link.Break();
         }
 
         private void OnLinkLost(SimulatedLink link)

@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Resources;
 using System.Threading.Tasks;
 using Android;
+using Android.App;
+using Brimeto.Brasatec.Connection;
 using AndroidHost;
 using Brimeto.Brasatec.Driver.CSharpDrivers.XSeries;
 using Brimeto.Brasatec.DriverCommon;
@@ -13,6 +15,7 @@ using Brimeto.Brasatec.Interfaces.WifiConfiguration;
 using privaro.Constants;
 using privaro.Core;
 using privaro.DomainUseCase;
+using privaro.Droid;
 using privaro.Droid.Tests;
 using privaro.Interfaces;
 using privaro.Models;
@@ -148,6 +151,30 @@ namespace privaro.Phone.Tests
         }
 
         [Fact]
+        public void ThePhonesWifiTurnedOffEndsTheLinkAndTheAppConnectsOnceThePhoneIsBackOnTheScannersNetwork()
+        {
+            OnLicensedPhone(phone =>
+            {
+                Connect(phone);
+                phone.Home();
+                TapWhenShown(phone, "Settings: Wi-Fi");
+                TapWhenShown(phone, "[switch] Wi-Fi on");
+
+                Assert.True(phone.PumpUntil(_ => SensorController.Instance.Sensor.ConnectionState == ConnectionState.ConnectionLost, Timeout));
+                phone.Back();
+                TapWhenShown(phone, "[app] " + typeof(MainActivity).GetCustomAttribute<ActivityAttribute>().Label);
+                Assert.True(phone.PumpUntil(screen => screen.Text.Contains(Resources.GetString("WiFiNotEnabledTitle")), Timeout), phone.Screen.Text);
+
+                TapWhenShown(phone, Resources.GetString("WiFiSettings"));
+                TapWhenShown(phone, "[switch] Wi-Fi off");
+                TapWhenShown(phone, "[network] " + phone.Scanner.WifiSsid);
+                phone.Back();
+
+                Assert.True(phone.PumpUntil(screen => screen.Popup == null && SensorController.Instance.IsConnectedToScanner, Timeout), phone.Screen.Text);
+            });
+        }
+
+        [Fact]
         public void AScanRunningWithTheAppAtHomeShowsItsNotificationWhosePausePausesTheScanner()
         {
             OnLicensedPhone(phone =>
@@ -165,13 +192,10 @@ namespace privaro.Phone.Tests
         }
 
         [Fact]
-        public void SendingTheLogsShowsTheMailWithItsRecipientSubjectAndLogInTheChooser()
+        public void SendingTheLogsRightAfterAFirstStartShowsTheMailWithItsRecipientSubjectAndLogInTheChooser()
         {
             OnLicensedPhone(phone =>
             {
-                LogUtils.InitializeLogging();
-                LogUtils.Log("a line for the support");
-
                 new DeveloperSettingsViewModel(null) { FeedbackEmailID = "support@example.com" }.SendLogsCommand.Execute(null);
 
                 Assert.True(phone.PumpUntil(screen => screen.Text.Contains("To: support@example.com"), Timeout), phone.Screen.Text);

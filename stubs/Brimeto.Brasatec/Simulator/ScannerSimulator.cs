@@ -76,6 +76,22 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
         public static Func<string> PhoneWifiSsid { get; set; }
 
         /// <summary>
+        /// Raised when the phone's Wi-Fi network changes (see <see cref="NotifyPhoneWifiChanged"/>).
+        /// </summary>
+        internal static event Action PhoneWifiChanged;
+
+        /// <summary>
+        /// Tells the sensors that the phone's Wi-Fi network changed: a link made over the Wi-Fi of a
+        /// scanner that the phone is no longer on ends. A host program calls this on each change.
+        /// </summary>
+        public static void NotifyPhoneWifiChanged()
+        {
+            var changed = PhoneWifiChanged;
+            if (changed != null)
+                changed();
+        }
+
+        /// <summary>
         /// The port the scanner listens on once started.
         /// </summary>
         public int Port { get; private set; }

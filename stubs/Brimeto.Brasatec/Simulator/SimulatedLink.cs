@@ -68,6 +68,20 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries.Simulator
             new Thread(WatchConnection) { IsBackground = true, Name = "Scanner link" }.Start();
         }
 
+        /// <summary>
+        /// Ends the connection as a network that goes away does: <see cref="Lost"/> is raised.
+        /// </summary>
+        public void Break()
+        {
+            try
+            {
+                _client.Client.Shutdown(SocketShutdown.Both);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
         public void Dispose()
         {
             _closed = true;
