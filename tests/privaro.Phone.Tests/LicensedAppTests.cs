@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Resources;
 using System.Threading.Tasks;
 using Android;
-using Android.App;
 using Brimeto.Brasatec.Connection;
 using AndroidHost;
 using Brimeto.Brasatec.Driver.CSharpDrivers.XSeries;
@@ -162,7 +161,7 @@ namespace privaro.Phone.Tests
 
                 Assert.True(phone.PumpUntil(_ => SensorController.Instance.Sensor.ConnectionState == ConnectionState.ConnectionLost, Timeout));
                 phone.Back();
-                TapWhenShown(phone, "[app] " + typeof(MainActivity).GetCustomAttribute<ActivityAttribute>().Label);
+                TapWhenShown(phone, "[app] " + typeof(MainActivity).GetCustomAttribute<Android.App.ActivityAttribute>().Label);
                 Assert.True(phone.PumpUntil(screen => screen.Text.Contains(Resources.GetString("WiFiNotEnabledTitle")), Timeout), phone.Screen.Text);
 
                 TapWhenShown(phone, Resources.GetString("WiFiSettings"));
@@ -171,6 +170,28 @@ namespace privaro.Phone.Tests
                 phone.Back();
 
                 Assert.True(phone.PumpUntil(screen => screen.Popup == null && SensorController.Instance.IsConnectedToScanner, Timeout), phone.Screen.Text);
+            });
+        }
+
+        [Fact]
+        public void AllProjectsShowsItsNoDataViewUntilAProjectIsCreated()
+        {
+            OnLicensedPhone(phone =>
+            {
+                var noProjects = Resources.GetString("NoProjectsTitle");
+                Connect(phone);
+                Application.Current.MainPage.Navigation.PushAsync(new AllProjectsPage());
+                Assert.True(phone.PumpUntil(screen => screen.Page is AllProjectsPage && screen.Items.Any(item => item.Text == noProjects), Timeout), phone.Screen.Text);
+
+                TapWhenShown(phone, "[tap] " + Resources.GetString("NewText"));
+                Assert.True(phone.PumpUntil(screen => screen.Page is CreateNewProjectPage, Timeout), phone.Screen.Text);
+                Assert.Null(phone.Type(Phones.Find(phone.Screen, "[entry] (" + Resources.GetString("ProjectName") + ")"), "Site"));
+                TapWhenShown(phone, Resources.GetString("CreateProject"));
+                Assert.True(phone.PumpUntil(screen => screen.Page is ProjectScanListPage, Timeout), phone.Screen.Text);
+                phone.Back();
+
+                Assert.True(phone.PumpUntil(screen => screen.Page is AllProjectsPage && screen.Items.Any(item => item.Text.StartsWith("[row] Site")), Timeout), phone.Screen.Text);
+                Assert.DoesNotContain(phone.Screen.Items, item => item.Text == noProjects);
             });
         }
 
