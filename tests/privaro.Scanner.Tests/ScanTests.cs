@@ -87,8 +87,13 @@ namespace privaro.Scanner.Tests
             {
                 page.StartScan();
                 Assert.True(SpinWait.SpinUntil(() => page.ScanningStatus == ScanStatus.ScanningInProgress, ScannerFixture.Timeout));
+                // The main thread waits until the scanner's end states (Stopping, CancelCompleted,
+                // Idle) are all posted to it, as when they arrive before it handles the stop.
+                var endStatesPosted = new ManualResetEventSlim();
+                Device.BeginInvokeOnMainThread(() => endStatesPosted.Wait(ScannerFixture.Timeout));
                 page.StopScan();
                 Assert.True(SpinWait.SpinUntil(() => TPSDKScanRepo.SharedInstance.GetPreviousScanState() == ScanState.Idle, ScannerFixture.Timeout));
+                endStatesPosted.Set();
                 // The page's stop posts its reset to the main thread once more.
                 Device.InvokeOnMainThreadAsync(() => { }).Wait();
                 Device.InvokeOnMainThreadAsync(() => { }).Wait();
