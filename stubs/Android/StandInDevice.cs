@@ -120,13 +120,16 @@ namespace Android
         public static void SendBroadcast(Intent intent)
         {
             List<BroadcastReceiver> targets;
-            lock (_lock)
-            {
-                targets = _receivers.FindAll(r => r.filter.Action == intent.Action).ConvertAll(r => r.receiver);
-            }
             if (intent.Type != null)
             {
                 targets = new List<BroadcastReceiver> { (BroadcastReceiver)Activator.CreateInstance(intent.Type) };
+            }
+            else
+            {
+                lock (_lock)
+                {
+                    targets = _receivers.FindAll(r => r.filter.Action == intent.Action).ConvertAll(r => r.receiver);
+                }
             }
             foreach (var receiver in targets)
             {
