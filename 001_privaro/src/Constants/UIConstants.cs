@@ -21,8 +21,8 @@ namespace privaro.Constants
 
         /*---------------Project List Page------------------*/
         public static readonly Color PopupBackgroundColor = new Color(0, 0, 0, 0.5);
-        public static readonly Color ScanModeBackgroundColor = new Color(12, 98, 167, 0.27);
-        public static readonly Color ScanModeBorderColor = new Color(255, 242, 204, 0.2);
+        public static readonly Color ScanModeBackgroundColor = new Color(12 / 255.0, 98 / 255.0, 167 / 255.0, 0.27);
+        public static readonly Color ScanModeBorderColor = new Color(255 / 255.0, 242 / 255.0, 204 / 255.0, 0.2);
 
         public const double ProjectListPageAddNewFontSize = 18;
 
