@@ -174,6 +174,23 @@ namespace privaro.Phone.Tests
         }
 
         [Fact]
+        public void WifiTurnedOffAndOnAgainWithTheAppInFrontRejoinsTheScannerWithoutLeavingTheApp()
+        {
+            OnLicensedPhone(phone =>
+            {
+                Connect(phone);
+                StandInDevice.WifiEnabled = false;
+                StandInDevice.SetConnectedSsid(null);
+                Assert.True(phone.PumpUntil(screen => screen.Text.Contains(Resources.GetString("WiFiNotEnabledTitle")), Timeout), phone.Screen.Text);
+
+                StandInDevice.WifiEnabled = true;
+                Assert.True(StandInDevice.TryJoin(phone.Scanner.WifiSsid, null));
+
+                Assert.True(phone.PumpUntil(screen => screen.Popup == null && SensorController.Instance.IsConnectedToScanner, Timeout), phone.Screen.Text);
+            });
+        }
+
+        [Fact]
         public void AllProjectsShowsItsNoDataViewUntilAProjectIsCreated()
         {
             OnLicensedPhone(phone =>

@@ -192,6 +192,7 @@ namespace privaro.Core
             else if (!WiFiConnectionRepo.SharedInstance.IsWiFiEnabled())
             {
                 LogUtils.Log("ReConnectionHandler::RequestReconnectionIfNeeded WiFi Not Enabled");
+                _isConnectionRequestInProgress = false;
                 SendStatus(Constant.ReconnectionMessageType.WiFiNotEnabled);
             }
             else
@@ -227,6 +228,7 @@ namespace privaro.Core
             else if (_isRetryLimitReached)
             {
                 LogUtils.Log("ReConnectionHandler::OnConnectionResponseReceived RetryLimitReached");
+                CancelReconnection();
                 SendStatus(Constant.ReconnectionMessageType.RetryLimitExceeded);
             }
             else
