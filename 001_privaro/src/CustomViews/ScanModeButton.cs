@@ -22,10 +22,10 @@ namespace privaro.CustomViews
 		}
 
 		/// <summary>
-		/// This property is registered under the State name, not ModeValue.
+		/// This property is registered under the ModeValue name.
 		/// </summary>
 		public static readonly BindableProperty ValueProperty =
-		BindableProperty.Create(nameof(State), typeof(int), typeof(InlineDataView),  0); 
+		BindableProperty.Create(nameof(ModeValue), typeof(int), typeof(InlineDataView),  0); 
 
         public int ModeValue
 		{
