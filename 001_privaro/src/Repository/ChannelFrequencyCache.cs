@@ -54,10 +54,11 @@ namespace privaro.Repository
                     {
                         if (_sharedInstance == null)
                         {
-                            _sharedInstance = new ChannelFrequencyCache();
+                            var instance = new ChannelFrequencyCache();
                             // Filled inside the lock before the reference is returned, so other
                             // threads never see a null ChannelInfoList.
-                            _sharedInstance.PrepareChannelInfoList();
+                            instance.PrepareChannelInfoList();
+                            _sharedInstance = instance;
                         }
                     }
                 }
