@@ -173,7 +173,7 @@ namespace privaro.Repository
                     // Copy of the current camera parameters. Each changed kind is removed and
                     // replaced below so the list holds one parameter per kind, and the rest, such
                     // as overlap, are carried over unchanged.
-                    var settingsList = new List<ICaptureParameter>(_camera.Parameter);
+                    var settingsList = new List<ICaptureParameter>(_camera.Parameter ?? Enumerable.Empty<ICaptureParameter>());
 
                     if (scanImageSettings.IsScanImageEnabled)
                     {
@@ -244,7 +244,7 @@ namespace privaro.Repository
                 try {
                     if (_camera.CreateCaptureParameter(CaptureParameterType.PanoramaOverlap) is ICaptureParameterPanoramaOverlap cameraParameter)
                     {
-                        var settingsList = new List<ICaptureParameter>(_camera.Parameter);
+                        var settingsList = new List<ICaptureParameter>(_camera.Parameter ?? Enumerable.Empty<ICaptureParameter>());
                         // The overlap enum value is written as the raw integer overlap, and
                         // GetImageOverlapSettings casts it straight back, so the enum values must
                         // equal the scanner's overlap values.
