@@ -83,8 +83,8 @@ namespace privaro.Repository
         public bool IsSDCardAvailable()
         {
             // A card is considered present when either total size or free space is non-zero.
-            return (_sensor?.GetInterface<IBrasatecInstrumentFiles>()?.FileSystemInformation.TotalSize ?? 0) != 0 ||
-                (_sensor?.GetInterface<IBrasatecInstrumentFiles>()?.FileSystemInformation.AvailableFreeSpace ?? 0) != 0;
+            return (_sensor?.GetInterface<IBrasatecInstrumentFiles>()?.FileSystemInformation?.TotalSize ?? 0) != 0 ||
+                (_sensor?.GetInterface<IBrasatecInstrumentFiles>()?.FileSystemInformation?.AvailableFreeSpace ?? 0) != 0;
         }
 
         public bool IsSDCardLocked()
