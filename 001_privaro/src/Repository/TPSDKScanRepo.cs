@@ -224,9 +224,9 @@ namespace privaro.Repository
 
             if (SensorController.Instance.IsConnectedToScanner == true)
             {
-                // The scanner field is dereferenced without a null check here, so this relies on
-                // the connection flag implying that RegisterScanEvents found the scanner.
-                IManagementInternalStorage IInternalMgr = _brasatecScanner.CreateScanParameter()?.Manager as IManagementInternalStorage;
+                // The scanner field may still be null if RegisterScanEvents ran before a sensor
+                // connected; the manager is then null and no state info is returned.
+                IManagementInternalStorage IInternalMgr = _brasatecScanner?.CreateScanParameter()?.Manager as IManagementInternalStorage;
                 if (IInternalMgr != null)
                 {
                     // Returns null when not connected or when the parameter manager is not
