@@ -51,8 +51,7 @@ namespace privaro.Repository
         };
 
         /// <summary>
-        /// No entry is ever built from this list, so these codes get no fallback entry from the
-        /// table.
+        /// Countries whose 2.4 GHz and 5 GHz bands are both indoor-only.
         /// </summary>
         private List<CountryCode> _24GHzAnd5GHzIndoorRegionCodes = new List<CountryCode>()
         {
@@ -86,6 +85,11 @@ namespace privaro.Repository
             _5GHzIndoorOnlyRegionCodes.ForEach((CountryCode regionCode) =>
             {
                 _regionRestrictionList.Add(new WiFiRegionRestrictionInfo(regionCode, true, true, false));
+            });
+
+            _24GHzAnd5GHzIndoorRegionCodes.ForEach((CountryCode regionCode) =>
+            {
+                _regionRestrictionList.Add(new WiFiRegionRestrictionInfo(regionCode, true, true, true, false));
             });
 
             _2GHzOnlyRegionCodes.ForEach((CountryCode regionCode) =>
