@@ -19,8 +19,8 @@ namespace privaro.Repository
   public class WifiInfoRepo : IWifiInfoRepo
   {
     private const uint WiFiDebugOptionRequestCode = 1026;
-    private readonly IBrasatecWifiConfiguration WifiConfiguration; 
-    private readonly ISensor _sensor;
+    private IBrasatecWifiConfiguration WifiConfiguration; 
+    private ISensor _sensor;
     private static object _sharedInstanceLock = new object();
     /// <summary>
     /// Volatile so the unlocked first null check in SharedInstance never sees a half-built
@@ -52,8 +52,16 @@ namespace privaro.Repository
 
     private WifiInfoRepo()
     {
-      // The configuration interface is taken once, here; if the sensor was not connected at this
-      // moment, WifiConfiguration stays null for the life of the singleton.
+      // The configuration interface is first taken here and taken again from the current sensor
+      // before each request, so a later connection or reconnection is picked up.
+      RefreshWifiConfiguration();
+      // Delegates are stored once so every Begin call passes the same callback instances.
+      _wifiInfoCallBack = WifiDetailsObtained;
+      _changeWifiSettingsCallBack = WifiSettingsModified;
+    }
+
+    private void RefreshWifiConfiguration()
+    {
       _sensor = Core.SensorController.Instance.Sensor;
       try
       {
@@ -66,9 +74,6 @@ namespace privaro.Repository
       {
         LogUtils.Log("WifiInfo Exception" + e.StackTrace);
       }
-      // Delegates are stored once so every Begin call passes the same callback instances.
-      _wifiInfoCallBack = WifiDetailsObtained;
-      _changeWifiSettingsCallBack = WifiSettingsModified;
     }
 
     /// <summary>
@@ -114,6 +119,7 @@ namespace privaro.Repository
     {
       try 
       {
+      RefreshWifiConfiguration();
       WifiConfiguration.BeginGetWifiSettings(_wifiInfoCallBack);
       }
       catch(Exception e)
@@ -129,6 +135,7 @@ namespace privaro.Repository
     /// </summary>
     public void ChangeWifiChannelAndRestrictions(Channel? channel, Models.WiFiRestrictionInfo restrictionInfo)
     {
+      RefreshWifiConfiguration();
       List<IWifiParameter> parameters = new List<IWifiParameter>();
       if (channel.HasValue)
       {
@@ -181,6 +188,7 @@ namespace privaro.Repository
     /// </summary>
     public IEnumerable<Channel> GetListOfSupportedChannels()
     {
+      RefreshWifiConfiguration();
       IWifiParameterChannel parameter = WifiConfiguration?.CreateWifiParameter<IWifiParameterChannel>(WifiParameterType.Channel);
       return parameter?.ListSupportedChannels();
     }
@@ -192,6 +200,7 @@ namespace privaro.Repository
     public int GetCurrentlyAppliedChannel()
     {
       int channel = -1;
+      RefreshWifiConfiguration();
       try 
       {
         byte[] data = (_sensor as IBrasatecInterfaceProvider)?.GetInterface<IBrasatecDiagnostics>().SendGetCommand(WiFiDebugOptionRequestCode, null, 0u);
