@@ -409,11 +409,11 @@ namespace privaro.ViewModels
             {
                 // Picking an automatic channel always counts as a change, even when it equals the
                 // current one.
-                channelDiff = !(_currentChannelInfo.Channel == _changedChannelInfo.Channel) || WiFiSettingsUtils.IsAutomaticChannel(_changedChannelInfo.Channel);
+                channelDiff = _currentChannelInfo == null || !(_currentChannelInfo.Channel == _changedChannelInfo.Channel) || WiFiSettingsUtils.IsAutomaticChannel(_changedChannelInfo.Channel);
             }
             else
             {
-                channelDiff = WiFiSettingsUtils.IsAutomaticChannel(_currentChannelInfo.Channel);
+                channelDiff = _currentChannelInfo != null && WiFiSettingsUtils.IsAutomaticChannel(_currentChannelInfo.Channel);
             }
             IsConfigurationChanged = _hasValidChannelInNonAutomaticFrequency && channelDiff;
 
