@@ -95,8 +95,11 @@ namespace privaro.ViewModels
         public void UpdateDropdownOptions(List<DropdownItem> options)
         {
             // Clears the old list instance, which may be shared with a caller, before the new list
-            // replaces it.
-            DropdownOptions?.Clear();
+            // replaces it, unless the new list is that same instance.
+            if (!ReferenceEquals(DropdownOptions, options))
+            {
+                DropdownOptions?.Clear();
+            }
             UpdateDropdownWithItemOptions(options);
         }
 
