@@ -30,9 +30,9 @@ namespace privaro.ViewModels
             if (selectedOption != null)
             {
                 base.UpdateSelectedOption(selectedOption);
-                // SingleOrDefault throws when more than one item is marked selected, which happens
-                // when titles repeat.
-                DropdownItem selectedItem = DropdownOptions.SingleOrDefault((option) => option.IsSelected);
+                // More than one item is marked selected when titles repeat; the first one's
+                // image is shown.
+                DropdownItem selectedItem = DropdownOptions.FirstOrDefault((option) => option.IsSelected);
                 if (selectedItem != null)
                 {
                     SelectedOptionImage = selectedItem.ImageName;
