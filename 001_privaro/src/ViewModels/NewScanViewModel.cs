@@ -790,9 +790,9 @@ namespace privaro.ViewModels
                 }
                 else
                 {
-                    // On failure, only the controls are reset to resetToStatus; ScanningStatus
-                    // itself keeps its old value and no sound is played.
-                    HandleControls(resetToStatus);
+                    // On failure, ScanningStatus is reset to resetToStatus, which also resets the
+                    // controls; no sound is played.
+                    ScanningStatus = resetToStatus;
                     // The error event is raised only when the failure carries a message.
                     if (!string.IsNullOrEmpty(eventStatus.message))
                     {
@@ -912,7 +912,7 @@ namespace privaro.ViewModels
                 // Settings are reloaded on every initializing event, whether or not it succeeded,
                 // so mode and estimated time match what the scanner uses.
                 ShowScanStatus(ScanStatus.ScanInitializing, eventStatus, ScanStatus.NotStarted);
-                SetInitialValues();
+                Device.BeginInvokeOnMainThread(SetInitialValues);
             });
 
             // Subscribe Scan Started
