@@ -217,11 +217,14 @@ namespace privaro.ViewModels
         /// </summary>
         private void RemoveFromScanList()
         {
-            if (CurrentScanForDeletion != null && ScanList != null && ScanList.Contains(CurrentScanForDeletion))
+            if (CurrentScanForDeletion != null)
             {
-                List<ScanModel> newScanList = new List<ScanModel>(ScanList);
-                newScanList.Remove(CurrentScanForDeletion);
-                ScanList = newScanList;
+                if (ScanList != null && ScanList.Contains(CurrentScanForDeletion))
+                {
+                    List<ScanModel> newScanList = new List<ScanModel>(ScanList);
+                    newScanList.Remove(CurrentScanForDeletion);
+                    ScanList = newScanList;
+                }
                 if (_scanListUnfiltered?.Contains(CurrentScanForDeletion)??false) // Null check is needed since control flow may go to else block with null value.
                 {
                     _scanListUnfiltered.Remove(CurrentScanForDeletion);
