@@ -1,9 +1,11 @@
 using System;
+using System.Threading.Tasks;
 using Brimeto.Brasatec.Interfaces.Scanner;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
 using privaro.Constants;
 using privaro.DomainUseCase;
 using privaro.Models;
+using privaro.ViewModels;
 using Xunit;
 
 namespace privaro.Scanner.Tests
@@ -32,6 +34,29 @@ namespace privaro.Scanner.Tests
                 Assert.Equal(Constant.SubLevelType.Level2, current.ScanSubLevelType);
                 Assert.Equal(28000000, current.Points);
                 Assert.InRange(current.UnitSpacingInMeter, 0.0005, 0.002);
+            }
+            finally
+            {
+                settings.SaveScanSetting(settings.GetScanBaseSetting(PresetType.ptFast, Constant.SubLevelType.Level1));
+            }
+        }
+
+        [Fact]
+        public void ScanSettingsPage_KeepsTheSavedModeSelected_WhenBothModesOfferItsDuration()
+        {
+            var settings = new ScanSettingsUseCase();
+            try
+            {
+                Assert.True(settings.SaveScanSetting(settings.GetScanBaseSetting(PresetType.Standard, Constant.SubLevelType.Level2)));
+                var page = new ScanSettingsViewModel(-1);
+                var loaded = new TaskCompletionSource<bool>();
+                page.OnDataLoadComplete += (sender, isLoaded) => loaded.TrySetResult(isLoaded);
+
+                page.LoadData();
+
+                Assert.True(loaded.Task.Wait(ScannerFixture.Timeout) && loaded.Task.Result);
+                Assert.Equal(Constant.ScanModeButtonState.Selected, page.StandardModeState);
+                Assert.Equal(Constant.ScanModeButtonState.Allowed, page.HighSensitivityModeState);
             }
             finally
             {

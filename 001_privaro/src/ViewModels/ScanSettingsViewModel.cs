@@ -199,30 +199,30 @@ namespace privaro.ViewModels
         }
 
         /// <summary>
-        /// Sets the mode buttons from the chosen duration. If both modes offer it, an enabled
-        /// button becomes Allowed; if a button was NotAllowed, that mode becomes the selection
-        /// instead, and HighDensity wins when both were NotAllowed. If only one mode offers it,
-        /// that mode is forced and Selected. If neither does, the mode is left unchanged.
+        /// Sets the mode buttons from the chosen duration. If both modes offer it, a NotAllowed
+        /// button becomes Allowed and a Selected button keeps its mode as the selection. If only
+        /// one mode offers it, that mode is forced and Selected. If neither does, the mode is left
+        /// unchanged.
         /// </summary>
         public void OnScanTimeUpdated(ScanTimeInfo selectedTimeInfo)
         {
             if (_scanModeWithTimes[PresetType.Standard].Contains(selectedTimeInfo.ScanTime) &&
                 _scanModeWithTimes[PresetType.HighDensity].Contains(selectedTimeInfo.ScanTime))
             {
-                if (StandardModeState != Constant.ScanModeButtonState.NotAllowed)
+                if (StandardModeState == Constant.ScanModeButtonState.NotAllowed)
                 {
                     StandardModeState = Constant.ScanModeButtonState.Allowed;
                 }
-                else
+                else if (StandardModeState == Constant.ScanModeButtonState.Selected)
                 {
                     _selectedScanMode = PresetType.Standard;
                 }
 
-                if (HighSensitivityModeState != Constant.ScanModeButtonState.NotAllowed)
+                if (HighSensitivityModeState == Constant.ScanModeButtonState.NotAllowed)
                 {
                     HighSensitivityModeState = Constant.ScanModeButtonState.Allowed;
                 }
-                else
+                else if (HighSensitivityModeState == Constant.ScanModeButtonState.Selected)
                 {
                     _selectedScanMode = PresetType.HighDensity;
                 }
