@@ -240,7 +240,7 @@ namespace privaro.ViewModels
 
                 LogUtils.Log($"New Scanner TPSDK Connection status: {isConnectionEstablished}");
                 taskCompletion.SetResult(isConnectionEstablished);
-            });
+            }).ContinueWith(t => { LogUtils.Log("ConnectAndEstablishScannerConnection Exception " + t.Exception); taskCompletion.TrySetResult(false); }, TaskContinuationOptions.OnlyOnFaulted);
 
             return taskCompletion.Task;
         }
@@ -265,8 +265,8 @@ namespace privaro.ViewModels
         }
 
         /// <summary>
-        /// The catch only covers starting Task.Run; an exception inside the connect call does not
-        /// complete the task.
+        /// The catch only covers starting Task.Run; an exception inside the connect call completes
+        /// the task with false.
         /// </summary>
         private Task<bool> EstablishTPSDKConnection()
         {
@@ -282,7 +282,7 @@ namespace privaro.ViewModels
                     {
                         taskCompletion.SetResult(status);
                     });
-                });
+                }).ContinueWith(t => { LogUtils.Log("EstablishTPSDKConnection Exception " + t.Exception); taskCompletion.TrySetResult(false); }, TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception e)
             {
