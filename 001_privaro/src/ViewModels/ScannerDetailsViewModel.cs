@@ -329,7 +329,7 @@ namespace privaro.ViewModels
 			LogUtils.Log("ScannerDetailsViewModel::CheckAndUpdateCountryCode:CountryCode received from wifi settings :" + wifiSettingsInfo?.CurrentCountryCode);
 			// When no update is needed, control passes straight to navigation on the calling
 			// thread.
-			if (_wifiInfoUseCase.IsCountryCodeUpdateRequired(wifiSettingsInfo?.CurrentCountryCode))
+			if (_wifiInfoUseCase != null && _wifiInfoUseCase.IsCountryCodeUpdateRequired(wifiSettingsInfo?.CurrentCountryCode))
 			{
 				LogUtils.Log("ScannerDetailsViewModel::CheckAndUpdateCountryCode:CountryCode update required");
 				// The handlers below are invoked from a worker thread, so subscribers must marshal
@@ -401,12 +401,12 @@ namespace privaro.ViewModels
 
 		public bool IsScannerFirmwareCompatible()
 		{
-			return _hardwareDetailUseCase.IsScannerFirmwareCompatible();
+			return _hardwareDetailUseCase?.IsScannerFirmwareCompatible() ?? false;
 		}
 
 		public async Task TrackAnalyticsScannerDetail()
 		{
-			await LorbeVioUseCase.SendAnalyticsEventAsync(TELVITROScannerDetailEvent.CreateEvent(ScannerName ?? string.Empty, _hardwareDetailUseCase.GetScannerFirmware()??string.Empty));
+			await LorbeVioUseCase.SendAnalyticsEventAsync(TELVITROScannerDetailEvent.CreateEvent(ScannerName ?? string.Empty, _hardwareDetailUseCase?.GetScannerFirmware()??string.Empty));
 		}
 
 		/// <summary>
