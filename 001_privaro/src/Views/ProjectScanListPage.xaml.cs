@@ -293,9 +293,9 @@ namespace privaro.Views
                     // Assigned only after the popup push has been awaited, so the scan marked for
                     // deletion is set once the popup is on screen.
                     _scanListViewModel.CurrentScanForDeletion = scanModel;
-
-                    AppUtils.UnlockView(sender);
                 }
+
+                AppUtils.UnlockView(sender);
             }
         }
 
@@ -312,7 +312,7 @@ namespace privaro.Views
         async void OnDeleteProjectOptionTapped(object sender, EventArgs eventArgs)
         {
             // Action cannot be completed when scanner is not idle
-            if (AppUtils.GetViewStatusAndLockOnce(sender) && _scanListViewModel.IsScannerIdle)
+            if (_scanListViewModel.IsScannerIdle && AppUtils.GetViewStatusAndLockOnce(sender))
             {
                 if (_deleteProjectConfirmationViewModel == null)
                     _deleteProjectConfirmationViewModel = new ConfirmationPopupViewModel(
