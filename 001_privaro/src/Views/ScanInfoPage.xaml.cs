@@ -48,7 +48,7 @@ namespace privaro.Views
 
         private async void OnDeleteOptionTapped(object sender, EventArgs eventArgs)
         {
-            if (AppUtils.GetViewStatusAndLockOnce(sender) && _scanInfoViewModel.IsDeleteOptionEnabled)
+            if (_scanInfoViewModel.IsDeleteOptionEnabled && AppUtils.GetViewStatusAndLockOnce(sender))
             {
                 // The popup and its two handlers are created once and reused on later taps, so the
                 // handlers are never subscribed twice.
@@ -125,7 +125,16 @@ namespace privaro.Views
                 // locked until the preview path has resolved.
                 Task.Run(async () =>
                 {
-                    var previewImagePath = await _scanInfoViewModel.GetScanPreviewImagePath();
+                    string previewImagePath = null;
+                    try
+                    {
+                        previewImagePath = await _scanInfoViewModel.GetScanPreviewImagePath();
+                    }
+                    catch (Exception)
+                    {
+                        // A failed lookup is handled like an empty path, so the alert is shown.
+                        previewImagePath = null;
+                    }
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         // The progress view is hidden before either branch, so it never stays over
