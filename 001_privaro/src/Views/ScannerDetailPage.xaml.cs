@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using privaro.EventArguments;
@@ -24,6 +25,7 @@ namespace privaro.Views
         /// seconds.
         /// </summary>
         private readonly int _moveToListDelay = 5000;
+        private bool _isLeavingToListPage;
 
         public ScannerDetailPage()
         {
@@ -57,6 +59,10 @@ namespace privaro.Views
                     await Task.Delay(_moveToListDelay);
                     Device.BeginInvokeOnMainThread(() =>
                     {
+                        if (_isLeavingToListPage || !Navigation.NavigationStack.Contains(this))
+                        {
+                            return;
+                        }
                         ContinueToListPage();
                     });
                 });
@@ -109,6 +115,7 @@ namespace privaro.Views
 
         private async void ContinueToListPage()
         {
+            _isLeavingToListPage = true;
             // Files in the app data directory are deleted before the project list opens.
             FileUtils.DeleteFilesInDirectory(Xamarin.Essentials.FileSystem.AppDataDirectory);
             UpdateNavigationBackgroundColor(Color.White);
