@@ -1,4 +1,4 @@
-// Stand-in for Urho.Application: Start sets up the engine services the app's scene uses; the stand-in runs no frames, so OnUpdate is not called.
+// Stand-in for Urho.Application: Start sets up the engine services the app's scene uses, Stop runs when the surface ends it; the stand-in runs no frames, so OnUpdate is not called.
 using System;
 
 namespace Urho
@@ -36,9 +36,18 @@ namespace Urho
         {
         }
 
+        protected virtual void Stop()
+        {
+        }
+
         internal void Run()
         {
             Start();
+        }
+
+        internal void End()
+        {
+            Stop();
         }
     }
 

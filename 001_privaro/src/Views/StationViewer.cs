@@ -68,8 +68,8 @@ namespace privaro.Views
                 _stationViewImagePath = stationViewerOptions.ImagePath;
                 LogUtils.Log($"StationViewer::ImagePath Set to {stationViewerOptions.ImagePath}");
             }
-            // Each constructor subscribes to the static event, and only the finalizer
-            // unsubscribes; the static handler keeps this instance reachable until then.
+            // Each constructor subscribes to the static event, and Stop unsubscribes; the static
+            // handler keeps this instance reachable until then.
             Urho.Application.UnhandledException += HandleApplicationUnhandledException;
         }
         public StationViewer(IntPtr handle) : base(handle) {
@@ -215,6 +215,14 @@ namespace privaro.Views
                 // against it.
                 _cameraNode.Rotation = new Quaternion(-_pitch, -_yaw, _roll);
             }
+        }
+        /// <summary>
+        /// Method of Urho sdk to be called when application stops.
+        /// </summary>
+        protected override void Stop()
+        {
+            base.Stop();
+            Urho.Application.UnhandledException -= HandleApplicationUnhandledException;
         }
         ~StationViewer()
         {

@@ -20,6 +20,7 @@ namespace Urho.Forms
 
         public static void OnDestroy()
         {
+            application?.End();
             application = null;
         }
     }
