@@ -36,9 +36,9 @@ namespace privaro.Droid.DependencyService
             int topSafeArea = 0;
             if ((int)Build.VERSION.SdkInt >= 28)
             {
-                // Application.Context is usually an Application, not an Activity, so this can
-                // yield 0 even on devices with a cutout.
-                if (Application.Context is Activity activity)
+                // Application.Context is usually an Application, not an Activity, so the current
+                // activity is used instead.
+                if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity is Activity activity)
                 {
                     topSafeArea = activity.Window?.DecorView?.RootWindowInsets?.DisplayCutout?.SafeInsetTop ?? 0;
                 }
