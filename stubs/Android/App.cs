@@ -307,7 +307,8 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        CancelCurrent = 0x10000000
+        CancelCurrent = 0x10000000,
+        Immutable = 0x04000000
     }
 
     /// <summary>

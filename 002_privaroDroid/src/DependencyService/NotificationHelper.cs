@@ -79,9 +79,9 @@ namespace privaro.Droid.DependencyService
         private NotificationCompat.Builder GetConfiguredNotificationBuilder(string notificationTitle, string notificationMsg, Constant.NotificationType notificationType = Constant.NotificationType.Default)
         {
             var context = global::Android.App.Application.Context;
-            // Flags 0 means no immutability flag. Newer Android versions require FLAG_IMMUTABLE or
+            // The pending intent is marked immutable. Newer Android versions require FLAG_IMMUTABLE or
             // FLAG_MUTABLE.
-            var pendingIntent = PendingIntent.GetActivity(context, pendingIntentReqCode, _mainActivityIntent, 0);
+            var pendingIntent = PendingIntent.GetActivity(context, pendingIntentReqCode, _mainActivityIntent, PendingIntentFlags.Immutable);
             var builder = GetNotificationBuilderInstance();
 
             builder.SetContentTitle(notificationTitle)
@@ -115,7 +115,7 @@ namespace privaro.Droid.DependencyService
         {
             var notificationActionIntent = new Intent(context, Java.Lang.Class.FromType(typeof(NotificationActionReceiver)));
             notificationActionIntent.SetAction(action);
-            return PendingIntent.GetBroadcast(context, 0, notificationActionIntent, PendingIntentFlags.CancelCurrent);
+            return PendingIntent.GetBroadcast(context, 0, notificationActionIntent, PendingIntentFlags.CancelCurrent | PendingIntentFlags.Immutable);
         }
 
         private static NotificationCompat.Builder GetNotificationBuilderInstance()
