@@ -213,7 +213,8 @@ namespace Android.Net.Wifi
 
     public enum KeyManagementType
     {
-        None = 0
+        None = 0,
+        WpaPsk = 1
     }
 
     public class WifiInfo : Java.Lang.Object

@@ -168,6 +168,7 @@ namespace privaro.Droid.DependencyService
             catch (Exception e)
             {
                 LogUtils.Log("ConnectToWiFiNetwork Exception:" + e.Message);
+                CancelConnectionRequest();
                 connectionStatusCallback?.Invoke(false);
             }
         }
@@ -345,8 +346,11 @@ namespace privaro.Droid.DependencyService
                     else
                         wifiConfig = new WifiConfiguration { Ssid = quotedSSID };
                     
-                    // KeyManagementType.None is set even when a pre-shared key is given.
-                    wifiConfig.AllowedKeyManagement.Set((int)KeyManagementType.None);
+                    // WPA-PSK is used when a pre-shared key is given, otherwise KeyManagementType.None.
+                    if (Preferences.Get("ConnectHardware", true))
+                        wifiConfig.AllowedKeyManagement.Set((int)KeyManagementType.WpaPsk);
+                    else
+                        wifiConfig.AllowedKeyManagement.Set((int)KeyManagementType.None);
 
                     // AddNetwork returns -1 on failure. That value still reaches EnableNetwork,
                     // and the timer then reports the outcome.
@@ -394,7 +398,8 @@ namespace privaro.Droid.DependencyService
         }
 
         /// <summary>
-        /// Unregisters itself after the first outcome, so each request is reported at most once.
+        /// Unregisters itself when the request fails. An available network keeps the request, so
+        /// the connection stays up.
         /// </summary>
         private class NetworkCallback : ConnectivityManager.NetworkCallback
         {
@@ -407,7 +412,6 @@ namespace privaro.Droid.DependencyService
             public override void OnAvailable(Network network)
             {
                 base.OnAvailable(network);
-                connectivityManager?.UnregisterNetworkCallback(this);
                 NetworkAvailable?.Invoke(network);
             }
 
