@@ -40,9 +40,10 @@ namespace privaro.Droid.Renderer
             {
                 if (e.NewElement != null)
                 {
-                    // Setting Checked here raises CheckedChange, which writes the same value back
-                    // to the element and applies the track color.
+                    // Setting Checked here raises CheckedChange only when the value changes, so the
+                    // handler is also called directly to write the value back and apply the track color.
                     Control.Checked = e.NewElement.IsToggled;
+                    ControlValueChanged(Control, EventArgs.Empty);
                 }
 
             }
