@@ -300,8 +300,11 @@ namespace LorbeVio
             await SyncAnalyticsData();
             // The interval is read again, so a changed SyncTimeInterval takes effect from the next
             // cycle.
-            _autoSyncTimer.Interval = ((SyncTimeInterval * 1000));
-            _autoSyncTimer.Start();
+            var syncTimer = _autoSyncTimer;
+            if (syncTimer == null)
+                return;
+            syncTimer.Interval = ((SyncTimeInterval * 1000));
+            syncTimer.Start();
         }
 
         /// <summary>
