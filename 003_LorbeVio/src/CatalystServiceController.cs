@@ -74,7 +74,10 @@ namespace LorbeVio
                       .SendAsync(cancellationToken)
                       .ConfigureAwait(false))
                 {
-                    fileSyncUrlResponse = response.Content;
+                    if (response.StatusCode == TELVITROHttpStatusCode.OK)
+                    {
+                        fileSyncUrlResponse = response.Content;
+                    }
                 }
 
                 Logger.Instance.Log($"File upload url received {(fileSyncUrlResponse != null)}", System.Diagnostics.TraceEventType.Information);
