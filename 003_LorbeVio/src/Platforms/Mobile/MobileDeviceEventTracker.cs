@@ -45,7 +45,7 @@ namespace LorbeVio.Platforms.Mobile
 
         /// <summary>
         /// Only one page is tracked at a time. Passing the same page again does nothing, and a
-        /// different page replaces the window callback without cleaning up the previous one.
+        /// different page cleans up the previous one before replacing the window callback.
         /// </summary>
         public void ObservePageTouchPoints(Xamarin.Forms.Page? page)
         {
@@ -69,6 +69,7 @@ namespace LorbeVio.Platforms.Mobile
             if (currentRenderer != null)
             {
                 var activity = (currentRenderer.View.Context as global::Android.App.Activity);
+                CleanTouchListener();
                 _currentPage = page;
                 _currentPage.Disappearing += PageDisappearing;
 
@@ -107,9 +108,9 @@ namespace LorbeVio.Platforms.Mobile
             Logger.Instance.Log("HandleDetachedFromWindow received", System.Diagnostics.TraceEventType.Information);
             if (_currentListener != null)
             {
-                // Sets the window callback to null rather than restoring the activity, so the
-                // window stops receiving forwarded events.
-                _currentListener.TrackingActivity.Window.Callback = null;
+                // Restores the activity as the window callback, so the activity receives window
+                // events directly again.
+                _currentListener.TrackingActivity.Window.Callback = _currentListener.TrackingActivity;
                 _currentListener.TrackingActivity = null;
                 _currentListener.HandleDetachedFrom -= HandleDetachedFromWindow;
 
