@@ -10,7 +10,7 @@ namespace Brimeto.Brasatec.Driver.CSharpDrivers.XSeries
 
         private bool IsSupported(Version minimumVersion)
         {
-            return this.InstrumentVersion.CompareTo(minimumVersion) == 1;
+            return this.InstrumentVersion.CompareTo(minimumVersion) >= 0;
         }
 
         public Boolean IsHdrSupported { get { return IsSupported(new Version(2, 0, 0, 0)); } }
