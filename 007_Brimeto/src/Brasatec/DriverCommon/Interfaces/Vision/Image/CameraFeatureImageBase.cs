@@ -14,6 +14,8 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Image
     {
         private bool _isCaptureImageRunning;
 
+        private readonly object _captureLock = new object();
+
         public CameraFeatureType FeatureType
         {
             get { return CameraFeatureType.Image; }
@@ -67,26 +69,26 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Image
         /// <returns>The image capture</returns>
         public ICapture CaptureImage()
         {
-            // The flag is a plain bool with no lock, so the busy check only covers calls that do
-            // not overlap in time; two threads can both pass this check before either sets the
-            // flag.
-            if (_isCaptureImageRunning)
+            // The flag is checked and set under a lock, so only one of two overlapping calls can
+            // pass this check.
+            lock (_captureLock)
             {
-                throw new SensorBusyException("Capture image already running");
+                if (_isCaptureImageRunning)
+                {
+                    throw new SensorBusyException("Capture image already running");
+                }
+                _isCaptureImageRunning = true;
             }
 
             // The flag is cleared in finally, so a capture that throws does not leave the camera
             // reported as busy forever.
             try
             {
-                // The flag is set inside the try, and the finally clears it even if
-                // CaptureImageInternal throws.
-                _isCaptureImageRunning = true;
                 return CaptureImageInternal();
             }
             finally
             {
-                _isCaptureImageRunning = false;
+                lock (_captureLock) { _isCaptureImageRunning = false; }
             }
         }
 
@@ -100,21 +102,24 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Image
         {
             // This overload shares the same flag as the parameterless capture, so a capture with
             // parameters also blocks a plain capture and the other way round.
-            if (_isCaptureImageRunning)
+            lock (_captureLock)
             {
-                throw new SensorBusyException("Capture image already running");
+                if (_isCaptureImageRunning)
+                {
+                    throw new SensorBusyException("Capture image already running");
+                }
+                _isCaptureImageRunning = true;
             }
 
             try
             {
                 // The parameters are passed through unchanged; any checking of null or unsupported
                 // parameters is left to CaptureImageInternal.
-                _isCaptureImageRunning = true;
                 return CaptureImageInternal(captureParameters);
             }
             finally
             {
-                _isCaptureImageRunning = false;
+                lock (_captureLock) { _isCaptureImageRunning = false; }
             }
         }
 
