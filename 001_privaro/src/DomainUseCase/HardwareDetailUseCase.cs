@@ -129,7 +129,7 @@ namespace privaro.DomainUseCase
                 try
                 {
                     var FWVersion = new Version(scannerFirmware);
-                    var minimumFWVersion = new Version("2.2.24");
+                    var minimumFWVersion = new Version(Constant.CompatibleFirmwareMinVersion);
 
                     // The comparison is per component, so "2.10.0" counts as compatible against
                     // "2.2.24", unlike a plain string comparison.

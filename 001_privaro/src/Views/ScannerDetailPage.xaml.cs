@@ -189,7 +189,7 @@ namespace privaro.Views
             {
                 // The required version string passes through GetVersionStrWithoutLastComponent
                 // before it is placed in the message.
-                await this.DisplayAlert(AppResources.FirmwareUpdateRequiredTitle, string.Format(AppResources.FirmwareUpdateRequiredMessage, AppUtils.GetVersionStrWithoutLastComponent("2.2.24")), AppResources.AlertOKButtonTitle);
+                await this.DisplayAlert(AppResources.FirmwareUpdateRequiredTitle, string.Format(AppResources.FirmwareUpdateRequiredMessage, AppUtils.GetVersionStrWithoutLastComponent(Constants.Constant.CompatibleFirmwareMinVersion)), AppResources.AlertOKButtonTitle);
                 ScannerRefreshPopupViewModel viewModel = new ScannerRefreshPopupViewModel(AppResources.DisconnectingMessage, AppResources.GenericWaitText, AppResources.UpdatingWiFiDescription);
                 await PopupNavigation.Instance.PushAsync(new ScannerRefreshPopupPage(viewModel), true);
                 Task.Run(() =>
