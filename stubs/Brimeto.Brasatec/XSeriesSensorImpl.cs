@@ -1,4 +1,4 @@
-// Stands in for the X-Series driver's sensor, which the first commit lacks (004's XSeriesDriver creates it); the scanner device behind it is simulated (Simulator/).
+// Stands in for the X-Series driver's sensor, which the first commit lacks (the SDK's XSeriesDriver creates it); the scanner device behind it is simulated (Simulator/).
 using System;
 using System.Linq;
 using System.Threading;

@@ -1,4 +1,4 @@
-// Stands in for the SDK's calibration parameter key and interfaces, and the vision calibration types, that 007 and 010 use.
+// Stands in for the SDK's calibration parameter key and interfaces, and the vision calibration types, that the SDK's vision slices use.
 using Brimeto.Brasatec.Interfaces.Calibration;
 
 namespace Brimeto.Brasatec.Interfaces.Calibration

@@ -1,4 +1,4 @@
-// Stands in for the SDK's vision camera interfaces (Brimeto.Brasatec.Interfaces.Vision and .Vision.Camera) that 007, 010 and the app use.
+// Stands in for the SDK's vision camera interfaces (Brimeto.Brasatec.Interfaces.Vision and .Vision.Camera) that the SDK's vision slices and the app use.
 using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;

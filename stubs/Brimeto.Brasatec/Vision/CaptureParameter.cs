@@ -1,4 +1,4 @@
-// Stands in for the SDK's vision capture parameter types (Brimeto.Brasatec.Interfaces.Vision.CaptureParameter) that 007 and the app use.
+// Stands in for the SDK's vision capture parameter types (Brimeto.Brasatec.Interfaces.Vision.CaptureParameter) that the SDK's vision slices and the app use.
 using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
 

@@ -1,4 +1,4 @@
-// Stands in for the SDK's vision panorama types (Brimeto.Brasatec.Interfaces.Vision.Panorama) that 007, 010 and the app use.
+// Stands in for the SDK's vision panorama types (Brimeto.Brasatec.Interfaces.Vision.Panorama) that the SDK's vision slices and the app use.
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
 

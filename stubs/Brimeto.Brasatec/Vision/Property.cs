@@ -1,4 +1,4 @@
-// Stands in for the SDK's vision imaging property interfaces (Brimeto.Brasatec.Interfaces.Vision.Property) that 007 and 010 use.
+// Stands in for the SDK's vision imaging property interfaces (Brimeto.Brasatec.Interfaces.Vision.Property) that the SDK's vision slices use.
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
 

@@ -1,4 +1,4 @@
-// Stands in for the SDK's streaming state types shared by the vision video feature (007) and the total-station motion sensor (006).
+// Stands in for the SDK's streaming state types shared by the vision video feature and the total-station motion sensor.
 using System;
 
 namespace Brimeto.Brasatec.Interfaces

@@ -1,4 +1,4 @@
-// Stands in for the SDK's vision video types (Brimeto.Brasatec.Interfaces.Vision.Video) that 007 and 010 use.
+// Stands in for the SDK's vision video types (Brimeto.Brasatec.Interfaces.Vision.Video) that the SDK's vision slices use.
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
 using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
 
