@@ -133,7 +133,6 @@ namespace privaro.Views
                     catch (Exception)
                     {
                         // A failed lookup is handled like an empty path, so the alert is shown.
-                        previewImagePath = null;
                     }
                     Device.BeginInvokeOnMainThread(async () =>
                     {
