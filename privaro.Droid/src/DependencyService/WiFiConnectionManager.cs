@@ -340,17 +340,18 @@ namespace privaro.Droid.DependencyService
                     WifiConfiguration wifiConfig;
 
                     // When the ConnectHardware preference is false, no key is set and the
-                    // configuration is treated as an open network.
+                    // configuration is treated as an open network; otherwise WPA-PSK is used with
+                    // the pre-shared key.
                     if (Preferences.Get("ConnectHardware", true))
+                    {
                         wifiConfig = new WifiConfiguration { Ssid = quotedSSID, PreSharedKey = quotedPassword };
-                    else
-                        wifiConfig = new WifiConfiguration { Ssid = quotedSSID };
-                    
-                    // WPA-PSK is used when a pre-shared key is given, otherwise KeyManagementType.None.
-                    if (Preferences.Get("ConnectHardware", true))
                         wifiConfig.AllowedKeyManagement.Set((int)KeyManagementType.WpaPsk);
+                    }
                     else
+                    {
+                        wifiConfig = new WifiConfiguration { Ssid = quotedSSID };
                         wifiConfig.AllowedKeyManagement.Set((int)KeyManagementType.None);
+                    }
 
                     // AddNetwork returns -1 on failure. That value still reaches EnableNetwork,
                     // and the timer then reports the outcome.
