@@ -18,6 +18,7 @@ using privaro.Droid;
 using privaro.Droid.Tests;
 using privaro.Interfaces;
 using privaro.Models;
+using privaro.Repository;
 using privaro.Utility;
 using privaro.ViewModels;
 using privaro.Views;
@@ -197,7 +198,8 @@ namespace privaro.Phone.Tests
             {
                 var noProjects = Resources.GetString("NoProjectsTitle");
                 Connect(phone);
-                Application.Current.MainPage.Navigation.PushAsync(new AllProjectsPage());
+                var page = new AllProjectsPage();
+                Application.Current.MainPage.Navigation.PushAsync(page);
                 Assert.True(phone.PumpUntil(screen => screen.Page is AllProjectsPage && screen.Items.Any(item => item.Text == noProjects), Timeout), phone.Screen.Text);
 
                 TapWhenShown(phone, "[tap] " + Resources.GetString("NewText"));
@@ -209,6 +211,32 @@ namespace privaro.Phone.Tests
 
                 Assert.True(phone.PumpUntil(screen => screen.Page is AllProjectsPage && screen.Items.Any(item => item.Text.StartsWith("[row] Site")), Timeout), phone.Screen.Text);
                 Assert.DoesNotContain(phone.Screen.Items, item => item.Text == noProjects);
+
+                // A project deleted elsewhere can't be opened, and the list takes the next tap.
+                var projects = ((Grid)page.Content).Children.OfType<ListView>().Single();
+                var site = projects.ItemsSource.Cast<ProjectInformation>().Single().folderInfo;
+                new ManageScanFileUseCase().DeleteScanData(site);
+                Assert.True(phone.PumpUntil(_ => TPSDKScanFilesRepo.SharedInstance.GetFolderInfoForProject(site.Name) == null, Timeout));
+                Assert.Null(phone.Tap(phone.Screen.Items.ToList().FindIndex(item => item.Text.StartsWith("[row] Site")) + 1));
+                Assert.True(projects.IsEnabled);
+                Assert.Null(projects.SelectedItem);
+            });
+        }
+
+        [Fact]
+        public void AFormatThatFailsShowsItsErrorWithTheProgressGone()
+        {
+            OnLicensedPhone(phone =>
+            {
+                Connect(phone);
+                phone.Scanner.CardReadOnly = true;
+                Application.Current.MainPage.Navigation.PushAsync(new SettingsPage());
+                TapWhenShown(phone, "[button] " + Resources.GetString("Format"));
+                Assert.True(phone.PumpUntil(screen => screen.Popup is FormatConfirmPopupPage, Timeout), phone.Screen.Text);
+                TapWhenShown(phone, "[button] " + Resources.GetString("Format"));
+
+                Assert.True(phone.PumpUntil(screen => screen.Alert?.Message == Resources.GetString("ErrorWhileFormatingSDCard"), Timeout), phone.Screen.Text);
+                Assert.Null(phone.Screen.Popup);
             });
         }
 

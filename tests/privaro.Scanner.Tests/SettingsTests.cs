@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Brasatec.Interfaces.Scanner;
 using Brimeto.Brasatec.Interfaces.Vision.Image;
@@ -62,6 +63,18 @@ namespace privaro.Scanner.Tests
             {
                 settings.SaveScanSetting(settings.GetScanBaseSetting(PresetType.ptFast, Constant.SubLevelType.Level1));
             }
+        }
+
+        [Fact]
+        public void WhiteBalanceDropdown_ShowsTheImageOfTheOptionItSelectsAsTheOptionsLoad()
+        {
+            var whiteBalances = new ScanImageSettingsUseCase().GetSupportedWhiteBalanceList();
+            var dropdown = new ImageLabelDropdownViewModel();
+
+            dropdown.UpdateDropdownWithItemOptions(whiteBalances.Cast<DropdownItem>().ToList());
+
+            Assert.Same(whiteBalances[0], dropdown.SelectedOption);
+            Assert.Equal(whiteBalances[0].ImageName, dropdown.SelectedOptionImage);
         }
 
         [Fact]

@@ -13,9 +13,9 @@ namespace privaro.CustomViews
         /// </summary>
         public static readonly BindableProperty NoDataViewModelProperty = BindableProperty.Create(propertyName: nameof(NoDataViewModel), returnType: typeof(DataUnavailableViewModel), declaringType: typeof(DataUnavailableView), defaultValue: null, propertyChanged: OnBindedViewModelChanged);
 
-        public DataUnavailableView NoDataViewModel
+        public DataUnavailableViewModel NoDataViewModel
         {
-            get { return (DataUnavailableView)GetValue(NoDataViewModelProperty); }
+            get { return (DataUnavailableViewModel)GetValue(NoDataViewModelProperty); }
             set { SetValue(NoDataViewModelProperty, value); }
         }
 

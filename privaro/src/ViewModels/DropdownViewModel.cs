@@ -110,8 +110,7 @@ namespace privaro.ViewModels
             // An empty list leaves the previous selection in place.
             if (firstOption != null)
             {
-                SelectedOption = firstOption;
-                firstOption.IsSelected = true;
+                UpdateSelectedOption(firstOption);
             }
         }
 

@@ -394,9 +394,9 @@ namespace privaro.ViewModels
 
 		public void DisconnectScanner()
 		{
-			// Throws if the view model was built without an active sensor, since the use case is
-			// then never created.
-			_connectionUsecase.Disconnect();
+			// Does nothing if the view model was built without an active sensor, since the use
+			// case is then never created.
+			_connectionUsecase?.Disconnect();
 		}
 
 		public bool IsScannerFirmwareCompatible()

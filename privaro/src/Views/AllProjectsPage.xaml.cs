@@ -193,15 +193,15 @@ namespace privaro.Views
             {
                 (sender as ListView).IsEnabled = false;
                 // The list is disabled before awaiting navigation to block a second selection
-                // during the push; it is re-enabled and the selection cleared only when
-                // SelectProject succeeds.
+                // during the push; it is re-enabled and the selection cleared afterwards, also
+                // when SelectProject fails.
                 var selectedProject = (ProjectInformation)projectItem.SelectedItem;
                 if (_scanProjectListViewModel.SelectProject(selectedProject))
                 {
                     await Navigation.PushAsync(new ProjectScanListPage(new ScanListViewModel(selectedProject, false), OnProjectDeletedFromList));
-                    (sender as ListView).IsEnabled = true;
-                    ((ListView)sender).SelectedItem = null;
                 }
+                (sender as ListView).IsEnabled = true;
+                ((ListView)sender).SelectedItem = null;
                 // Dismiss the container if the Delete project is opened before navigating
                 _scanProjectListViewModel.DismissDeleteFrameContainer();
             }

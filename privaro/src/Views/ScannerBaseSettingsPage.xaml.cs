@@ -88,8 +88,10 @@ namespace privaro.Views
                     }
                     else
                     {
-                        await DisplayAlert(AppResources.Error, AppResources.ErrorWhileFormatingSDCard, AppResources.Dismiss);
+                        // The progress popup is popped before the alert so the alert is not hidden
+                        // behind it.
                         await PopupNavigationUtils.SafePopupPageAsync();
+                        await DisplayAlert(AppResources.Error, AppResources.ErrorWhileFormatingSDCard, AppResources.Dismiss);
                     }
                 });
             });
